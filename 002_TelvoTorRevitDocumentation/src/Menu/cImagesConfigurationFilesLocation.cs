@@ -1,0 +1,61 @@
+using TelvoTor.CommonControls.Resources;
+using TelvoTor.CommonControls.UI.RepositoriesUI.RepositoryPath.View;
+using TelvoTor.Utilities.AppDomainUtils;
+using Autodesk.Revit.DB;
+using TelvoTor.Revit.Documentation.Properties;
+using MUI = Ac.Mui;
+using System.IO;
+using TelvoTor.Revit.FramingDimensioning.Plugin.Starts;
+using Autodesk.Revit.UI;
+
+namespace TelvoTor.Revit.Documentation.Menu
+{
+    public class cImagesConfigurationFilesLocation
+    {
+
+        public class ConfigureImagesPaths : ICommandStart
+        {
+            public const string QrBarcodeFileLocationFileNameInUserSettings = "ImagesPathSettings.xml";
+            public const string QrBarcodeDefaultFolderNameForQrImages = "Images";
+
+            /// <summary>
+            /// Creates the shared images folder if absent, then shows the path dialog. Always
+            /// reports Cancelled, so Revit records no change.
+            /// </summary>
+            public Result Start(UIApplication uiApp)
+            {
+                try
+                {
+                    string applicationAllUsersFolder = Path.Combine(ApplicationData.GetApplicationData(), QrBarcodeDefaultFolderNameForQrImages);
+                    if (!Directory.Exists(applicationAllUsersFolder))
+                    {
+                        Directory.CreateDirectory(applicationAllUsersFolder);
+                    }
+
+                    // Both Path.Combine calls throw if this value is null; the catch then ends the
+                    // command without showing the dialog.
+                    var initialRepositoryPath = ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsE28.SpecialFolderForUserSpecificFiles", null);
+                    var imagesPath = Path.Combine(initialRepositoryPath, QrBarcodeFileLocationFileNameInUserSettings);
+
+                    new ConfigurePathsShower()
+                        .SetHelpUrl(Resources.EHelpUrl)
+                        .SetInitialPersonalPath(Path.GetDirectoryName(uiApp.ActiveUIDocument.Document.PathName))
+                        .SetInitialCompanyPath(applicationAllUsersFolder)
+                        .SetCollapsedPersonalPath()
+                        .SetRepositoryFullPath(imagesPath)
+                        .SetPersonalPathItemLabel(TranslationUtils.GetString("projectFileLocation"))
+                        .SetCompanyPathItemLabel(TranslationUtils.GetString("customLocation"))
+                        .SetSharedPathItemLabel(TranslationUtils.GetString("customLocation"))
+                        .SetTitle(MUI.Localization.GetString("ImagesSaveLocation"))
+                        .SetMainOuterGroupBoxHeader(MUI.Localization.GetString("ImagesSaveLocation"))
+                        .ShowDialog();
+                }
+                catch
+                {
+                }
+
+                return Result.Cancelled;
+            }
+        }
+    }
+}

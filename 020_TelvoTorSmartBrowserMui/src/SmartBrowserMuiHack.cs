@@ -1,0 +1,6 @@
+namespace TelvoTor.SmartBrowser.Mui
+{
+    public class SmartBrowserMuiHack
+    {
+    }
+}
