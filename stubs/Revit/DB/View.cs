@@ -11,7 +11,7 @@ namespace Autodesk.Revit.DB
 
     public partial class View3D : View { }
 
-    public static class AssemblyViewUtils
+    public static partial class AssemblyViewUtils
     {
         public static View3D Create3DOrthographic(Document document, ElementId assemblyInstanceId)
         {

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace Autodesk.Revit.DB
 {
-    public class XYZ
+    public partial class XYZ
     {
         public static readonly XYZ Zero = new XYZ(0, 0, 0);
         public static readonly XYZ BasisX = new XYZ(1, 0, 0);
