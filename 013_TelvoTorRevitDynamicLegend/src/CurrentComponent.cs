@@ -38,7 +38,7 @@ namespace TelvoTor.Revit.DynamicLegend
         {
             // The built-in image is set first so the button keeps an image when the custom file is
             // missing, unnamed or fails to load.
-            mainButton.LargeImage = Resources.DL;
+            mainButton.LargeImage = Properties.Resources.DL;
 
             try
             {
@@ -65,7 +65,7 @@ namespace TelvoTor.Revit.DynamicLegend
                 try
                 {
                     Image img = mainButton.LargeImage;
-                    TelvoTor.Utilities.ImageUtils.AddUpdateImage(ref img, Resources.RecommendedUpdate32);
+                    TelvoTor.Utilities.ImageUtils.AddUpdateImage(ref img, Properties.Resources.RecommendedUpdate32);
                     mainButton.LargeImage = new Bitmap(img);
                     update = true;
                 }

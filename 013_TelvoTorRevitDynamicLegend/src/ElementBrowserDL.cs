@@ -12,7 +12,6 @@ using TelvoTor.Revit.Extentions.BID;
 using TelvoTor.Revit.Extentions.Common;
 using TelvoTor.Revit.Extentions.Common.Controls;
 using TelvoTor.Revit.Extentions.Common.Controls.DataSerializations;
-using TelvoTor.Revit.Extentions.Common.EventHandlers;
 using TelvoTor.Revit.Extentions.Utilities;
 using TelvoTor.Revit.UnitUtilities;
 using TelvoTor.Utilities;
@@ -86,7 +85,7 @@ namespace TelvoTor.Revit.DynamicLegend
 				// settings, so these are expected to be built-in categories.
 				var categories = elements.Select(eli => new { elem = eli.Element })
 				                         .Select(a => new { a.elem, cat = a.elem.Category == null ? null : a.elem.Category })
-				                         .Select(a => new { a, code = a.cat == null ? 0 : a.a.elem.Category.Id.IntOrLong() })
+				                         .Select(a => new { a, code = a.cat == null ? 0 : a.elem.Category.Id.IntOrLong() })
 				                         .Where(a => a.a.cat != null && a.code != 0)
 				                         .Select(a => a.code)
 				                         .Distinct();
@@ -646,7 +645,7 @@ namespace TelvoTor.Revit.DynamicLegend
 				{
 					if (!delIt)
 					{
-                        AppDomainUtils.ApplicationData.DeleteFile(specifiedParametersFileName);
+                        TelvoTor.Utilities.AppDomainUtils.ApplicationData.DeleteFile(specifiedParametersFileName);
 						delIt = true;
 					}
 					else

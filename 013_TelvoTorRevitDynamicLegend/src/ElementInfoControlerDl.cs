@@ -6,6 +6,7 @@ using TelvoTor.Revit.Extentions.Common.Controls.DataSerializations;
 using TelvoTor.ElementExtentions;
 using TelvoTor.Utilities.AppDomainUtils;
 using Autodesk.Revit.DB;
+using ElementFilter = TelvoTor.Revit.Extentions.Common.Controls.DataSerializations.ElementFilter;
 
 
 namespace TelvoTor.Revit.DynamicLegend

@@ -131,7 +131,7 @@ namespace TelvoTor.Revit.DynamicLegend
         List<DataGridViewColumn> columns = this.GetColumns(dataGridView);
         // Page one is copied for the row count of the longest page, so that template copies exist
         // for the largest page. Leftover copies are deleted at the end of ArrayRows4View.
-        int maxRowCount = this._legendPagesData.Pages.Select(pag => new t<Legend.LegendPageData, int>(pag, pag.Rows.Count)).OrderByDescending(a => a.count).Select(a => a.count).First();
+        int maxRowCount = this._legendPagesData.Pages.Max(pag => pag.Rows.Count);
         int rowNumber = 0;
         int processedRowCount = 0;
         Dictionary<string, double> totals = new Dictionary<string, double>();

@@ -3,7 +3,6 @@ using TelvoTor.ElementUtils;
 using TelvoTor.Geometry;
 using TelvoTor.Licensing;
 using TelvoTor.ProgressBar;
-using TelvoTor.Revit.DynamicLegend.Preselection;
 using TelvoTor.Revit.DynamicLegend.Serialization;
 using TelvoTor.Revit.Extentions.Common.Forms;
 using TelvoTor.Revit.UnitUtilities;

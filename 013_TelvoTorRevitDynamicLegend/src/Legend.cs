@@ -1,17 +1,12 @@
 namespace TelvoTor.Revit.DynamicLegend
 {
    using Autodesk.Revit.DB;
-   using Autodesk.Revit.DB.Architecture;
-   using Autodesk.Revit.DB.ExtensibleStorage;
    using Autodesk.Revit.UI;
    using Autodesk.Revit.UI.Selection;
    using TelvoTor.ElementExtentions;
-   using TelvoTor.ElementExtentions.Extensions;
    using TelvoTor.ElementUtils;
    using TelvoTor.ElementUtils.SelectionFilter;
    using TelvoTor.Geometry;
-   using TelvoTor.Geometry.Extensions;
-   using TelvoTor.GlobalConstants;
    using TelvoTor.Licensing;
    using TelvoTor.ProgressBar;
    using TelvoTor.Revit.Extentions;

@@ -21,7 +21,7 @@ namespace TelvoTor.Revit.DynamicLegend
             }
         }
 
-        public static void ShowMessage(string messageCode, string[] args)
+        public static void ShowMessage(string messageCode, params string[] args)
         {
             try
             {

@@ -19,6 +19,29 @@ namespace TelvoTor.Utilities.SerializationUtils
 		}
 
 		/// <summary>
+		/// The object held by the XML text; with throwExceptions false, null when the text can't be read.
+		/// </summary>
+		public static object DeserializeXml(string xml, Type serializationClass, bool throwExceptions)
+		{
+			try
+			{
+				using(var reader = new StringReader(xml))
+				{
+					return new XmlSerializer(serializationClass).Deserialize(reader);
+				}
+			}
+			catch
+			{
+				if(throwExceptions)
+				{
+					throw;
+				}
+
+				return null;
+			}
+		}
+
+		/// <summary>
 		/// Gives null when the file is missing, or, with throwExceptions false, when it can't be
 		/// read; with deleteIfError a file that can't be read is deleted.
 		/// </summary>

@@ -1,4 +1,3 @@
-using Ac.AppApi.Controllers.Eventer;
 using Ac.AppApi.Controllers.Interfaces;
 using Ac.Mui;
 using Ac.Products;

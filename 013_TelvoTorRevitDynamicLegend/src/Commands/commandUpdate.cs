@@ -1,4 +1,5 @@
 using System;
+using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.Attributes;
 using Ac.AppApi.Controllers.Interfaces;

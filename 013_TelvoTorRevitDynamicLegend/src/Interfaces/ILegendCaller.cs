@@ -1,5 +1,3 @@
-using Ac.AppApi.Controllers.Eventer;
-using Ac.AppApi.Models;
 using Autodesk.Revit.DB;
 using TelvoTor.ElementExtentions;
 using TelvoTor.Revit.DynamicLegend.Core;

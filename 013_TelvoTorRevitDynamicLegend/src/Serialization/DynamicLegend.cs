@@ -653,7 +653,7 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
         /// </summary>
         /// <param name="view">The view.</param>
         /// <param name="initNewIfNull">Set to true to initialize a new instance.</param>
-        public static DynamicLegend Init(View view, bool initNewIfNull)
+        public static DynamicLegend Init(View view, bool initNewIfNull = false)
         {
             DynamicLegend dl = null;
             // The legend is stored as XML in a view parameter.
