@@ -13,5 +13,14 @@ namespace TelvoTor.ElementUtils
                            .Where(v => v.AssociatedAssemblyInstanceId == assembly.Id)
                            .ToList();
         }
+
+        /// <summary>The document's line styles: the graphics styles of the Lines category's subcategories.</summary>
+        public static List<GraphicsStyle> GetLineStyles(Document doc)
+        {
+            var lines = new ElementId(-2000051); // OST_Lines
+            return doc.Elements.OfType<GraphicsStyle>()
+                      .Where(s => s.GraphicsStyleCategory?.Parent?.Id == lines)
+                      .ToList();
+        }
     }
 }

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
-using FormsExtentions;
-using ShowDataRules;
-using SurveyAdd;
 
 namespace TelvoTor.Revit.SmartDimensions.Forms
 {

@@ -328,7 +328,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		/// The existing-file action is ignored; this only makes sure the folder chain exists and
 		/// returns its path.
 		/// </summary>
-		public static string GetFolderNameInFolder(string FolderName, string Folder, FileExistsAction fileExistsAction)
+		public static string GetFolderNameInFolder(string FolderName, string Folder, FileExistsAction fileExistsAction = FileExistsAction.None)
 		{
 			var fileNameLocal = Path.Combine(Folder, FolderName);
 			if(!Directory.Exists(fileNameLocal))

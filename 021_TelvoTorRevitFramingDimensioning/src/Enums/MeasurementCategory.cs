@@ -1,0 +1,9 @@
+namespace TelvoTor.Revit.FramingDimensioning.BusinessLogic.Enums
+{
+    /// <summary>Whether a dimension measures straight or sloped structural framing.</summary>
+    public enum MeasurementCategory
+    {
+        Straight,
+        Sloped,
+    }
+}
