@@ -19,3 +19,8 @@ namespace Autodesk.Revit.DB
         public double Width { get; set; }
     }
 }
+
+namespace Autodesk.Revit.DB
+{
+    public partial class FamilyInstance : Element { }
+}

@@ -1,0 +1,22 @@
+namespace TelvoTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.OpeningModel.Configurations.LayeredTypes
+{
+    /// <summary>The family type a configuration names, and its size.</summary>
+    public class CommonTypeInfoBase
+    {
+        public string TypeName { get; set; }
+        public string TypeFamilyName { get; set; }
+        public string TypeUID { get; set; }
+        public double Width { get; set; }
+        public double Depth { get; set; }
+    }
+
+    /// <summary>A family type as a configuration file stores it.</summary>
+    public class SerializedType
+    {
+        public string TypeName { get; set; }
+        public string TypeFamilyName { get; set; }
+        public string TypeUID { get; set; }
+        public double Width { get; set; }
+        public double Depth { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace TelvoTor.Revit.FramingExtensions4D.FramingJoins
+{
+    /// <summary>How a frame element ends at a join.</summary>
+    public enum FrameEndType
+    {
+        _0Y2X,
+    }
+}
