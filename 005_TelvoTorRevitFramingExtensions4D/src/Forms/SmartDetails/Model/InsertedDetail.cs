@@ -1,6 +1,7 @@
 using Autodesk.Revit.DB;
 using TelvoTor.ElementExtentions;
 using TelvoTor.ElementExtentions.StorageClasses;
+using TelvoTor.Revit.FramingDimensioning.BusinessLogic.Factories.Helpers;
 
 namespace TelvoTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model
 {

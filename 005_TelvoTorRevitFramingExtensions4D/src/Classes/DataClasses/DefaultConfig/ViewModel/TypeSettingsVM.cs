@@ -8,14 +8,14 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.DataClasses.DefaultConfig.V
     /// </summary>
     public class TypeSettingsVM
     {
-        public RP.RuleParameterExtended SelectedType { get; set; }
+        public RuleParameterExtended SelectedType { get; set; }
 
-        public RP.RuleParameterExtended Width { get; set; }
+        public RuleParameterExtended Width { get; set; }
 
-        public RP.RuleParameterExtended Depth { get; set; }
+        public RuleParameterExtended Depth { get; set; }
 
-        public RP.RuleParameterExtended DepthByLayer { get; set; }
+        public RuleParameterExtended DepthByLayer { get; set; }
 
-        public RP.RuleParameterExtended UseForAll { get; set; }
+        public RuleParameterExtended UseForAll { get; set; }
     }
 }

@@ -1,0 +1,7 @@
+namespace TelvoTor.ElementUtils
+{
+    /// <summary>Helpers on elements.</summary>
+    public static class ElementExtensions
+    {
+    }
+}
