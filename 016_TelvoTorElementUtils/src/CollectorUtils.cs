@@ -78,5 +78,14 @@ namespace TelvoTor.ElementUtils
         {
             return new FilteredElementCollector(view.Document, view.Id).ToElements().ToList();
         }
+
+        /// <summary>The document's line styles: the graphics styles of the Lines category's subcategories.</summary>
+        public static List<GraphicsStyle> GetLineStyles(Document doc)
+        {
+            var lines = new ElementId(BuiltInCategory.OST_Lines);
+            return doc.Elements.OfType<GraphicsStyle>()
+                      .Where(s => s.GraphicsStyleCategory?.Parent?.Id == lines)
+                      .ToList();
+        }
     }
 }

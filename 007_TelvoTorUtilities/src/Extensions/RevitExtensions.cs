@@ -24,11 +24,6 @@ namespace TelvoTor.Utilities.Extensions
 			element.Document.Delete(element.Id);
 		}
 
-		public static string GetViewName(this View view)
-		{
-			return view.Name;
-		}
-
 		public static void RegenerateDocument(this Document document)
 		{
 			document.Regenerate();

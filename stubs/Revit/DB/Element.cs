@@ -192,7 +192,12 @@ namespace Autodesk.Revit.DB
             set => Location = new LocationCurve(value);
         }
 
-        public GraphicsStyle LineStyle => Document?.GetElement(get_Parameter(BuiltInParameter.BUILDING_CURVE_GSTYLE)?.AsElementId()) as GraphicsStyle;
+        public GraphicsStyle LineStyle
+        {
+            get => Document?.GetElement(get_Parameter(BuiltInParameter.BUILDING_CURVE_GSTYLE)?.AsElementId()) as GraphicsStyle;
+            set => (get_Parameter(BuiltInParameter.BUILDING_CURVE_GSTYLE)
+                    ?? AddParameter("Line Style", StorageType.ElementId, ElementId.InvalidElementId, BuiltInParameter.BUILDING_CURVE_GSTYLE)).Set(value.Id);
+        }
     }
 
     public partial class DetailCurve : CurveElement { }
