@@ -9,6 +9,9 @@ namespace GongSolutions.Wpf.DragDrop
 {
     public static class DragDrop
     {
+        /// <summary>The data format the dragged items travel in.</summary>
+        public static readonly DataFormat DataFormat = DataFormats.GetDataFormat("GongSolutions.Wpf.DragDrop");
+
         public static void SetIsDragSource(UIElement element, bool value)
         {
             if (value) element.PreviewMouseMove += OnPreviewMouseMove;
@@ -26,14 +29,14 @@ namespace GongSolutions.Wpf.DragDrop
         {
             if (e.LeftButton != MouseButtonState.Pressed || !(sender is ItemsControl control)) return;
             var item = ItemUnder(control, e.OriginalSource as DependencyObject);
-            if (item != null) System.Windows.DragDrop.DoDragDrop(control, new DataObject(typeof(object), item), DragDropEffects.Move);
+            if (item != null) System.Windows.DragDrop.DoDragDrop(control, new DataObject(DataFormat.Name, item), DragDropEffects.Move);
         }
 
         /// <summary>Moves the dragged item to the place of the item it is dropped on.</summary>
         private static void OnDrop(object sender, DragEventArgs e)
         {
             if (!(sender is ItemsControl control) || !(control.ItemsSource is IList list)) return;
-            var dragged = e.Data.GetData(typeof(object));
+            var dragged = e.Data.GetData(DataFormat.Name);
             var target = ItemUnder(control, e.OriginalSource as DependencyObject);
             if (dragged == null || !list.Contains(dragged)) return;
             int index = target == null ? list.Count - 1 : list.IndexOf(target);

@@ -6,6 +6,7 @@ namespace TelvoTor.Revit.Documentation.Core {
 
     using TelvoTor.Licensing;
     using TelvoTor.Utilities;
+    using AppDomainUtils = TelvoTor.Utilities.AppDomainUtils;
     using TelvoTor.Revit.FramingExtensions4D;
     using TelvoTor.Revit.FramingDimensioning.Plugin;
     using TelvoTor.Revit.FramingDimensioning.Plugin.Starts;

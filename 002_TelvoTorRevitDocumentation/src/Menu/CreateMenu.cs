@@ -84,7 +84,7 @@ namespace TelvoTor.Revit.Documentation.Menu
 		/// Returns null when the key is missing or the resource is not a Bitmap.
 		/// </summary>
 		private static Bitmap GetImageFromResource(string name){
-			var x = Resources.ResourceManager.GetObject(name);
+			var x = Properties.Resources.ResourceManager.GetObject(name);
 			if (x != null){
 				return x as System.Drawing.Bitmap;
 			}

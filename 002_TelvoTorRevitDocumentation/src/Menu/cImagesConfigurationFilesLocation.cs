@@ -38,7 +38,7 @@ namespace TelvoTor.Revit.Documentation.Menu
                     var imagesPath = Path.Combine(initialRepositoryPath, QrBarcodeFileLocationFileNameInUserSettings);
 
                     new ConfigurePathsShower()
-                        .SetHelpUrl(Resources.EHelpUrl)
+                        .SetHelpUrl(Properties.Resources.EHelpUrl)
                         .SetInitialPersonalPath(Path.GetDirectoryName(uiApp.ActiveUIDocument.Document.PathName))
                         .SetInitialCompanyPath(applicationAllUsersFolder)
                         .SetCollapsedPersonalPath()

@@ -16,7 +16,7 @@ namespace Ac.Products
         public string GetValue(string key) => Find(p => p.Key == key)?.Value;
     }
 
-    public class Component
+    public partial class Component
     {
         public string DisplayName { get; set; }
         public ComponentParameters Parameters { get; } = new ComponentParameters();

@@ -133,7 +133,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             // settings location rather than the one cached at construction. The same applies to
             // every other handler that does this.
             _smartDimensionsConfigurationPath = SmartViewsGenerate.GetSmartDimensionsAppSettingsPath(false);
-            var command = new UpdateDimensionsInView( _smartDimensionsConfigurationPath );
+            var command = new SmartDimensions.Commands.UpdateDimensionsInView( _smartDimensionsConfigurationPath );
             command.Start(uiApp);
         }
 
@@ -147,7 +147,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
                 .InitSmartDimensions(uiApp, pathToCommonToolFolder);
 
             _smartDimensionsConfigurationPath = SmartViewsGenerate.GetSmartDimensionsAppSettingsPath(false);
-            var command = new DeleteDimensionsInView( _smartDimensionsConfigurationPath );
+            var command = new SmartDimensions.Commands.DeleteDimensionsInView( _smartDimensionsConfigurationPath );
             command.Start(uiApp);
         }
 
@@ -161,7 +161,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
                 .InitSmartDimensions(uiApp, pathToCommonToolFolder);
 
             _smartDimensionsConfigurationPath = SmartViewsGenerate.GetSmartDimensionsAppSettingsPath(false);
-            var command = new ModifyDimensions( _smartDimensionsConfigurationPath );
+            var command = new SmartDimensions.Commands.ModifyDimensions( _smartDimensionsConfigurationPath );
             // This is the only command in the class given the shared executor before Start. It is
             // set before the command starts, so it is in place when the command begins.
             command.SetActionExecutor(_actionExecutor);
@@ -193,7 +193,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
                 .InitSmartDimensions(uiApp, pathToCommonToolFolder);
 
             _smartDimensionsConfigurationPath = SmartViewsGenerate.GetSmartDimensionsAppSettingsPath(false);
-            var command = new UpdateDimensions( _smartDimensionsConfigurationPath );
+            var command = new SmartDimensions.Commands.UpdateDimensions( _smartDimensionsConfigurationPath );
             command.Start(uiApp);
         }
 
@@ -208,7 +208,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
 
             // This command takes no settings path, so the cached field is neither refreshed nor
             // used here.
-            var command = new DeleteDimensions();
+            var command = new SmartDimensions.Commands.DeleteDimensions();
             command.Start(uiApp);
         }
 
@@ -222,7 +222,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
                 .InitSmartDimensions(uiApp, pathToCommonToolFolder);
 
             _smartDimensionsConfigurationPath = SmartViewsGenerate.GetSmartDimensionsAppSettingsPath(false);
-            var command = new DimensionElement( _smartDimensionsConfigurationPath );
+            var command = new SmartDimensions.Commands.DimensionElement( _smartDimensionsConfigurationPath );
             command.Start(uiApp);
         }
 

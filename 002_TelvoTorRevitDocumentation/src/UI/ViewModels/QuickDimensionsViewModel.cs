@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Ac.Mui;
+using Localization = Ac.Mui.Localization;
 using TelvoTor.Common.Excecutors.Implementations;
 using TelvoTor.Revit.Documentation.Commands;
 using TelvoTor.Revit.Documentation.Core;

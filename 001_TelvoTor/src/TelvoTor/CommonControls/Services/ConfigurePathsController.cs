@@ -6,6 +6,7 @@ namespace TelvoTor.CommonControls.Services
     public class ConfigurePathsController
     {
         private string _directoryPath;
+        private string _initialPersonalPath;
 
         public static ConfigurePathsController Create() => new ConfigurePathsController();
 
@@ -15,8 +16,15 @@ namespace TelvoTor.CommonControls.Services
             return this;
         }
 
+        /// <summary>The location that becomes the active one while the repository has none.</summary>
+        public ConfigurePathsController SetInitialPersonalPath(string initialPersonalPath)
+        {
+            _initialPersonalPath = initialPersonalPath;
+            return this;
+        }
+
         public string GetActiveLocation() =>
-            new ConfigurePathsSettingsProvider(Path.Combine(_directoryPath ?? "", ConfigurePathsSettingsProvider.DefaultFileName), null)
+            new ConfigurePathsSettingsProvider(Path.Combine(_directoryPath ?? "", ConfigurePathsSettingsProvider.DefaultFileName), _initialPersonalPath)
                 .Load().GetActivePath();
     }
 }

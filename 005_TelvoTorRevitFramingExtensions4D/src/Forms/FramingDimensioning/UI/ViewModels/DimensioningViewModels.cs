@@ -1,10 +1,61 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Input;
+using Autodesk.Revit.UI;
+using TelvoTor.Revit.FramingDimensioning.Common.Executors;
 using TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Base;
 
 namespace TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewModels
 {
-    /// <summary>The view model of the collapsible window that dimensioning tools run in.</summary>
+    /// <summary>
+    /// The view model of the collapsible window that the panels run in: the panel's task actions,
+    /// each with the command its button runs against the application.
+    /// </summary>
     public class AsyncMainViewModel
     {
+        private readonly UIApplication _uiApp;
+        private readonly IMovableMenuViewMainVM _panel;
+
+        public AsyncMainViewModel(UIApplication uiApp, IMovableMenuViewMainVM panel)
+        {
+            _uiApp = uiApp;
+            _panel = panel;
+            Refresh();
+        }
+
+        public string Title => _panel.Title;
+
+        public ObservableCollection<TaskActionItem> TaskActions { get; } = new ObservableCollection<TaskActionItem>();
+
+        /// <summary>Makes the buttons anew from the panel's actions.</summary>
+        public void Refresh()
+        {
+            TaskActions.Clear();
+            foreach (var action in _panel.CreateTaskActions().Where(a => a != null))
+            {
+                TaskActions.Add(new TaskActionItem(action, _uiApp));
+            }
+        }
+    }
+
+    /// <summary>A task action as its button shows and runs it.</summary>
+    public class TaskActionItem : ICommand
+    {
+        private readonly UIApplication _uiApp;
+
+        public TaskActionItem(TaskAction action, UIApplication uiApp)
+        {
+            Action = action;
+            _uiApp = uiApp;
+        }
+
+        public TaskAction Action { get; }
+        public ICommand Command => this;
+
+        public event EventHandler CanExecuteChanged { add { } remove { } }
+        public bool CanExecute(object parameter) => true;
+        public void Execute(object parameter) => Action.Action(_uiApp);
     }
 
     /// <summary>The view model of the window where a dimensioning configuration is chosen.</summary>
