@@ -59,6 +59,23 @@ namespace TelvoTor.Tests
         }
 
         [Fact]
+        public void SetupInstallTemplates_CopiesTheLibraryTemplates_OnlyIntoAFolderWithoutSettings()
+        {
+            var library = Path.Combine(Path.GetDirectoryName(AddIn.Location), "Library", "Dimensions");
+            Directory.CreateDirectory(library);
+            File.WriteAllText(Path.Combine(library, "Rules.xml"), "<rules />");
+            var root = Path.Combine(Path.GetTempPath(), "telvotor-doc-" + Guid.NewGuid().ToString("N"));
+
+            Revit.Documentation.Core.Core.SetupInstallTemplates(root);
+            var copied = Path.Combine(root, "Dimensions", "Rules.xml");
+            Assert.Equal("<rules />", File.ReadAllText(copied));
+
+            File.WriteAllText(copied, "<mine />");
+            Revit.Documentation.Core.Core.SetupInstallTemplates(root);
+            Assert.Equal("<mine />", File.ReadAllText(copied));
+        }
+
+        [Fact]
         public void PanelCommand_ThroughExecute_IsRefusedAndChangesNothing()
         {
             var document = new Document();

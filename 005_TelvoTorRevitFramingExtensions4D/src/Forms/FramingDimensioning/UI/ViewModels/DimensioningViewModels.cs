@@ -24,8 +24,6 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
             Refresh();
         }
 
-        public string Title => _panel.Title;
-
         public ObservableCollection<TaskActionItem> TaskActions { get; } = new ObservableCollection<TaskActionItem>();
 
         /// <summary>Makes the buttons anew from the panel's actions.</summary>
