@@ -41,7 +41,7 @@ namespace Ac.Products
         public int VersionMajor { get; set; }
     }
 
-    public class Component
+    public partial class Component
     {
         public Definition Definition { get; } = new Definition();
         public string DisplayName { get; set; }
@@ -116,6 +116,7 @@ namespace Ac.Products
     public class InstalledPackageBase
     {
         public string Id { get; internal set; }
+        public string Name { get; internal set; }
         public string Language { get; internal set; }
         public string Folder { get; internal set; }
         public InstalledComponents InstalledComponents { get; } = new InstalledComponents();
@@ -129,7 +130,7 @@ namespace Ac.Products
             var folder = Path.GetDirectoryName(Path.GetFullPath(assemblyPath));
             if (package == null || !folder.StartsWith(package.Folder, StringComparison.OrdinalIgnoreCase)) return null;
 
-            var installed = new InstalledPackageBase { Id = package.Definition.Id, Language = package.Language, Folder = package.Folder };
+            var installed = new InstalledPackageBase { Id = package.Definition.Id, Name = package.DisplayName, Language = package.Language, Folder = package.Folder };
             foreach (var component in package.Components)
             {
                 var library = component.LibraryLocation == null ? null : Path.Combine(package.Folder, component.LibraryLocation) + Path.DirectorySeparatorChar;

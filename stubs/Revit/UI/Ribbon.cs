@@ -71,6 +71,11 @@ namespace Autodesk.Revit.UI
         public PulldownButtonData(string name, string text) : base(name, text) { }
     }
 
+    public partial class SplitButtonData : RibbonItemData
+    {
+        public SplitButtonData(string name, string text) : base(name, text) { }
+    }
+
     public abstract partial class RibbonItem
     {
         public string Name { get; internal set; }
@@ -79,6 +84,7 @@ namespace Autodesk.Revit.UI
         public object LargeImage { get; set; }
         public object Image { get; set; }
         public bool Enabled { get; set; } = true;
+        public bool Visible { get; set; } = true;
         public ContextualHelp ContextualHelp { get; private set; }
         public void SetContextualHelp(ContextualHelp help) => ContextualHelp = help;
         public ContextualHelp GetContextualHelp() => ContextualHelp;
@@ -90,6 +96,14 @@ namespace Autodesk.Revit.UI
             ToolTip = data.ToolTip;
             LargeImage = data.LargeImage;
             Image = data.Image;
+        }
+
+        internal static RibbonItem From(RibbonItemData data)
+        {
+            if (data is PushButtonData push) return PushButton.From(push);
+            RibbonItem item = data is SplitButtonData ? new SplitButton() : new PulldownButton();
+            item.CopyFrom(data);
+            return item;
         }
     }
 
@@ -126,24 +140,35 @@ namespace Autodesk.Revit.UI
         public IList<PushButton> GetItems() => Entries.OfType<PushButton>().ToList();
     }
 
+    /// <summary>A drop-down whose face runs the button last chosen.</summary>
+    public partial class SplitButton : PulldownButton { }
+
     public partial class RibbonPanel
     {
         public string Name { get; internal set; }
         public string Title { get; set; }
         public List<RibbonItem> Items { get; } = new List<RibbonItem>();
 
+        /// <summary>Items shown one above the other in one column, in the order given.</summary>
+        public List<List<RibbonItem>> Stacks { get; } = new List<List<RibbonItem>>();
+
         public RibbonItem AddItem(RibbonItemData data)
         {
-            RibbonItem item;
-            if (data is PushButtonData push) item = PushButton.From(push);
-            else
-            {
-                item = new PulldownButton();
-                item.CopyFrom(data);
-            }
-
+            var item = RibbonItem.From(data);
             Items.Add(item);
             return item;
+        }
+
+        public IList<RibbonItem> AddStackedItems(RibbonItemData item1, RibbonItemData item2) => AddStack(item1, item2);
+
+        public IList<RibbonItem> AddStackedItems(RibbonItemData item1, RibbonItemData item2, RibbonItemData item3) => AddStack(item1, item2, item3);
+
+        private IList<RibbonItem> AddStack(params RibbonItemData[] data)
+        {
+            var items = data.Select(RibbonItem.From).ToList();
+            Items.AddRange(items);
+            Stacks.Add(items);
+            return items;
         }
 
         public void AddSeparator() => Items.Add(new RibbonSeparator());
