@@ -1,0 +1,76 @@
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using TelvoTor.Revit.DynamicLegend.Applications;
+using TelvoTor.Revit.DynamicLegend.Commands;
+using TelvoTor.Revit.Extentions.AppVerCheckUtils;
+using TelvoTor.Utilities.AppDomainUtils;
+using UpdateService;
+using Xunit;
+
+namespace TelvoTor.Tests
+{
+    public class DynamicLegendTests
+    {
+        [Theory]
+        [InlineData(100, false)]
+        [InlineData(101, true)]
+        public void StartUp_BuildsTheRibbon_WithUpdateOnlyWhenTheServiceHasANewerBuild(int latestBuild, bool updateShown)
+        {
+            const string prefix = "http://localhost:8738/";
+            var builds = XDocument.Parse("<builds><build appShortName='DynamicLegend' packageId='5D0C1B7E-3F3A-4C55-9B7E-2A1C0D6E8F41' versionMajor='2024' versionMinor='1' build='"
+                                         + latestBuild + "' link='http://downloads.example/new' /></builds>");
+            var application = new UIControlledApplication();
+            ConfigAppDomain.SetValue(VersionCheck.ServiceUrlSetting, prefix + "SoftwareInformation.asmx");
+
+            using (new SoftwareInformationService(prefix, builds))
+            using (var dialogs = DialogCloser.Start())
+            {
+                Assert.Equal(Result.Succeeded, new StartUp().OnStartup(application));
+                Assert.Empty(dialogs.Closed);
+            }
+
+            var tab = Assert.Single(application.Tabs);
+            Assert.Equal("TelvoTor", tab.Name);
+            var pulldown = Assert.IsType<PulldownButton>(Assert.Single(Assert.Single(tab.Panels).Items));
+            var expected = new[] { "CommandLoadExampleTags", null, "CommandLegendNew", "CommandLegendNewPreselect", "CommandLegendUpdate", null, "CommandHelp", "CommandAbout" }
+                .Concat(updateShown ? new[] { "commandUpdate" } : new string[0]);
+            Assert.Equal(expected, pulldown.Entries.Select(e => (e as PushButton)?.ClassName.Split('.').Last()));
+            Assert.All(pulldown.GetItems(), b => Assert.Equal(CommandHelp.GetHelpURL(), b.ContextualHelp.HelpPath));
+            if (updateShown)
+            {
+                Assert.Equal("http://downloads.example/new", commandUpdate.GetUpdateURL());
+            }
+        }
+
+        [Fact]
+        public void ModelCommand_ThroughExecute_IsRefusedByTheLicenceCheck_AndLeavesTheModelUnchanged()
+        {
+            var document = new Document();
+            document.ActiveView = document.Add(new View { Name = "Legend", ViewType = ViewType.Legend, CategoryNumber = BuiltInCategory.OST_Views });
+            document.Add(new Element { CategoryNumber = BuiltInCategory.OST_LegendComponents, OwnerViewId = document.ActiveView.Id })
+                    .AddParameter("View Direction", StorageType.Integer, -8, BuiltInParameter.LEGEND_COMPONENT_VIEW);
+            var before = Write(document);
+            var message = "";
+
+            using (var dialogs = DialogCloser.Start())
+            {
+                new CommandLoadExampleTags().Execute(new ExternalCommandData(new UIApplication(document)), ref message, new ElementSet());
+                Assert.Contains(dialogs.Closed, text => text.StartsWith("Tools4Revit"));
+            }
+
+            Assert.Equal(before, Write(document));
+        }
+
+        private static string Write(Document document)
+        {
+            var path = Path.GetTempFileName();
+            ModelFile.Write(document, path);
+            var text = File.ReadAllText(path);
+            File.Delete(path);
+            return text;
+        }
+    }
+}
