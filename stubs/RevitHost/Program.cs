@@ -165,7 +165,18 @@ namespace RevitHost
             var command = (IExternalCommand)Assembly.LoadFrom(button.AssemblyName).CreateInstance(button.ClassName, false);
             var message = "";
             Console.WriteLine("Pressed: " + button.ItemText);
-            var result = command.Execute(new ExternalCommandData(UiApplication), ref message, new ElementSet());
+            Result result;
+            try
+            {
+                result = command.Execute(new ExternalCommandData(UiApplication), ref message, new ElementSet());
+            }
+            catch (Exception exception)
+            {
+                // Revit reports a command that throws and goes on.
+                result = Result.Failed;
+                message = exception.Message;
+            }
+
             Console.WriteLine("Result: " + result + (string.IsNullOrEmpty(message) ? "" : " (" + message + ")"));
             ModelFile.Write(Document, _modelPath);
             return result;

@@ -1,15 +1,13 @@
-using System.Diagnostics;
-
 namespace TelvoTor.Utilities.WebUtils
 {
 	public static class HttpLinkLauncher
 	{
 		/// <summary>
-		/// Opens the link with the program the system gives for it.
+		/// Opens the link through the maker's GUI library, as the add-ins' other links do.
 		/// </summary>
 		public static void OpenLink(string url)
 		{
-			Process.Start(url);
+			Ac.Gui.Controls.HttpLinkLauncher.OpenLink(url);
 		}
 	}
 }
