@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace TelvoTor.Tests
@@ -23,7 +24,9 @@ namespace TelvoTor.Tests
             {
                 foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !_before.Contains(f)).ToList())
                 {
-                    Closed.Add(form.Text + ": " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                    // Mono's message box draws its text, which it keeps in a field.
+                    var message = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form);
+                    Closed.Add(form.Text + ": " + (message ?? string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text))));
                     form.Close();
                 }
             };

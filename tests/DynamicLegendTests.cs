@@ -64,6 +64,34 @@ namespace TelvoTor.Tests
             Assert.Equal(before, Write(document));
         }
 
+        [Theory]
+        [InlineData(DisplayUnit.METRIC, "M_SM_")]
+        [InlineData(DisplayUnit.IMPERIAL, "I_SM_")]
+        public void LoadExampleTags_LoadsTheTagAndDetailItemFamiliesOfTheUnitSystem_Once(DisplayUnit units, string prefix)
+        {
+            var document = new Document { DisplayUnitSystem = units };
+            var command = new CommandLoadExampleTags { CheckForLicence = false };
+
+            using (var dialogs = DialogCloser.Start())
+            {
+                Assert.Equal(Result.Succeeded, command.Start(new UIApplication(document)));
+                var text = Assert.Single(dialogs.Closed);
+                Assert.Contains("Family \"" + prefix + "Legend Component Dimension\" was loaded from", text);
+                Assert.Contains("Family \"" + prefix + "Legend Parameter Text\" was loaded from", text);
+                Assert.Equal(Result.Succeeded, command.Start(new UIApplication(document)));
+                Assert.Single(dialogs.Closed);
+            }
+
+            var tag = document.Elements.OfType<Family>().Single(f => f.Name == prefix + "Legend Parameter Text");
+            Assert.Equal(BuiltInCategory.OST_GenericAnnotation, tag.CategoryNumber);
+            var tagType = Assert.IsType<AnnotationSymbolType>(document.GetElement(tag.GetFamilySymbolIds().Single()));
+            var instance = document.Create.NewFamilyInstance(XYZ.Zero, tagType, null);
+            Assert.Equal(StorageType.String, instance.LookupParameter("Text").StorageType);
+            var detailItem = document.Elements.OfType<Family>().Single(f => f.Name == prefix + "Legend Component Dimension");
+            Assert.Equal(BuiltInCategory.OST_DetailComponents, detailItem.CategoryNumber);
+            Assert.Equal(2, document.Elements.OfType<Family>().Count());
+        }
+
         private static string Write(Document document)
         {
             var path = Path.GetTempFileName();

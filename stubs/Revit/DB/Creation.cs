@@ -29,6 +29,9 @@ namespace Autodesk.Revit.Creation
             instance.OwnerViewId = specView?.Id ?? ElementId.InvalidElementId;
             instance.Location = new LocationPoint(location);
             instance.Name = symbol.Name;
+            // The family's own parameters are its instance parameters: each instance gets them.
+            foreach (var parameter in symbol.Family?.Parameters ?? new Parameter[0])
+                instance.AddParameter(parameter.Definition.Name, parameter.StorageType, parameter.RawValue, parameter.Definition.BuiltInParameter);
             return _document.Add(instance);
         }
     }
