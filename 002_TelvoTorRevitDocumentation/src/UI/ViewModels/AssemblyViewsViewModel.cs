@@ -220,8 +220,8 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             if (ManageAssembliesAsyncVM.Disposed) 
             { 
                 var vm = new ManageAssembliesAsyncVM(uiApp);
-                // MyOpenAsyncView must be set before this runs; the constructor never assigns it.
-                var result = MyOpenAsyncView.Start(uiApp, vm, false, 0d);
+                // The hidden one-shot's view model has no open panel, so it gets its own opener.
+                var result = (MyOpenAsyncView ?? new OpenAsyncCollapsableSubView(uiApp, vm)).Start(uiApp, vm, false, 0d);
             }
         }
         public void ModifySDCByInstance(Autodesk.Revit.UI.UIApplication uiApp)

@@ -30,7 +30,9 @@ namespace TelvoTor.Revit.FramingDimensioning.Plugin.Starts
             _windowViewModel = new AsyncMainViewModel(uiApp, viewModel);
             var window = new CollapsableAsyncMainView(_windowViewModel, viewModel.Title);
             if (!double.IsNaN(left)) window.Left = left;
+            // The window keeps its title for expanding; a collapsed strip shows none.
             if (startCollapsed) window.SetStartAsCollapsed();
+            else window.Title = viewModel.Title;
             window.Closed += (s, e) =>
             {
                 (viewModel as IDisposable)?.Dispose();
