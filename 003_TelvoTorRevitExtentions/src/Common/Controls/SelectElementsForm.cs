@@ -126,26 +126,19 @@ namespace TelvoTor.Revit.Extentions.Common.Controls
         {
         }
 
-        protected virtual void btAdd_Click(object sender, EventArgs e)
-        {
-            foreach (DataGridViewRow row in dgAvailable.SelectedRows)
-            {
-                var existRow = ((DataRowView)row.DataBoundItem).Row;
-                var newRow = selected.NewRow();
-                InitRowData(ref newRow, ref existRow);
-                selected.Rows.Add(newRow);
-                existRow.Delete();
-            }
-        }
+        protected virtual void btAdd_Click(object sender, EventArgs e) => MoveSelectedRows(dgAvailable, selected);
 
-        protected virtual void btRemove_Click(object sender, EventArgs e)
+        protected virtual void btRemove_Click(object sender, EventArgs e) => MoveSelectedRows(dgSelected, available);
+
+        /// <summary>Moves the rows selected in the grid into the other table.</summary>
+        private void MoveSelectedRows(DataGridView grid, DataTable target)
         {
-            foreach (DataGridViewRow row in dgSelected.SelectedRows)
+            foreach (DataGridViewRow row in grid.SelectedRows)
             {
                 var existRow = ((DataRowView)row.DataBoundItem).Row;
-                var newRow = available.NewRow();
+                var newRow = target.NewRow();
                 InitRowData(ref newRow, ref existRow);
-                available.Rows.Add(newRow);
+                target.Rows.Add(newRow);
                 existRow.Delete();
             }
         }
