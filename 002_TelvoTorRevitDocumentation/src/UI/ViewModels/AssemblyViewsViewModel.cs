@@ -48,7 +48,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             _framingSettingsPathsInjectorCLT = framingSettingsPathsInjectorCLT;
             // Line breaks are removed from the localized title so that it fits on a single line.
             Title = Localization.GetString("cAssemblyViewsMainView").Replace("\r\n", "");
-            _disposed = ignoreDispose;
+            if (!ignoreDispose) _disposed = false;
 
             // The instance is created only for the side effect of its constructor and is not kept.
             TelvoTor.Wpf.Controls.Preload p = new TelvoTor.Wpf.Controls.Preload();

@@ -37,7 +37,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             _framingSettingsPathsInjectorCLT = framingSettingsPathsInjectorCLT;
             // Line breaks are removed from the localized title so that it fits on a single line.
             Title = Localization.GetString("cImagesMainView").Replace("\r\n", "");
-            _disposed = ignoreDispose;
+            if (!ignoreDispose) _disposed = false;
         }
 
         /// <summary>

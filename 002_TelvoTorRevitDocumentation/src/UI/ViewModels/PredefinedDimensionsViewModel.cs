@@ -27,8 +27,8 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
         public string Title { get; set; }
 
         /// <summary>
-        /// The flag is static, so every instance shares it. Creating any instance overwrites it
-        /// with ignoreDispose, and disposing any instance sets it to true for all of them.
+        /// The flag is static, so every instance shares it. Creating an instance without
+        /// ignoreDispose sets it to false, and disposing any instance sets it to true for all of them.
         /// </summary>
         private static bool _disposed = true;
         public static bool Disposed => _disposed;
@@ -42,8 +42,8 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
         }
 
         /// <summary>
-        /// Passing ignoreDispose as true makes Disposed read false for every instance until some
-        /// instance is disposed.
+        /// Passing ignoreDispose as true (the one-shots) leaves Disposed as it was, so an open
+        /// panel stays open to its toggle.
         /// </summary>
         public PredefinedDimensionsViewModel( UIApplication uiApp, FramingSettingsPathsInjector framingSettingsPathsInjectorCLT, bool ignoreDispose = false)
         {
@@ -52,7 +52,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             // Localized captions may contain a line break. Removing "\r\n" keeps the title on one
             // line.
             Title = Localization.GetString("cPredefinedDimensionsMainView").Replace("\r\n", "");
-            _disposed = ignoreDispose;
+            if (!ignoreDispose) _disposed = false;
             _actionExecutor = new ActionExecutor(            
                 uiApp
             );

@@ -47,8 +47,8 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
         public string Title { get; set; }
 
         /// <summary>
-        /// The flag is static and shared across all instances. A new instance resets it to
-        /// ignoreDispose, and Dispose on any instance sets it to true.
+        /// The flag is static and shared across all instances. A new instance without
+        /// ignoreDispose sets it to false, and Dispose on any instance sets it to true.
         /// </summary>
         private static bool _disposed = true;
         public static bool Disposed => _disposed;
@@ -62,7 +62,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             _framingSettingsPathsInjectorCLT = framingSettingsPathsInjectorCLT;
             // Removing "\r\n" keeps a multi-line localized caption on one line in the title.
             Title = Localization.GetString("cQuickDimensionsMainView").Replace("\r\n", "");
-            _disposed = ignoreDispose;
+            if (!ignoreDispose) _disposed = false;
         }
 
         /// <summary>
