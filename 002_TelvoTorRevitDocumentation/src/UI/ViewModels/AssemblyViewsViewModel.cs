@@ -48,7 +48,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             _framingSettingsPathsInjectorCLT = framingSettingsPathsInjectorCLT;
             // Line breaks are removed from the localized title so that it fits on a single line.
             Title = Localization.GetString("cAssemblyViewsMainView").Replace("\r\n", "");
-            _disposed = ignoreDispose;
+            if (!ignoreDispose) _disposed = false;
 
             // The instance is created only for the side effect of its constructor and is not kept.
             TelvoTor.Wpf.Controls.Preload p = new TelvoTor.Wpf.Controls.Preload();
@@ -220,8 +220,8 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             if (ManageAssembliesAsyncVM.Disposed) 
             { 
                 var vm = new ManageAssembliesAsyncVM(uiApp);
-                // MyOpenAsyncView must be set before this runs; the constructor never assigns it.
-                var result = MyOpenAsyncView.Start(uiApp, vm, false, 0d);
+                // The hidden one-shot's view model has no open panel, so it gets its own opener.
+                var result = (MyOpenAsyncView ?? new OpenAsyncCollapsableSubView(uiApp, vm)).Start(uiApp, vm, false, 0d);
             }
         }
         public void ModifySDCByInstance(Autodesk.Revit.UI.UIApplication uiApp)
