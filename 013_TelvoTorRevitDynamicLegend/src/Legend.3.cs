@@ -23,12 +23,11 @@ return elementSet;
 }
 switch (arrayDirection)
 {
-case Global.ArrayDirection.Down:
-// Rows step along X by length; Down uses +X and Up uses −Y, so both offsets are applied to the
-// copies exactly as written here.
+case Global.ArrayDirection.Right:
+// Right steps along +X by length and Down along −Y, as the picked line runs.
 _arrayedElements = ElementUtils.TransformationUtils.ArrayWithoutAssociate(DbDocument, elementSet, i, false, new XYZ(length, 0.0, 0.0), view);
 break;
-case Global.ArrayDirection.Up:
+case Global.ArrayDirection.Down:
 _arrayedElements = ElementUtils.TransformationUtils.ArrayWithoutAssociate(DbDocument, elementSet, i, false, new XYZ(0.0, length * -1.0, 0.0), view);
 break;
 }

@@ -18,7 +18,8 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The category's number (a BuiltInCategory), or INVALID for none.</summary>
         public BuiltInCategory CategoryNumber { get; set; } = BuiltInCategory.INVALID;
-        public Category Category => CategoryNumber == BuiltInCategory.INVALID || Document == null ? null : Document.Settings.Categories[CategoryNumber];
+        /// <summary>A family has none: its category number is its FamilyCategory.</summary>
+        public Category Category => CategoryNumber == BuiltInCategory.INVALID || Document == null || this is Family ? null : Document.Settings.Categories[CategoryNumber];
 
         public ElementId TypeId { get; set; } = ElementId.InvalidElementId;
         public ElementId GetTypeId() => TypeId;
@@ -48,7 +49,35 @@ namespace Autodesk.Revit.DB
         public IList<Parameter> GetOrderedParameters() => _parameters.ToList();
 
         public Parameter get_Parameter(BuiltInParameter parameter) =>
-            _parameters.FirstOrDefault(p => p.Definition.BuiltInParameter == parameter && parameter != BuiltInParameter.INVALID);
+            _parameters.FirstOrDefault(p => p.Definition.BuiltInParameter == parameter && parameter != BuiltInParameter.INVALID) ?? Derived(parameter);
+
+        /// <summary>The read-only parameters Revit works out from the element: names, its type, a curve's length.</summary>
+        private Parameter Derived(BuiltInParameter parameter)
+        {
+            var type = this as ElementType ?? Document?.GetElement(TypeId) as ElementType;
+            object value = null;
+            switch (parameter)
+            {
+                case BuiltInParameter.ALL_MODEL_TYPE_NAME:
+                case BuiltInParameter.SYMBOL_NAME_PARAM when this is ElementType:
+                    value = type?.Name;
+                    break;
+                case BuiltInParameter.ALL_MODEL_FAMILY_NAME:
+                case BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM when this is ElementType:
+                    value = type?.FamilyName;
+                    break;
+                case BuiltInParameter.ELEM_FAMILY_PARAM when type != null && type != this:
+                case BuiltInParameter.ELEM_TYPE_PARAM when type != null && type != this:
+                    value = type.Id;
+                    break;
+                case BuiltInParameter.CURVE_ELEM_LENGTH when (this as CurveElement)?.GeometryCurve != null:
+                    value = ((CurveElement)this).GeometryCurve.Length;
+                    break;
+            }
+
+            var storage = value is ElementId ? StorageType.ElementId : value is double ? StorageType.Double : StorageType.String;
+            return value == null ? null : new Parameter(this, new Definition(LabelUtils.GetLabelFor(parameter), parameter, storage), value) { IsReadOnly = true };
+        }
 
         public Parameter LookupParameter(string name) => _parameters.FirstOrDefault(p => p.Definition.Name == name);
         public IList<Parameter> GetParameters(string name) => _parameters.Where(p => p.Definition.Name == name).ToList();
@@ -123,6 +152,8 @@ namespace Autodesk.Revit.DB
 
     public partial class Family : Element
     {
+        public Category FamilyCategory => CategoryNumber == BuiltInCategory.INVALID || Document == null ? null : Document.Settings.Categories[CategoryNumber];
+
         public ISet<ElementId> GetFamilySymbolIds() =>
             new HashSet<ElementId>(Document.Elements.OfType<FamilySymbol>().Where(s => s.FamilyId == Id).Select(s => s.Id));
     }

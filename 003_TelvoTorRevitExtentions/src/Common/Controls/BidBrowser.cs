@@ -79,6 +79,8 @@ namespace TelvoTor.Revit.Extentions.Common.Controls
 
             treeView.AfterSelect += TreeView_AfterSelect;
             buttonConfigureGrouping.Click += ButtonConfigureGrouping_Click;
+            // Mono makes the grid's columns again when the form is shown; they get their settings back.
+            dataGridView.DataBindingComplete += (s, e) => ShowColumns();
             dataGridView.ColumnHeaderMouseClick += (s, e) => SortDataGridView(new List<string> { "[" + dataGridView.Columns[e.ColumnIndex].DataPropertyName + "]" });
         }
 

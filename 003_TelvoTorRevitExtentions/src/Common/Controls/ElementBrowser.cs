@@ -55,6 +55,7 @@ namespace TelvoTor.Revit.Extentions.Common.Controls
             bidBrowser.btGeneric.Click += GenericButton_Click;
             bidBrowser.GenericButton1.Click += GenericButton1_Click;
             bidBrowser.dataGridView.DataSourceChanged += DataGridView_DataSourceChanged;
+            bidBrowser.dataGridView.DataBindingComplete += (s, e) => DataGridView_DataSourceChanged(s, e);
             bidBrowser.dataGridView.CellFormatting += DataGridView_CellFormatting;
         }
 
