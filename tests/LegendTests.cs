@@ -4,6 +4,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using TelvoTor.Revit.DynamicLegend.Commands;
 using Xunit;
+using View = Autodesk.Revit.DB.View;
 
 namespace TelvoTor.Tests
 {
@@ -17,8 +18,7 @@ namespace TelvoTor.Tests
             var grid = Run(model, "buttonOK");
 
             Assert.Equal(2, grid.RowCount);
-            var components = new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements();
-            Assert.Equal(new[] { model.Narrow.Id, model.Wide.Id }, components.Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId()));
+            Assert.Equal(new[] { model.Narrow.Id, model.Wide.Id }, Components(model, model.View));
             var texts = new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
                 .OrderBy(t => -t.get_BoundingBox(model.View).Min.Y).ThenBy(t => t.get_BoundingBox(model.View).Min.X)
                 .Select(t => t.LookupParameter("Text").AsString());
@@ -37,12 +37,88 @@ namespace TelvoTor.Tests
             Assert.Equal(before, model.Written());
         }
 
+        [Fact]
+        public void CreateLegend_WithMoreRowsThanRowsPerPage_PutsTheFurtherRowsOnPageViews()
+        {
+            var model = new LegendDocument();
+
+            Run(model, "buttonOK", "1");
+
+            var page = model.Document.Elements.OfType<View>().Single(v => v.Name == "Door legend-2");
+            Assert.Equal(new[] { model.Narrow.Id }, Components(model, model.View));
+            Assert.Equal(new[] { model.Wide.Id }, Components(model, page));
+            var texts = new FilteredElementCollector(model.Document, page.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements().Select(t => t.LookupParameter("Text").AsString());
+            Assert.Equal(new[] { "2", "900 x 2100", "Doors", "Single Door" }, texts.OrderBy(t => t));
+            Assert.Contains("<MainViewId>" + model.View.UniqueId, page.LookupParameter("DL_Legend").AsString());
+        }
+
+        private static ElementId[] Components(LegendDocument model, View view) =>
+            new FilteredElementCollector(model.Document, view.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements()
+                .Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId()).ToArray();
+
+        [Theory]
+        [InlineData("floor plan", "The active view is not a legend view")]
+        [InlineData("nothing selected", "No elements are selected")]
+        [InlineData("no tag selected", "The selected elements contain no tag of the family \"M_SM_Legend Parameter Text\"")]
+        [InlineData("no legend component", "The legend block contains no legend component")]
+        [InlineData("a page", "This view is a page of the dynamic legend in view \"Door legend\"")]
+        [InlineData("a page of a deleted legend", "whose main view no longer exists")]
+        [InlineData("a duplicate", "This view is a copy of a dynamic legend view")]
+        public void CreateLegend_RefusesAViewOrSelectionItCannotUse_AndChangesNothing(string situation, string message)
+        {
+            var model = new LegendDocument();
+            var selection = model.Ui.ActiveUIDocument.Selection;
+            switch (situation)
+            {
+                case "floor plan":
+                    model.View.ViewType = ViewType.FloorPlan;
+                    break;
+                case "nothing selected":
+                    selection.SetElementIds(new ElementId[0]);
+                    break;
+                case "no tag selected":
+                    selection.SetElementIds(new[] { model.Component.Id, model.DetailItem.Id });
+                    break;
+                case "no legend component":
+                    selection.SetElementIds(new[] { model.Tag.Id, model.DetailItem.Id });
+                    break;
+                case "a page":
+                case "a page of a deleted legend":
+                    var page = model.Document.Add(new View { Name = "Door legend-2", ViewType = ViewType.Legend, CategoryNumber = BuiltInCategory.OST_Views });
+                    var mainId = situation == "a page" ? model.View.UniqueId : "deleted";
+                    page.AddParameter("DL_Legend", StorageType.String, "<DynamicLegend><PageData><MainViewName>Door legend</MainViewName><MainViewId>" + mainId + "</MainViewId></PageData></DynamicLegend>");
+                    model.Document.ActiveView = page;
+                    break;
+                case "a duplicate":
+                    var copied = model.Document.GetElement(model.View.Duplicate(ViewDuplicateOption.WithDetailing));
+                    copied.AddParameter("DL_Legend", StorageType.String, "<DynamicLegend><StartBlock><UIDs><string>" + model.Tag.UniqueId + "</string></UIDs></StartBlock></DynamicLegend>");
+                    model.Document.ActiveView = (View)copied;
+                    break;
+            }
+
+            var before = model.Written();
+
+            using (var dialogs = DialogCloser.Start())
+            {
+                Assert.Equal(Result.Succeeded, new CommandLegendNew { CheckForLicence = false }.Start(model.Ui));
+                Assert.Contains(message, Assert.Single(dialogs.Closed));
+            }
+
+            Assert.Equal(before, model.Written());
+        }
+
         /// <summary>Create / Edit: Pick Columns, Pick Rows, then the closing button; gives the dialog's grid.</summary>
-        private static DataGridView Run(LegendDocument model, string closeButton)
+        private static DataGridView Run(LegendDocument model, string closeButton, string rowsPerPage = "0")
         {
             DataGridView grid = null;
             using (var dialogs = DialogCloser.Start(
-                       form => { grid = DialogCloser.Find<DataGridView>(form, "dataGridView"); model.AnswerColumnPicks(); DialogCloser.Click(form, "buttonPickColumns"); },
+                       form =>
+                       {
+                           grid = DialogCloser.Find<DataGridView>(form, "dataGridView");
+                           DialogCloser.Find<TextBox>(form, "textBoxRowsPerPage").Text = rowsPerPage;
+                           model.AnswerColumnPicks();
+                           DialogCloser.Click(form, "buttonPickColumns");
+                       },
                        form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
                        form => DialogCloser.Click(form, closeButton)))
             {
