@@ -52,6 +52,29 @@ namespace TelvoTor.Tests
             Assert.Contains("<MainViewId>" + model.View.UniqueId, page.LookupParameter("DL_Legend").AsString());
         }
 
+        [Fact]
+        public void CreateLegend_PreselectsTheComponentsType_AndAnotherTypeChosenGoesToTheComponentAndDetailItem()
+        {
+            var model = new LegendDocument();
+            string preselected = null;
+            using (var dialogs = DialogCloser.Start(form =>
+                   {
+                       var types = DialogCloser.Find<ComboBox>(form, "comboBoxElementTypes");
+                       preselected = (string)((System.Data.DataRowView)types.SelectedItem)["Name"];
+                       types.SelectedIndex = types.FindStringExact("800 x 2100");
+                       DialogCloser.Click(form, "buttonOK");
+                   }))
+            {
+                new CommandLegendNew { CheckForLicence = false }.Start(model.Ui);
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Equal("900 x 2100", preselected);
+            Assert.Equal(new[] { model.Narrow.Id }, Components(model, model.View));
+            Assert.Equal(800 / 304.8, model.DetailItem.LookupParameter("Width").AsDouble(), 9);
+            Assert.Equal(900 / 304.8, model.Wide.LookupParameter("Width").AsDouble(), 9);
+        }
+
         private static ElementId[] Components(LegendDocument model, View view) =>
             new FilteredElementCollector(model.Document, view.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements()
                 .Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId()).ToArray();

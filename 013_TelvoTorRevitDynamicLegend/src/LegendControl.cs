@@ -106,7 +106,8 @@ namespace TelvoTor.Revit.DynamicLegend
                             // this element is reused below to pick the matching element type.
                             paramElement = components[0].GetParameterValueAsElement(BuiltInParameter.LEGEND_COMPONENT);
                             long catId = paramElement.Category.Id.IntOrLong();
-                            comboBoxCategories.SelectedValue = catId;
+                            // The combo's "Id" values are ints, so the id is matched as one.
+                            comboBoxCategories.SelectedValue = (int)catId;
                         }
                     }
                     catch
@@ -150,8 +151,8 @@ namespace TelvoTor.Revit.DynamicLegend
             {
                 if (paramElement != null)
                 {
-                    // Compared with the "Name" column; the first row with that name is selected.
-                    string symbolName = paramElement.GetParameterValue(BuiltInParameter.ALL_MODEL_FAMILY_NAME).ToString();
+                    // Compared with the "Name" column (the type names); the first row with that name is selected.
+                    string symbolName = paramElement.GetParameterValue(BuiltInParameter.ALL_MODEL_TYPE_NAME).ToString();
                     for (int i = 0; i < comboBoxElementTypes.Items.Count; i++)
                     {
                         // gather data for family symbols

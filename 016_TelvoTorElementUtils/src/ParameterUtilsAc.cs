@@ -124,7 +124,7 @@ namespace TelvoTor.ElementUtils
         }
 
         /// <summary>Copies the source's parameters, or its type's where the source has none, to the destination.</summary>
-        public static void CopyAllInstanceOrTypeParameters(this Element de, Element source)
+        public static void CopyAllInstanceOrTypeParameters(this Element source, Element de)
         {
             var type = source.Document.GetElement(source.GetTypeId());
             foreach (var p in de.Parameters.ToList())

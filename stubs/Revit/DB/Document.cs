@@ -35,6 +35,9 @@ namespace Autodesk.Revit.DB
 
         public IEnumerable<Element> Elements => _elements.Values;
 
+        /// <summary>Sub-transactions started and not yet ended: a transaction cannot commit while one is open.</summary>
+        internal int OpenSubTransactions { get; set; }
+
         public View ActiveView
         {
             get => GetElement(_activeViewId) as View;

@@ -93,6 +93,7 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Commit()
         {
             if (_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The transaction has not been started.");
+            if (_document.OpenSubTransactions > 0) throw new Exceptions.InvalidOperationException("A sub-transaction is still open.");
             if (_options.Preprocessor != null && _document.Failures.Count > 0)
                 _options.Preprocessor.PreprocessFailures(new FailuresAccessor(_document, Name));
             _document.Failures.Clear();
@@ -103,6 +104,7 @@ namespace Autodesk.Revit.DB
         {
             if (_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The transaction has not been started.");
             _document.RestoreSnapshot(_snapshot);
+            _document.OpenSubTransactions = 0;
             return _status = TransactionStatus.RolledBack;
         }
 
@@ -129,12 +131,14 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Start()
         {
             _snapshot = _document.TakeSnapshot();
+            _document.OpenSubTransactions++;
             return _status = TransactionStatus.Started;
         }
 
         public TransactionStatus Commit()
         {
             if (_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The sub-transaction has not been started.");
+            _document.OpenSubTransactions--;
             return _status = TransactionStatus.Committed;
         }
 
@@ -142,6 +146,7 @@ namespace Autodesk.Revit.DB
         {
             if (_status != TransactionStatus.Started) throw new Exceptions.InvalidOperationException("The sub-transaction has not been started.");
             _document.RestoreSnapshot(_snapshot);
+            _document.OpenSubTransactions--;
             return _status = TransactionStatus.RolledBack;
         }
 
