@@ -202,6 +202,8 @@ namespace TelvoTor.Revit.DynamicLegend
                                         _proceedCrashed = false;
                                         _proceedEmptyElements = false;
                                         _proceedCrashedMessage = null;
+                                        // GetData below reads the flag before Proceed sets it.
+                                        _autoUpdate = true;
                                         subTransaction = new SubTransaction(DbDocument);
                                         subTransaction.Start();
 

@@ -73,10 +73,10 @@ namespace TelvoTor.ElementUtils
                 .FirstOrDefault(s => s.Name == symbolName && s.Family?.Name == familyName && (category == null || s.Category?.Id == category.Id));
         }
 
-        /// <summary>The elements that the view shows.</summary>
+        /// <summary>The elements that the view owns, those hidden in it included.</summary>
         public static List<Element> GetViewElements(View view)
         {
-            return new FilteredElementCollector(view.Document, view.Id).ToElements().ToList();
+            return new FilteredElementCollector(view.Document).OwnedByView(view.Id).ToElements().ToList();
         }
 
         /// <summary>The document's line styles: the graphics styles of the Lines category's subcategories.</summary>
