@@ -1,13 +1,55 @@
 using System.Linq;
+using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using TelvoTor.Revit.DynamicLegend.Commands;
 using Xunit;
+using View = Autodesk.Revit.DB.View;
 
 namespace TelvoTor.Tests
 {
     public class LegendUpdateTests
     {
+        [Fact]
+        public void CreateLegendForPreselectedTypes_GivesALegendOfJustThoseTypes_AndKeepsThemOnTheView()
+        {
+            var model = new LegendDocument();
+
+            CreatePreselectedLegend(model);
+
+            Assert.Equal(new[] { model.Narrow.Id }, LegendTypes(model));
+            var stored = model.View.LookupParameter("DL_Legend").AsString();
+            Assert.Contains("<PreselectedFamilies>", stored);
+            Assert.Contains(model.Narrow.UniqueId, stored);
+        }
+
+        [Fact]
+        public void UpdateLegends_RebuildsTheRowsWithTheNewQuantities_AndStampsTheLastUpdate()
+        {
+            var model = new LegendDocument();
+            CreatePreselectedLegend(model);
+            var narrowDoors = new FilteredElementCollector(model.Document).OfClass(typeof(FamilyInstance)).Where(e => e.GetTypeId() == model.Narrow.Id).ToList();
+            foreach (var i in Enumerable.Range(0, 2))
+                model.Document.Add(new FamilyInstance { CategoryNumber = BuiltInCategory.OST_Doors, TypeId = model.Narrow.Id, Location = new LocationPoint(XYZ.Zero) });
+            model.Document.Delete(narrowDoors.Single().Id);
+
+            using (var dialogs = DialogCloser.Start(form =>
+                   {
+                       var legends = DialogCloser.Find<DataGridView>(form, "dataGrid");
+                       legends.Rows.Cast<DataGridViewRow>().Single().Cells["Select"].Value = true;
+                       DialogCloser.Click(form, "buttonOK");
+                   }))
+            {
+                Assert.Equal(Result.Succeeded, new CommandLegendUpdate { CheckForLicence = false }.Start(model.Ui));
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Equal(new[] { model.Narrow.Id }, LegendTypes(model));
+            Assert.Contains("2", TagTexts(model));
+            Assert.DoesNotContain("1", TagTexts(model));
+            Assert.Contains("<Code>S</Code>", model.View.LookupParameter("DL_Legend").AsString());
+        }
+
         [Fact]
         public void UpdateLegends_WithNoDynamicLegend_SaysSo()
         {
@@ -20,5 +62,32 @@ namespace TelvoTor.Tests
                 Assert.Contains("No dynamic legends were found in this project.", Assert.Single(dialogs.Closed));
             }
         }
+
+        /// <summary>Creates the legend for the narrow door type alone through its dialogs (other categories can't be chosen), columns and rows picked.</summary>
+        private static void CreatePreselectedLegend(LegendDocument model)
+        {
+            using (var dialogs = DialogCloser.Start(
+                       form =>
+                       {
+                           foreach (DataGridViewRow row in DialogCloser.Find<DataGridView>(form, "dataGrid").Rows)
+                               row.Selected = (string)row.Cells["FamilyType"].Value == model.Narrow.Name;
+                           DialogCloser.Click(form, "buttonOK");
+                       },
+                       form => { Assert.False(DialogCloser.Find<Button>(form, "GenericButton1").Enabled); model.AnswerColumnPicks(); DialogCloser.Click(form, "buttonPickColumns"); },
+                       form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
+                       form => DialogCloser.Click(form, "buttonOK")))
+            {
+                Assert.Equal(Result.Succeeded, new CommandLegendNewPreselect { CheckForLicence = false }.Start(model.Ui));
+                Assert.Empty(dialogs.Closed);
+            }
+        }
+
+        private static ElementId[] LegendTypes(LegendDocument model) =>
+            new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements()
+                .Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId()).Distinct().ToArray();
+
+        private static string[] TagTexts(LegendDocument model) =>
+            new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
+                .Select(t => t.LookupParameter("Text").AsString()).ToArray();
     }
 }
