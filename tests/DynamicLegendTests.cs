@@ -1,5 +1,7 @@
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Xml.Linq;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
@@ -19,7 +21,11 @@ namespace TelvoTor.Tests
         [InlineData(101, true)]
         public void StartUp_BuildsTheRibbon_WithUpdateOnlyWhenTheServiceHasANewerBuild(int latestBuild, bool updateShown)
         {
-            const string prefix = "http://localhost:8738/";
+            // A port no other program on this machine holds now.
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var prefix = "http://localhost:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
             var builds = XDocument.Parse("<builds><build appShortName='DynamicLegend' packageId='5D0C1B7E-3F3A-4C55-9B7E-2A1C0D6E8F41' versionMajor='2024' versionMinor='1' build='"
                                          + latestBuild + "' link='http://downloads.example/new' /></builds>");
             var application = new UIControlledApplication();

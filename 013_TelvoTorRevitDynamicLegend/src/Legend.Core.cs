@@ -144,7 +144,7 @@ namespace TelvoTor.Revit.DynamicLegend
                 // Column widths and header captions pair with the table columns by position, so
                 // adding or reordering a table column means changing these arrays in step.
                 FormShowData formShowData = new FormShowData(dt.DefaultView, captionSelectViews, DataGridViewSelectionMode.RowHeaderSelect,
-                    new bool[] { false, false, true, true }, new int[] { 10, 10, 50, 200, 75, 200 },
+                    new bool[] { false, false, true, true, true, true }, new int[] { 10, 10, 50, 200, 75, 200 },
                     new string[] { "DynamicLegend", "View", columnHeaderSelect, columnHeaderTitle, columnHeaderLegendsLast, columnHeaderLastAutoUpdate });
 
                 formShowData.ShowDataAfterShown += UpdateLegend_FormShowData;
