@@ -15,12 +15,12 @@ namespace TelvoTor.ElementExtentions
     {
         public const string ElementColumn = "AGAElementHid";
 
-        private readonly bool _includeTypeParameters;
+        private readonly bool _instanceParametersOnly;
 
-        /// <summary>includeTypeParameters: an instance also shows the parameters of its type.</summary>
-        public ElementsToDataTable(bool includeTypeParameters)
+        /// <summary>instanceParametersOnly: an instance does not show the parameters of its type.</summary>
+        public ElementsToDataTable(bool instanceParametersOnly)
         {
-            _includeTypeParameters = includeTypeParameters;
+            _instanceParametersOnly = instanceParametersOnly;
         }
 
         /// <summary>
@@ -85,11 +85,11 @@ namespace TelvoTor.ElementExtentions
             return table;
         }
 
-        /// <summary>Adds a column for each selected parameter the table lacks, filled from each row's element.</summary>
+        /// <summary>Adds a column for each selected parameter the table lacks, filled from each row's element (the quantity is no parameter: it is counted per group).</summary>
         public static void AddMissingValues(List<ParameterInfo> selectedParameters, ref DataTable table)
         {
             var columns = table.Columns;
-            foreach (var info in selectedParameters.Where(p => !columns.Contains(p.Name)).ToList())
+            foreach (var info in selectedParameters.Where(p => !columns.Contains(p.Name) && p.Name != ParameterInfo.GetQuantityParameterInfo().Name).ToList())
             {
                 var column = table.Columns.Add(info.Name, ColumnType(info.StorageType));
                 foreach (DataRow row in table.Rows)
@@ -104,7 +104,7 @@ namespace TelvoTor.ElementExtentions
         private IEnumerable<Parameter> Parameters(Element element)
         {
             var own = element.Parameters.ToList();
-            var type = _includeTypeParameters ? element.GetObjectTypeAsElement() : null;
+            var type = !_instanceParametersOnly ? element.GetObjectTypeAsElement() : null;
             return type == null ? own : own.Concat(type.Parameters.Where(t => own.All(p => p.Definition.Name != t.Definition.Name)));
         }
 

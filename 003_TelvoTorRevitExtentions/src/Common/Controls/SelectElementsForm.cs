@@ -79,6 +79,8 @@ namespace TelvoTor.Revit.Extentions.Common.Controls
 
             // The grids bind their rows once they have a binding context.
             BindingContext = new BindingContext();
+            // Mono's grid does not take up a column added to its table later (a flag column, say): it is bound again.
+            selected.Columns.CollectionChanged += (s, e) => { dgSelected.DataSource = null; dgSelected.DataSource = selected; };
         }
 
         /// <summary>The selected parameters in their order.</summary>

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Autodesk.Revit.DB;
+using TelvoTor.Revit.DynamicLegend.Commands;
+using TelvoTor.Utilities.AppDomainUtils;
+using Xunit;
+
+namespace TelvoTor.Tests
+{
+    public class LegendBrowserTests
+    {
+        [Fact]
+        public void CreateLegend_WithAParameterTotalledAndOneHidden_GivesTheirColumnsRowNumbersAndGrandTotals_AndDestroyTakesRowsAndColumnsAway()
+        {
+            var model = new LegendDocument();
+            string[] headers = null, rowTexts = null, afterRows = null, afterColumns = null;
+            using (KeepSettings())
+            using (var dialogs = DialogCloser.Start(
+                       form => form.BeginInvoke((Action)(() =>
+                       {
+                           // The parameter dialog opens from the browser's button and is worked by the next step.
+                           DialogCloser.Click(form, "btGeneric");
+                           headers = DialogCloser.Find<DataGridView>(form, "dataGridView").Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.HeaderText).ToArray();
+                           DialogCloser.Find<CheckBox>(form, "checkBoxAddRowNumber").Checked = true;
+                           DialogCloser.Find<CheckBox>(form, "checkBoxAddGrandTotals").Checked = true;
+                           model.AnswerColumnPicks();
+                           DialogCloser.Click(form, "buttonPickColumns");
+                       })),
+                       form =>
+                       {
+                           var available = DialogCloser.Find<DataGridView>(form, "dgAvailable");
+                           available.ClearSelection();
+                           available.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "Width").Selected = true;
+                           DialogCloser.Click(form, "btAdd");
+                           Tick(form, "Width", "Total");
+                           Tick(form, "Category", "Hide");
+                           DialogCloser.Click(form, "btOK");
+                       },
+                       form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
+                       form =>
+                       {
+                           rowTexts = TagTexts(model);
+                           DialogCloser.Click(form, "buttonPickRows");
+                           afterRows = TagTexts(model);
+                           DialogCloser.Click(form, "buttonPickColumns");
+                           afterColumns = TagTexts(model);
+                           DialogCloser.Click(form, "buttonOK");
+                       }))
+            {
+                new CommandLegendNew { CheckForLicence = false }.Start(model.Ui);
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Equal(new[] { "Category", "Family", "Type", "Quantity", "Width" }, headers);
+            var wide = (2 * 900 / 304.8).ToString();
+            var all = (2600 / 304.8).ToString();
+            Assert.Equal(new[] { "1", "Single Door", "800 x 2100", "1", (800 / 304.8).ToString(), "2", "Single Door", "900 x 2100", "2", wide, "-", "-", "-", "3", all }, rowTexts);
+            Assert.Equal(5, afterRows.Length);
+            Assert.Equal(new[] { "<empty>" }, afterColumns);
+            Assert.Single(new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements());
+        }
+
+        /// <summary>Ticks the flag of the chosen parameter as a click in its cell does.</summary>
+        private static void Tick(Form form, string parameter, string flag)
+        {
+            var selected = DialogCloser.Find<DataGridView>(form, "dgSelected");
+            var cell = selected.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == parameter).Cells[flag];
+            cell.Value = true;
+            selected.CurrentCell = cell;
+            selected.BeginEdit(false);
+            selected.EndEdit();
+        }
+
+        private static string[] TagTexts(LegendDocument model) =>
+            new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
+                .OrderBy(t => -t.get_BoundingBox(model.View).Min.Y).ThenBy(t => t.get_BoundingBox(model.View).Min.X)
+                .Select(t => t.LookupParameter("Text").AsString()).ToArray();
+
+        /// <summary>Puts the add-ins' settings files (the chosen parameters, the grouping) back as they were when disposed.</summary>
+        internal static IDisposable KeepSettings()
+        {
+            var root = ApplicationData.GetApplicationData();
+            Func<string[]> files = () => Directory.Exists(root) ? Directory.GetFiles(root, "*", SearchOption.AllDirectories) : new string[0];
+            var saved = files().ToDictionary(f => f, File.ReadAllBytes);
+            return new Restore(() =>
+            {
+                foreach (var file in files().Except(saved.Keys)) File.Delete(file);
+                foreach (var file in saved) File.WriteAllBytes(file.Key, file.Value);
+            });
+        }
+
+        private sealed class Restore : IDisposable
+        {
+            private readonly Action _action;
+            public Restore(Action action) => _action = action;
+            public void Dispose() => _action();
+        }
+    }
+}
