@@ -63,6 +63,35 @@ namespace TelvoTor.Tests
             Assert.Single(new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements());
         }
 
+        [Fact]
+        public void CreateLegend_TreeNodeFiltersTheRows_AndTheComponentViewComboSetsTheComponentsView()
+        {
+            var model = new LegendDocument();
+            object view = null;
+            using (KeepSettings())
+            using (var dialogs = DialogCloser.Start(
+                       form =>
+                       {
+                           var tree = DialogCloser.Find<TreeView>(form, "treeView");
+                           tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "900 x 2100");
+                           var views = DialogCloser.Find<ComboBox>(form, "comboBoxLegenComponentViews");
+                           views.SelectedIndex = (views.SelectedIndex + 1) % views.Items.Count;
+                           view = views.SelectedValue;
+                           model.AnswerColumnPicks();
+                           DialogCloser.Click(form, "buttonPickColumns");
+                       },
+                       form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
+                       form => DialogCloser.Click(form, "buttonOK")))
+            {
+                new CommandLegendNew { CheckForLicence = false }.Start(model.Ui);
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Equal(new[] { "Doors", "Single Door", "900 x 2100", "2" }, TagTexts(model));
+            Assert.Equal(view, model.Component.get_Parameter(BuiltInParameter.LEGEND_COMPONENT_VIEW).AsInteger());
+            Assert.Contains("900 x 2100", model.View.LookupParameter("DL_Legend").AsString());
+        }
+
         /// <summary>Ticks the flag of the chosen parameter as a click in its cell does.</summary>
         private static void Tick(Form form, string parameter, string flag)
         {
