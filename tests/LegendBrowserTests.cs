@@ -92,6 +92,36 @@ namespace TelvoTor.Tests
             Assert.Contains("900 x 2100", model.View.LookupParameter("DL_Legend").AsString());
         }
 
+        [Fact]
+        public void CreateLegend_GroupedWithoutTheType_ShowsVariesForTheType_AndCountsAllDoors()
+        {
+            var model = new LegendDocument();
+            string[] fields = null;
+            using (KeepSettings())
+            using (var dialogs = DialogCloser.Start(
+                       form => form.BeginInvoke((Action)(() =>
+                       {
+                           DialogCloser.Click(form, "buttonConfigureGrouping");
+                           model.AnswerColumnPicks();
+                           DialogCloser.Click(form, "buttonPickColumns");
+                       })),
+                       form =>
+                       {
+                           var list = form.Controls.OfType<CheckedListBox>().Single();
+                           fields = list.CheckedItems.Cast<string>().ToArray();
+                           list.SetItemChecked(list.Items.IndexOf(fields.Last()), false);
+                           form.Controls.OfType<Button>().Single().PerformClick();
+                       },
+                       form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
+                       form => DialogCloser.Click(form, "buttonOK")))
+            {
+                new CommandLegendNew { CheckForLicence = false }.Start(model.Ui);
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Equal(new[] { "Doors", "Single Door", "<varies>", "3" }, TagTexts(model));
+        }
+
         /// <summary>Ticks the flag of the chosen parameter as a click in its cell does.</summary>
         private static void Tick(Form form, string parameter, string flag)
         {

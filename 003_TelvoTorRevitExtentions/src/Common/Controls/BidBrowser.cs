@@ -104,6 +104,13 @@ namespace TelvoTor.Revit.Extentions.Common.Controls
             _dataTable = dataTable;
             _controler = controler;
             _selectedParameters = selectedParameters ?? new List<string>();
+            // The table's columns take the parameters' order: Mono's grid keeps a column's place only by that.
+            var shown = _selectedParameters.Where(p => _dataTable?.Columns.Contains(p) == true).ToList();
+            for (var i = 0; i < shown.Count; i++)
+            {
+                _dataTable.Columns[shown[i]].SetOrdinal(i);
+            }
+
             dataGridView.DataSource = _dataTable?.DefaultView;
             ShowColumns();
             FillTree();
