@@ -16,7 +16,7 @@ namespace TelvoTor.Tests
         public void CreateLegend_WithAParameterTotalledAndOneHidden_GivesTheirColumnsRowNumbersAndGrandTotals_AndDestroyTakesRowsAndColumnsAway()
         {
             var model = new LegendDocument();
-            string[] headers = null, rowTexts = null, afterRows = null, afterColumns = null;
+            string[] headers = null, rowTexts = null, pageTexts = null, afterRows = null, afterColumns = null;
             using (KeepSettings())
             using (var dialogs = DialogCloser.Start(
                        form => form.BeginInvoke((Action)(() =>
@@ -37,12 +37,14 @@ namespace TelvoTor.Tests
                            DialogCloser.Click(form, "btAdd");
                            Tick(form, "Width", "Total");
                            Tick(form, "Category", "Hide");
+                           Tick(form, "Type", "Page");
                            DialogCloser.Click(form, "btOK");
                        },
                        form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
                        form =>
                        {
                            rowTexts = TagTexts(model);
+                           pageTexts = TagTexts(model, model.Document.Elements.OfType<Autodesk.Revit.DB.View>().Single(v => v.Name == "Door legend-2"));
                            DialogCloser.Click(form, "buttonPickRows");
                            afterRows = TagTexts(model);
                            DialogCloser.Click(form, "buttonPickColumns");
@@ -55,9 +57,11 @@ namespace TelvoTor.Tests
             }
 
             Assert.Equal(new[] { "Category", "Family", "Type", "Quantity", "Width" }, headers);
-            var wide = (2 * 900 / 304.8).ToString();
-            var all = (2600 / 304.8).ToString();
-            Assert.Equal(new[] { "1", "Single Door", "800 x 2100", "1", (800 / 304.8).ToString(), "2", "Single Door", "900 x 2100", "2", wide, "-", "-", "-", "3", all }, rowTexts);
+            // A Page tick on the type: the second type starts a page view; each page totals its rows.
+            var narrow = (800 / 304.8).ToString();
+            Assert.Equal(new[] { "1", "Single Door", "800 x 2100", "1", narrow, "-", "-", "-", "1", narrow }, rowTexts);
+            Assert.Equal(new[] { "2", "Single Door", "900 x 2100", "2", (2 * 900 / 304.8).ToString() }, pageTexts.Take(5));
+            Assert.DoesNotContain(model.Document.Elements.OfType<Autodesk.Revit.DB.View>(), v => v.Name == "Door legend-2");
             Assert.Equal(5, afterRows.Length);
             Assert.Equal(new[] { "<empty>" }, afterColumns);
             Assert.Single(new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements());
@@ -133,9 +137,9 @@ namespace TelvoTor.Tests
             selected.EndEdit();
         }
 
-        private static string[] TagTexts(LegendDocument model) =>
-            new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
-                .OrderBy(t => -t.get_BoundingBox(model.View).Min.Y).ThenBy(t => t.get_BoundingBox(model.View).Min.X)
+        private static string[] TagTexts(LegendDocument model, Autodesk.Revit.DB.View view = null) =>
+            new FilteredElementCollector(model.Document, (view ?? model.View).Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
+                .OrderBy(t => -t.get_BoundingBox(view ?? model.View).Min.Y).ThenBy(t => t.get_BoundingBox(view ?? model.View).Min.X)
                 .Select(t => t.LookupParameter("Text").AsString()).ToArray();
 
         /// <summary>Puts the add-ins' settings files (the chosen parameters, the grouping) back as they were when disposed.</summary>
