@@ -16,7 +16,7 @@ namespace TelvoTor.Tests
         public void CreateLegend_WithAParameterTotalledAndOneHidden_GivesTheirColumnsRowNumbersAndGrandTotals_AndDestroyTakesRowsAndColumnsAway()
         {
             var model = new LegendDocument();
-            string[] headers = null, rowTexts = null, pageTexts = null, afterRows = null, afterColumns = null;
+            string[] headers = null, flags = null, rowTexts = null, pageTexts = null, afterRows = null, afterColumns = null;
             using (KeepSettings())
             using (var dialogs = DialogCloser.Start(
                        form => form.BeginInvoke((Action)(() =>
@@ -38,6 +38,7 @@ namespace TelvoTor.Tests
                            Tick(form, "Width", "Total");
                            Tick(form, "Category", "Hide");
                            Tick(form, "Type", "Page");
+                           flags = DialogCloser.Find<DataGridView>(form, "dgSelected").Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText + (c.ReadOnly ? "" : "*")).ToArray();
                            DialogCloser.Click(form, "btOK");
                        },
                        form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
@@ -57,6 +58,7 @@ namespace TelvoTor.Tests
             }
 
             Assert.Equal(new[] { "Category", "Family", "Type", "Quantity", "Width" }, headers);
+            Assert.Equal(new[] { "Description", "Total*", "Hide*", "Page*" }, flags);
             // A Page tick on the type: the second type starts a page view; each page totals its rows.
             var narrow = (800 / 304.8).ToString();
             Assert.Equal(new[] { "1", "Single Door", "800 x 2100", "1", narrow, "-", "-", "-", "1", narrow }, rowTexts);

@@ -81,6 +81,26 @@ namespace TelvoTor.Revit.Extentions.Common.Controls
             BindingContext = new BindingContext();
             // Mono's grid does not take up a column added to its table later (a flag column, say): it is bound again.
             selected.Columns.CollectionChanged += (s, e) => { dgSelected.DataSource = null; dgSelected.DataSource = selected; };
+            // Mono makes the grid's columns again when the form is shown; they get back the settings they had before it.
+            dgSelected.HandleCreated += (s, e) => KeepColumns(dgSelected);
+        }
+
+        /// <summary>Puts the columns' visibility, headers and read-only settings back whenever the grid is bound again.</summary>
+        private static void KeepColumns(DataGridView grid)
+        {
+            var kept = grid.Columns.Cast<DataGridViewColumn>().ToDictionary(c => c.Name, c => new { c.Visible, c.HeaderText, c.ReadOnly });
+            grid.DataBindingComplete += (s, e) =>
+            {
+                foreach (DataGridViewColumn column in grid.Columns)
+                {
+                    if (kept.TryGetValue(column.Name, out var settings))
+                    {
+                        column.Visible = settings.Visible;
+                        column.HeaderText = settings.HeaderText;
+                        column.ReadOnly = settings.ReadOnly;
+                    }
+                }
+            };
         }
 
         /// <summary>The selected parameters in their order.</summary>
