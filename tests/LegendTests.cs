@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using TelvoTor.Revit.DynamicLegend.Commands;
+using TelvoTor.Revit.Extentions.Common.Controls;
 using Xunit;
 using View = Autodesk.Revit.DB.View;
 
@@ -15,14 +17,19 @@ namespace TelvoTor.Tests
         {
             var model = new LegendDocument();
 
-            var grid = Run(model, "buttonOK");
+            var grid = Run(model, "buttonOK", sort: "[res_Quantity] DESC");
+            string[] shown = null;
+            using (DialogCloser.Start(form => { shown = TypesShown(form); DialogCloser.Click(form, "buttonCancel"); }))
+                new CommandLegendNew { CheckForLicence = false }.Start(model.Ui);
 
             Assert.Equal(2, grid.RowCount);
-            Assert.Equal(new[] { model.Narrow.Id, model.Wide.Id }, Components(model, model.View));
+            // The sort chosen in the browser orders the rows, and Edit shows it again.
+            Assert.Equal(new[] { "900 x 2100", "800 x 2100" }, shown);
+            Assert.Equal(new[] { model.Wide.Id, model.Narrow.Id }, Components(model, model.View));
             var texts = new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
                 .OrderBy(t => -t.get_BoundingBox(model.View).Min.Y).ThenBy(t => t.get_BoundingBox(model.View).Min.X)
                 .Select(t => t.LookupParameter("Text").AsString());
-            Assert.Equal(new[] { "Doors", "Single Door", "800 x 2100", "1", "Doors", "Single Door", "900 x 2100", "2" }, texts);
+            Assert.Equal(new[] { "Doors", "Single Door", "900 x 2100", "2", "Doors", "Single Door", "800 x 2100", "1" }, texts);
             Assert.Contains("<Rows>", model.View.LookupParameter("DL_Legend").AsString());
         }
 
@@ -74,6 +81,9 @@ namespace TelvoTor.Tests
             Assert.Equal(800 / 304.8, model.DetailItem.LookupParameter("Width").AsDouble(), 9);
             Assert.Equal(900 / 304.8, model.Wide.LookupParameter("Width").AsDouble(), 9);
         }
+
+        private static string[] TypesShown(Form form) =>
+            DialogCloser.Find<DataGridView>(form, "dataGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Type"].Value.ToString()).ToArray();
 
         private static ElementId[] Components(LegendDocument model, View view) =>
             new FilteredElementCollector(model.Document, view.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements()
@@ -131,7 +141,7 @@ namespace TelvoTor.Tests
         }
 
         /// <summary>Create / Edit: Pick Columns, Pick Rows, then the closing button; gives the dialog's grid.</summary>
-        private static DataGridView Run(LegendDocument model, string closeButton, string rowsPerPage = "0")
+        private static DataGridView Run(LegendDocument model, string closeButton, string rowsPerPage = "0", string sort = null)
         {
             DataGridView grid = null;
             using (var dialogs = DialogCloser.Start(
@@ -139,6 +149,7 @@ namespace TelvoTor.Tests
                        {
                            grid = DialogCloser.Find<DataGridView>(form, "dataGridView");
                            DialogCloser.Find<TextBox>(form, "textBoxRowsPerPage").Text = rowsPerPage;
+                           if (sort != null) DialogCloser.Find<BidBrowser>(form, "bidBrowser").SortDataGridView(new List<string> { sort });
                            model.AnswerColumnPicks();
                            DialogCloser.Click(form, "buttonPickColumns");
                        },
