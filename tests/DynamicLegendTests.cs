@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -58,7 +57,7 @@ namespace TelvoTor.Tests
             document.ActiveView = document.Add(new View { Name = "Legend", ViewType = ViewType.Legend, CategoryNumber = BuiltInCategory.OST_Views });
             document.Add(new Element { CategoryNumber = BuiltInCategory.OST_LegendComponents, OwnerViewId = document.ActiveView.Id })
                     .AddParameter("View Direction", StorageType.Integer, -8, BuiltInParameter.LEGEND_COMPONENT_VIEW);
-            var before = Write(document);
+            var before = LegendDocument.Written(document);
             var message = "";
 
             using (var dialogs = DialogCloser.Start())
@@ -67,7 +66,7 @@ namespace TelvoTor.Tests
                 Assert.Contains(dialogs.Closed, text => text.StartsWith("Tools4Revit"));
             }
 
-            Assert.Equal(before, Write(document));
+            Assert.Equal(before, LegendDocument.Written(document));
         }
 
         [Theory]
@@ -96,15 +95,6 @@ namespace TelvoTor.Tests
             var detailItem = document.Elements.OfType<Family>().Single(f => f.Name == prefix + "Legend Component Dimension");
             Assert.Equal(BuiltInCategory.OST_DetailComponents, detailItem.CategoryNumber);
             Assert.Equal(2, document.Elements.OfType<Family>().Count());
-        }
-
-        private static string Write(Document document)
-        {
-            var path = Path.GetTempFileName();
-            ModelFile.Write(document, path);
-            var text = File.ReadAllText(path);
-            File.Delete(path);
-            return text;
         }
     }
 }

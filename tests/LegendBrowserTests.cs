@@ -44,12 +44,12 @@ namespace TelvoTor.Tests
                        form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
                        form =>
                        {
-                           rowTexts = TagTexts(model);
-                           pageTexts = TagTexts(model, model.Document.Elements.OfType<Autodesk.Revit.DB.View>().Single(v => v.Name == "Door legend-2"));
+                           rowTexts = model.TagTexts();
+                           pageTexts = model.TagTexts(model.Document.Elements.OfType<Autodesk.Revit.DB.View>().Single(v => v.Name == "Door legend-2"));
                            DialogCloser.Click(form, "buttonPickRows");
-                           afterRows = TagTexts(model);
+                           afterRows = model.TagTexts();
                            DialogCloser.Click(form, "buttonPickColumns");
-                           afterColumns = TagTexts(model);
+                           afterColumns = model.TagTexts();
                            DialogCloser.Click(form, "buttonOK");
                        }))
             {
@@ -93,7 +93,7 @@ namespace TelvoTor.Tests
                 Assert.Empty(dialogs.Closed);
             }
 
-            Assert.Equal(new[] { "Doors", "Single Door", "900 x 2100", "2" }, TagTexts(model));
+            Assert.Equal(new[] { "Doors", "Single Door", "900 x 2100", "2" }, model.TagTexts());
             Assert.Equal(view, model.Component.get_Parameter(BuiltInParameter.LEGEND_COMPONENT_VIEW).AsInteger());
             Assert.Contains("900 x 2100", model.View.LookupParameter("DL_Legend").AsString());
         }
@@ -125,7 +125,7 @@ namespace TelvoTor.Tests
                 Assert.Empty(dialogs.Closed);
             }
 
-            Assert.Equal(new[] { "Doors", "Single Door", "<varies>", "3" }, TagTexts(model));
+            Assert.Equal(new[] { "Doors", "Single Door", "<varies>", "3" }, model.TagTexts());
         }
 
         /// <summary>Ticks the flag of the chosen parameter as a click in its cell does.</summary>
@@ -139,10 +139,6 @@ namespace TelvoTor.Tests
             selected.EndEdit();
         }
 
-        private static string[] TagTexts(LegendDocument model, Autodesk.Revit.DB.View view = null) =>
-            new FilteredElementCollector(model.Document, (view ?? model.View).Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
-                .OrderBy(t => -t.get_BoundingBox(view ?? model.View).Min.Y).ThenBy(t => t.get_BoundingBox(view ?? model.View).Min.X)
-                .Select(t => t.LookupParameter("Text").AsString()).ToArray();
 
         /// <summary>Puts the add-ins' settings files (the chosen parameters, the grouping) back as they were when disposed.</summary>
         internal static IDisposable KeepSettings()

@@ -64,14 +64,27 @@ namespace TelvoTor.Tests
         }
 
         /// <summary>The model as the host writes it.</summary>
-        public string Written()
+        public string Written() => Written(Document);
+
+        public static string Written(Document document)
         {
             var path = Path.GetTempFileName();
-            ModelFile.Write(Document, path);
+            ModelFile.Write(document, path);
             var text = File.ReadAllText(path);
             File.Delete(path);
             return text;
         }
+
+        /// <summary>The tags' texts in the view (the legend view by default), row by row, left to right.</summary>
+        public string[] TagTexts(View view = null) =>
+            new FilteredElementCollector(Document, (view ?? View).Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
+                .OrderBy(t => -t.get_BoundingBox(view ?? View).Min.Y).ThenBy(t => t.get_BoundingBox(view ?? View).Min.X)
+                .Select(t => t.LookupParameter("Text").AsString()).ToArray();
+
+        /// <summary>The types the legend components in the view show.</summary>
+        public ElementId[] ComponentTypes(View view) =>
+            new FilteredElementCollector(Document, view.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements()
+                .Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId()).ToArray();
 
         private FamilySymbol DoorType(Family family, string name, double widthMm)
         {

@@ -25,7 +25,7 @@ namespace TelvoTor.Tests
             Assert.Equal(2, grid.RowCount);
             // The sort chosen in the browser orders the rows, and Edit shows it again.
             Assert.Equal(new[] { "900 x 2100", "800 x 2100" }, shown);
-            Assert.Equal(new[] { model.Wide.Id, model.Narrow.Id }, Components(model, model.View));
+            Assert.Equal(new[] { model.Wide.Id, model.Narrow.Id }, model.ComponentTypes(model.View));
             var texts = new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
                 .OrderBy(t => -t.get_BoundingBox(model.View).Min.Y).ThenBy(t => t.get_BoundingBox(model.View).Min.X)
                 .Select(t => t.LookupParameter("Text").AsString());
@@ -52,8 +52,8 @@ namespace TelvoTor.Tests
             Run(model, "buttonOK", "1");
 
             var page = model.Document.Elements.OfType<View>().Single(v => v.Name == "Door legend-2");
-            Assert.Equal(new[] { model.Narrow.Id }, Components(model, model.View));
-            Assert.Equal(new[] { model.Wide.Id }, Components(model, page));
+            Assert.Equal(new[] { model.Narrow.Id }, model.ComponentTypes(model.View));
+            Assert.Equal(new[] { model.Wide.Id }, model.ComponentTypes(page));
             var texts = new FilteredElementCollector(model.Document, page.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements().Select(t => t.LookupParameter("Text").AsString());
             Assert.Equal(new[] { "2", "900 x 2100", "Doors", "Single Door" }, texts.OrderBy(t => t));
             Assert.Contains("<MainViewId>" + model.View.UniqueId, page.LookupParameter("DL_Legend").AsString());
@@ -77,7 +77,7 @@ namespace TelvoTor.Tests
             }
 
             Assert.Equal("900 x 2100", preselected);
-            Assert.Equal(new[] { model.Narrow.Id }, Components(model, model.View));
+            Assert.Equal(new[] { model.Narrow.Id }, model.ComponentTypes(model.View));
             Assert.Equal(800 / 304.8, model.DetailItem.LookupParameter("Width").AsDouble(), 9);
             Assert.Equal(900 / 304.8, model.Wide.LookupParameter("Width").AsDouble(), 9);
         }
@@ -85,9 +85,6 @@ namespace TelvoTor.Tests
         private static string[] TypesShown(Form form) =>
             DialogCloser.Find<DataGridView>(form, "dataGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Type"].Value.ToString()).ToArray();
 
-        private static ElementId[] Components(LegendDocument model, View view) =>
-            new FilteredElementCollector(model.Document, view.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements()
-                .Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId()).ToArray();
 
         [Theory]
         [InlineData("floor plan", "The active view is not a legend view")]

@@ -17,7 +17,7 @@ namespace TelvoTor.Tests
 
             CreatePreselectedLegend(model);
 
-            Assert.Equal(new[] { model.Narrow.Id }, LegendTypes(model));
+            Assert.Equal(new[] { model.Narrow.Id }, model.ComponentTypes(model.View).Distinct());
             var stored = model.View.LookupParameter("DL_Legend").AsString();
             Assert.Contains("<PreselectedFamilies>", stored);
             Assert.Contains(model.Narrow.UniqueId, stored);
@@ -44,9 +44,9 @@ namespace TelvoTor.Tests
                 Assert.Empty(dialogs.Closed);
             }
 
-            Assert.Equal(new[] { model.Narrow.Id }, LegendTypes(model));
-            Assert.Contains("2", TagTexts(model));
-            Assert.DoesNotContain("1", TagTexts(model));
+            Assert.Equal(new[] { model.Narrow.Id }, model.ComponentTypes(model.View).Distinct());
+            Assert.Contains("2", model.TagTexts());
+            Assert.DoesNotContain("1", model.TagTexts());
             Assert.Contains("<Code>S</Code>", model.View.LookupParameter("DL_Legend").AsString());
         }
 
@@ -81,13 +81,5 @@ namespace TelvoTor.Tests
                 Assert.Empty(dialogs.Closed);
             }
         }
-
-        private static ElementId[] LegendTypes(LegendDocument model) =>
-            new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements()
-                .Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId()).Distinct().ToArray();
-
-        private static string[] TagTexts(LegendDocument model) =>
-            new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements()
-                .Select(t => t.LookupParameter("Text").AsString()).ToArray();
     }
 }
