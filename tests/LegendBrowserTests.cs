@@ -59,10 +59,12 @@ namespace TelvoTor.Tests
 
             Assert.Equal(new[] { "Category", "Family", "Type", "Quantity", "Width" }, headers);
             Assert.Equal(new[] { "Description", "Total*", "Hide*", "Page*" }, flags);
-            // A Page tick on the type: the second type starts a page view; each page totals its rows.
+            // A Page tick on the type: the second type starts a page view; each page totals its rows,
+            // and the last page gives the grand total below its own.
             var narrow = (800 / 304.8).ToString();
+            var wide = (2 * 900 / 304.8).ToString();
             Assert.Equal(new[] { "1", "Single Door", "800 x 2100", "1", narrow, "-", "-", "-", "1", narrow }, rowTexts);
-            Assert.Equal(new[] { "2", "Single Door", "900 x 2100", "2", (2 * 900 / 304.8).ToString() }, pageTexts.Take(5));
+            Assert.Equal(new[] { "2", "Single Door", "900 x 2100", "2", wide, "-", "-", "-", "2", wide, "-", "-", "-", "3", (800 / 304.8 + 2 * 900 / 304.8).ToString() }, pageTexts);
             Assert.DoesNotContain(model.Document.Elements.OfType<Autodesk.Revit.DB.View>(), v => v.Name == "Door legend-2");
             Assert.Equal(5, afterRows.Length);
             Assert.Equal(new[] { "<empty>" }, afterColumns);

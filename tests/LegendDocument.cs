@@ -86,6 +86,14 @@ namespace TelvoTor.Tests
             new FilteredElementCollector(Document, view.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements()
                 .Select(c => c.get_Parameter(BuiltInParameter.LEGEND_COMPONENT).AsElementId()).ToArray();
 
+        /// <summary>Adds a door of a further type of the same family.</summary>
+        public FamilySymbol AddDoor(string typeName, double widthMm)
+        {
+            var type = DoorType((Family)Document.GetElement(Wide.FamilyId), typeName, widthMm);
+            Document.Add(new FamilyInstance { CategoryNumber = BuiltInCategory.OST_Doors, TypeId = type.Id, Location = new LocationPoint(XYZ.Zero) });
+            return type;
+        }
+
         private FamilySymbol DoorType(Family family, string name, double widthMm)
         {
             var type = Document.Add(new FamilySymbol { Name = name, FamilyId = family.Id, CategoryNumber = BuiltInCategory.OST_Doors });

@@ -48,14 +48,16 @@ namespace TelvoTor.Tests
         public void CreateLegend_WithMoreRowsThanRowsPerPage_PutsTheFurtherRowsOnPageViews()
         {
             var model = new LegendDocument();
+            var widest = model.AddDoor("950 x 2100", 950);
 
-            Run(model, "buttonOK", "1");
+            Run(model, "buttonOK", "2");
 
+            // The last page is shorter than the first: its unused row is taken away.
             var page = model.Document.Elements.OfType<View>().Single(v => v.Name == "Door legend-2");
-            Assert.Equal(new[] { model.Narrow.Id }, model.ComponentTypes(model.View));
-            Assert.Equal(new[] { model.Wide.Id }, model.ComponentTypes(page));
+            Assert.Equal(new[] { model.Narrow.Id, model.Wide.Id }, model.ComponentTypes(model.View));
+            Assert.Equal(new[] { widest.Id }, model.ComponentTypes(page));
             var texts = new FilteredElementCollector(model.Document, page.Id).OfCategory(BuiltInCategory.OST_GenericAnnotation).ToElements().Select(t => t.LookupParameter("Text").AsString());
-            Assert.Equal(new[] { "2", "900 x 2100", "Doors", "Single Door" }, texts.OrderBy(t => t));
+            Assert.Equal(new[] { "1", "950 x 2100", "Doors", "Single Door" }, texts.OrderBy(t => t));
             Assert.Contains("<MainViewId>" + model.View.UniqueId, page.LookupParameter("DL_Legend").AsString());
         }
 

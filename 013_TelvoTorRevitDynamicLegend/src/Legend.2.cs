@@ -291,6 +291,10 @@ namespace TelvoTor.Revit.DynamicLegend
         arrayCount = maxRowCount;
       if (this.DynamicLegend.AddGrandTotals)
         ++arrayCount;
+      // The further pages are copied from these rows, and the last of them holds both its page's
+      // total and the grand total.
+      if (this.DynamicLegend.AddGrandTotals && this._legendPagesData.Pages.Count > 1)
+        ++arrayCount;
       this._arrayedElements = this.ArrayElements(elementSet, arrayCount, length, arrayDirection, this._view);
       rowsBlock.UIDs = new List<string>();
       foreach (string uid in columnsBlock.UIDs)

@@ -46,9 +46,11 @@ namespace TelvoTor.Revit.DynamicLegend
         private void DeleteRedundantElementsByFirstElement(Type type, List<ElementData> ed, double maxLength)
         {
             // The first element of the given type acts as the anchor. Every element of that type
-            // lying farther than maxLength from it is deleted. First throws when no element of
-            // that type is in the list.
-            XYZ firstPoint = ed.Where(o => o.Element.GetType() == type).Select(o => o.Point).First();
+            // lying farther than maxLength from it is deleted. With no element of that type there
+            // is nothing to delete.
+            XYZ firstPoint = ed.Where(o => o.Element.GetType() == type).Select(o => o.Point).FirstOrDefault();
+            if (firstPoint == null)
+                return;
             XYZ startPoint = firstPoint;
 
             var res = ed.Where(o => o.Element.GetType() == type && o.Point.DistanceTo(startPoint) > maxLength).Select(o => o.Element);
