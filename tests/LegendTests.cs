@@ -34,6 +34,27 @@ namespace TelvoTor.Tests
         }
 
         [Fact]
+        public void CreateLegend_WithABlockHoldingATagForEveryColumn_PicksColumnsWithoutCopies_AndStoresTheLegendOnOK()
+        {
+            // Five tags for the four columns: Pick Columns has nothing to copy.
+            var model = new LegendDocument();
+            var tagType = (FamilySymbol)model.Document.GetElement(model.Tag.GetTypeId());
+            var tags = Enumerable.Range(1, 4).Select(i => model.Document.Create.NewFamilyInstance(new XYZ(2 + i, 0, 0), tagType, model.View).Id);
+            model.Ui.ActiveUIDocument.Selection.SetElementIds(new[] { model.Component.Id, model.Tag.Id, model.DetailItem.Id }.Concat(tags).ToList());
+
+            using (var dialogs = DialogCloser.Start(
+                       form => { model.AnswerColumnPicks(); DialogCloser.Click(form, "buttonPickColumns"); },
+                       form => DialogCloser.Click(form, "buttonOK")))
+            {
+                Assert.Equal(Result.Succeeded, new CommandLegendNew { CheckForLicence = false }.Start(model.Ui));
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Equal(5, model.TagTexts().Length);
+            Assert.Contains("<DynamicLegend", model.View.LookupParameter("DL_Legend")?.AsString());
+        }
+
+        [Fact]
         public void CreateLegend_Cancelled_LeavesTheDocumentAsItWas()
         {
             var model = new LegendDocument();

@@ -45,7 +45,10 @@ namespace TelvoTor.Revit.DynamicLegend
         // copied.
         int arrayCount = columns.Count - this._legendBlockSelectedElementsTagsCount + 1;
         if (arrayCount < 1)
+        {
+          subTransaction.RollBack();
           return;
+        }
         // When row numbers are on, one extra column is copied, and its first text note gets the
         // row-number caption instead of a grid header.
         bool rowNumberCaptionSet = true;
