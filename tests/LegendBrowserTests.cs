@@ -130,6 +130,44 @@ namespace TelvoTor.Tests
             Assert.Equal(new[] { "Doors", "Single Door", "<varies>", "3" }, model.TagTexts());
         }
 
+        [Fact]
+        public void CreateLegend_CategoriesChosenInTheBrowser_GiveTheirRows_AndTheCategoryComboPointsTheComponentAtTheirType()
+        {
+            var model = new LegendDocument();
+            var windows = model.Document.Add(new Family { Name = "Fixed", CategoryNumber = BuiltInCategory.OST_Windows });
+            var window = model.Document.Add(new FamilySymbol { Name = "600 x 1200", FamilyId = windows.Id, CategoryNumber = BuiltInCategory.OST_Windows });
+            model.Document.Add(new FamilyInstance { CategoryNumber = BuiltInCategory.OST_Windows, TypeId = window.Id, Location = new LocationPoint(XYZ.Zero) });
+            string[] offered = null, categories = null;
+            int rows = 0;
+            using (KeepSettings())
+            using (var dialogs = DialogCloser.Start(
+                       form => form.BeginInvoke((Action)(() =>
+                       {
+                           DialogCloser.Click(form, "GenericButton1");
+                           rows = DialogCloser.Find<DataGridView>(form, "dataGridView").RowCount;
+                           var combo = DialogCloser.Find<ComboBox>(form, "comboBoxCategories");
+                           categories = combo.Items.Cast<System.Data.DataRowView>().Select(r => (string)r["Name"]).ToArray();
+                           combo.SelectedIndex = combo.FindStringExact("Windows");
+                           DialogCloser.Click(form, "buttonOK");
+                       })),
+                       form =>
+                       {
+                           var list = DialogCloser.Find<ListBox>(form, "listBoxCategories");
+                           offered = list.Items.Cast<string>().ToArray();
+                           for (var i = 0; i < list.Items.Count; i++) list.SetSelected(i, true);
+                           DialogCloser.Click(form, "buttonOk");
+                       }))
+            {
+                new CommandLegendNew { CheckForLicence = false }.Start(model.Ui);
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Equal(new[] { "Doors", "Windows" }, offered);
+            Assert.Equal(new[] { "Doors", "Windows" }, categories);
+            Assert.Equal(3, rows);
+            Assert.Equal(new[] { window.Id }, model.ComponentTypes(model.View));
+        }
+
         /// <summary>Ticks the flag of the chosen parameter as a click in its cell does.</summary>
         private static void Tick(Form form, string parameter, string flag)
         {
