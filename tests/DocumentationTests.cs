@@ -79,7 +79,7 @@ namespace TelvoTor.Tests
             {
                 command.Execute(new ExternalCommandData(new UIApplication(document)), ref message, new ElementSet());
                 // The licence refusal's message (an error would show the error dialog instead).
-                Assert.StartsWith("Tools4Revit:", Assert.Single(closer.Closed));
+                Assert.StartsWith("TelvoTor:", Assert.Single(closer.Closed));
             }
 
             Assert.Equal("Wall 1", Assert.Single(document.Elements).Name);

@@ -63,7 +63,7 @@ namespace TelvoTor.Tests
             using (var dialogs = DialogCloser.Start())
             {
                 new CommandLoadExampleTags().Execute(new ExternalCommandData(new UIApplication(document)), ref message, new ElementSet());
-                Assert.Contains(dialogs.Closed, text => text.StartsWith("Tools4Revit"));
+                Assert.Contains(dialogs.Closed, text => text.StartsWith("TelvoTor:"));
             }
 
             Assert.Equal(before, LegendDocument.Written(document));

@@ -23,6 +23,6 @@ namespace TelvoTor.Revit.Extentions.Utilities
             }
         }
 
-        private const string Caption = "Tools4Revit";
+        private const string Caption = "TelvoTor";
     }
 }
