@@ -31,6 +31,10 @@ namespace TelvoTor.Tests
                 .Select(t => t.LookupParameter("Text").AsString());
             Assert.Equal(new[] { "Doors", "Single Door", "900 x 2100", "2", "Doors", "Single Door", "800 x 2100", "1" }, texts);
             Assert.Contains("<Rows>", model.View.LookupParameter("DL_Legend").AsString());
+            // The first Pick Columns keeps a copy of the view as it was, which is not a legend.
+            var backup = model.Document.Elements.OfType<View>().Single(v => v.Name == "Door legend Copy 1");
+            Assert.Single(model.TagTexts(backup));
+            Assert.True(string.IsNullOrEmpty(backup.LookupParameter("DL_Legend")?.AsString()));
         }
 
         [Fact]
