@@ -31,10 +31,7 @@ namespace TelvoTor.Tests
                        })),
                        form =>
                        {
-                           var available = DialogCloser.Find<DataGridView>(form, "dgAvailable");
-                           available.ClearSelection();
-                           available.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "Width").Selected = true;
-                           DialogCloser.Click(form, "btAdd");
+                           AddWidth(form);
                            Tick(form, "Width", "Total");
                            Tick(form, "Category", "Hide");
                            Tick(form, "Type", "Page");
@@ -61,14 +58,39 @@ namespace TelvoTor.Tests
             Assert.Equal(new[] { "Description", "Total*", "Hide*", "Page*" }, flags);
             // A Page tick on the type: the second type starts a page view; each page totals its rows,
             // and the last page gives the grand total below its own.
-            var narrow = (800 / 304.8).ToString();
-            var wide = (2 * 900 / 304.8).ToString();
-            Assert.Equal(new[] { "1", "Single Door", "800 x 2100", "1", narrow, "-", "-", "-", "1", narrow }, rowTexts);
-            Assert.Equal(new[] { "2", "Single Door", "900 x 2100", "2", wide, "-", "-", "-", "2", wide, "-", "-", "-", "3", (800 / 304.8 + 2 * 900 / 304.8).ToString() }, pageTexts);
+            // Lengths read and total in the document's millimetres.
+            Assert.Equal(new[] { "1", "Single Door", "800 x 2100", "1", "800", "-", "-", "-", "1", "800" }, rowTexts);
+            Assert.Equal(new[] { "2", "Single Door", "900 x 2100", "2", "1800", "-", "-", "-", "2", "1800", "-", "-", "-", "3", "2600" }, pageTexts);
             Assert.DoesNotContain(model.Document.Elements.OfType<Autodesk.Revit.DB.View>(), v => v.Name == "Door legend-2");
             Assert.Equal(5, afterRows.Length);
             Assert.Equal(new[] { "<empty>" }, afterColumns);
             Assert.Single(new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_LegendComponents).ToElements());
+        }
+
+        [Fact]
+        public void CreateLegend_WithALengthColumnNotTotalled_GivesEachRowsDetailItemItsTypesLength()
+        {
+            var model = new LegendDocument();
+            using (KeepSettings())
+            using (var dialogs = DialogCloser.Start(
+                       form => form.BeginInvoke((Action)(() =>
+                       {
+                           DialogCloser.Click(form, "btGeneric");
+                           model.AnswerColumnPicks();
+                           DialogCloser.Click(form, "buttonPickColumns");
+                       })),
+                       form => { AddWidth(form); DialogCloser.Click(form, "btOK"); },
+                       form => { model.AnswerRowPicks(); DialogCloser.Click(form, "buttonPickRows"); },
+                       form => DialogCloser.Click(form, "buttonOK")))
+            {
+                new CommandLegendNew { CheckForLicence = false }.Start(model.Ui);
+                Assert.Empty(dialogs.Closed);
+            }
+
+            var detailItems = new FilteredElementCollector(model.Document, model.View.Id).OfCategory(BuiltInCategory.OST_DetailComponents).ToElements()
+                .OrderBy(d => -d.get_BoundingBox(model.View).Min.Y).ToList();
+            Assert.Equal(new[] { 800.0, 900.0 }, detailItems.Select(d => Math.Round(d.LookupParameter("Width").AsDouble() * 304.8, 6)));
+            Assert.DoesNotContain(detailItems, d => d.IsHidden(model.View));
         }
 
         [Fact]
@@ -166,6 +188,15 @@ namespace TelvoTor.Tests
             Assert.Equal(new[] { "Doors", "Windows" }, categories);
             Assert.Equal(3, rows);
             Assert.Equal(new[] { window.Id }, model.ComponentTypes(model.View));
+        }
+
+        /// <summary>Adds Width to the chosen parameters of the parameter dialog.</summary>
+        private static void AddWidth(Form form)
+        {
+            var available = DialogCloser.Find<DataGridView>(form, "dgAvailable");
+            available.ClearSelection();
+            available.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "Width").Selected = true;
+            DialogCloser.Click(form, "btAdd");
         }
 
         /// <summary>Ticks the flag of the chosen parameter as a click in its cell does.</summary>

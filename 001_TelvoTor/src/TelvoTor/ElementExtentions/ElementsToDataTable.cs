@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using Autodesk.Revit.DB;
 using TelvoTor.ElementUtils;
+using TelvoTor.Revit.UnitUtilities;
 
 namespace TelvoTor.ElementExtentions
 {
@@ -122,7 +123,8 @@ namespace TelvoTor.ElementExtentions
 
             if (columnType == typeof(double) && parameter.StorageType == StorageType.Double)
             {
-                return parameter.AsDouble();
+                // A length is shown in the document's length unit; Parameter_DUT_ToApi takes it back.
+                return parameter.Definition.GetDataType() == SpecTypeId.Length ? parameter.AsDouble().Document_Length_DUT_FromApi(parameter.Element.Document, -1) : parameter.AsDouble();
             }
 
             if (columnType == typeof(int) && parameter.StorageType == StorageType.Integer)
