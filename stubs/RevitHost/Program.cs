@@ -1,7 +1,8 @@
 // The host example: a stand-in for Revit itself. It opens a model file, loads the add-ins whose
 // .addin manifests lie in its folder, starts them and prints the ribbon they made; then, one line
 // at a time from its arguments or its standard input, the user selects elements and presses
-// buttons as in Revit, and after each command the model file is written back.
+// buttons as in Revit, and after each command the model file is written back. At "quit" or the end
+// of the lines each add-in is shut down, as Revit does when it closes.
 //   RevitHost.exe <model file> [--answer-dialogs] [line ...]
 // Lines: "select <id> ...", "press <button text or class>", "dock", "dock <item text>", "quit".
 // With --answer-dialogs each modal dialog is printed and answered with its default button, as a
@@ -46,6 +47,7 @@ namespace RevitHost
                 host.Run(line.Trim());
             }
 
+            host.ShutDownAddIns();
             return 0;
         }
 
@@ -61,6 +63,7 @@ namespace RevitHost
     {
         private readonly string _modelPath;
         private readonly List<Assembly> _addIns = new List<Assembly>();
+        private readonly List<KeyValuePair<string, IExternalApplication>> _applications = new List<KeyValuePair<string, IExternalApplication>>();
 
         public Host(string modelPath)
         {
@@ -84,10 +87,18 @@ namespace RevitHost
                     var assembly = Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(manifest), (string)addIn.Element("Assembly")));
                     _addIns.Add(assembly);
                     var application = (IExternalApplication)assembly.CreateInstance((string)addIn.Element("FullClassName"), false);
+                    _applications.Add(new KeyValuePair<string, IExternalApplication>((string)addIn.Element("Name"), application));
                     var result = application.OnStartup(Controlled);
                     Console.WriteLine("Started " + (string)addIn.Element("Name") + ": " + result);
                 }
             }
+        }
+
+        /// <summary>Calls OnShutdown of each application started, as Revit does when it closes.</summary>
+        public void ShutDownAddIns()
+        {
+            foreach (var application in _applications)
+                Console.WriteLine("Shut down " + application.Key + ": " + application.Value.OnShutdown(Controlled));
         }
 
         public void PrintRibbon()

@@ -2,7 +2,7 @@
 // and writes it back after each command; a family file (Document.LoadFamily) has the same form.
 //   <model title="" units="METRIC|IMPERIAL" familyDocument="false" activeView="id">
 //     <element class="View" id="" uniqueId="" name="" category="-2000279" type="" ownerView=""
-//              viewType="Legend" scale="" family="" text="" width="" imagePath="">
+//              viewType="Legend" scale="" hidden="id id ..." family="" text="" width="" imagePath="">
 //       <location point="x,y,z" /> or <location start="x,y,z" end="x,y,z" />
 //       <box min="x,y,z" max="x,y,z" />
 //       <parameter name="" storage="String|Double|Integer|ElementId" builtIn="">value</parameter>
@@ -41,6 +41,8 @@ namespace Autodesk.Revit.DB
                     case View view:
                         view.ViewType = (ViewType)Enum.Parse(typeof(ViewType), (string)x.Attribute("viewType") ?? "FloorPlan");
                         view.Scale = (int?)x.Attribute("scale") ?? 100;
+                        view.HideElements(((string)x.Attribute("hidden") ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
+                                          .Select(s => new ElementId(int.Parse(s, CultureInfo.InvariantCulture))).ToList());
                         break;
                     case FamilySymbol symbol:
                         symbol.FamilyId = Id(x, "family");
@@ -96,6 +98,8 @@ namespace Autodesk.Revit.DB
                 {
                     case View view:
                         x.Add(new XAttribute("viewType", view.ViewType), new XAttribute("scale", view.Scale));
+                        if (view.HiddenElementIds.Count > 0)
+                            x.Add(new XAttribute("hidden", string.Join(" ", view.HiddenElementIds.Select(i => i.IntegerValue).OrderBy(i => i))));
                         break;
                     case FamilySymbol symbol:
                         x.Add(new XAttribute("family", symbol.FamilyId.IntegerValue));
