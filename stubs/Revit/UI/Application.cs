@@ -26,7 +26,7 @@ namespace Autodesk.Revit.UI
 
     public partial class UIApplication
     {
-        public UIApplication(Document document) { ActiveUIDocument = document == null ? null : new UIDocument(document); }
+        public UIApplication(Document document) { ActiveUIDocument = document == null ? null : new UIDocument(document); Session = this; }
         public UIDocument ActiveUIDocument { get; }
     }
 

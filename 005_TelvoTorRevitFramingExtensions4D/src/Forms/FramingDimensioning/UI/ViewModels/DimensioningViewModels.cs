@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Input;
 using Autodesk.Revit.UI;
+using TelvoTor.Common.Excecutors.Implementations;
 using TelvoTor.Revit.FramingDimensioning.Common.Executors;
 using TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Base;
 
@@ -10,16 +11,17 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
 {
     /// <summary>
     /// The view model of the collapsible window that the panels run in: the panel's task actions,
-    /// each with the command its button runs against the application.
+    /// each with the command its button runs against the application. Made inside the panel command,
+    /// it makes the executor through which the buttons run their actions inside Revit's call.
     /// </summary>
     public class AsyncMainViewModel
     {
-        private readonly UIApplication _uiApp;
+        private readonly ActionExecutor _actionExecutor;
         private readonly IMovableMenuViewMainVM _panel;
 
         public AsyncMainViewModel(UIApplication uiApp, IMovableMenuViewMainVM panel)
         {
-            _uiApp = uiApp;
+            _actionExecutor = new ActionExecutor(uiApp);
             _panel = panel;
             Refresh();
         }
@@ -32,7 +34,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
             TaskActions.Clear();
             foreach (var action in _panel.CreateTaskActions().Where(a => a != null))
             {
-                TaskActions.Add(new TaskActionItem(action, _uiApp));
+                TaskActions.Add(new TaskActionItem(action, _actionExecutor));
             }
         }
     }
@@ -40,12 +42,12 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
     /// <summary>A task action as its button shows and runs it.</summary>
     public class TaskActionItem : ICommand
     {
-        private readonly UIApplication _uiApp;
+        private readonly ActionExecutor _actionExecutor;
 
-        public TaskActionItem(TaskAction action, UIApplication uiApp)
+        public TaskActionItem(TaskAction action, ActionExecutor actionExecutor)
         {
             Action = action;
-            _uiApp = uiApp;
+            _actionExecutor = actionExecutor;
         }
 
         public TaskAction Action { get; }
@@ -53,7 +55,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.ViewMo
 
         public event EventHandler CanExecuteChanged { add { } remove { } }
         public bool CanExecute(object parameter) => true;
-        public void Execute(object parameter) => Action.Action(_uiApp);
+        public void Execute(object parameter) => _actionExecutor.Execute(Action.Action);
     }
 
     /// <summary>The view model of the window where a dimensioning configuration is chosen.</summary>
