@@ -58,6 +58,18 @@ namespace TelvoTor.Tests
             Assert.True(ConfigAppDomain.IsWoodFramingCltOrSmartDocumentation());
         }
 
+        [Fact]
+        public void GetFileNameInFolder_CreatesTheFileNamesSubfolders_InAFolderThatExists()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "telvotor-folder-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+
+            var path = ApplicationData.GetFileNameInFolder("Views\\Sheets.xml", folder, ApplicationData.FileExistsAction.None);
+            File.WriteAllText(path, "<views/>");
+
+            Assert.True(File.Exists(Path.Combine(folder, "Views", "Sheets.xml")));
+        }
+
         public class Settings
         {
             public string Name { get; set; }

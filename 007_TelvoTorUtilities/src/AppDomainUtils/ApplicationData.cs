@@ -258,7 +258,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 			// Only the directories in FileName are created under Folder (the last part is treated
 			// as the file name). The file is always looked up at Folder plus FileName.
 			string fullFolder = Folder;
-			if(!Directory.Exists(fullFolder))
+			if(!Directory.Exists(fullFolder) || FileName.Contains("\\"))
 			{
 				var folders = FileName.Split('\\');
 				var builtPath = Folder;
@@ -292,7 +292,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 							do
 							{
 								var fileNameWithIndex = Path.GetFileNameWithoutExtension(FileName) + i + Path.GetExtension(FileName);
-								fileNameLocal = Path.Combine(fullFolder, fileNameWithIndex);
+								fileNameLocal = Path.Combine(fullFolder, Path.GetDirectoryName(FileName), fileNameWithIndex);
 								i++;
 							}
 							while(File.Exists(fileNameLocal));
@@ -305,7 +305,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 						do
 						{
 							var fileNameWithIndex = Path.GetFileNameWithoutExtension(FileName) + j + Path.GetExtension(FileName);
-							fileNameLocal = Path.Combine(fullFolder, fileNameWithIndex);
+							fileNameLocal = Path.Combine(fullFolder, Path.GetDirectoryName(FileName), fileNameWithIndex);
 							j++;
 						}
 						while(File.Exists(fileNameLocal));
@@ -394,7 +394,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 							do
 							{
 								var fileNameWithIndex = Path.GetFileNameWithoutExtension(FileName) + i + Path.GetExtension(FileName);
-								fileNameLocal = Path.Combine(fullFolder, fileNameWithIndex);
+								fileNameLocal = Path.Combine(fullFolder, Path.GetDirectoryName(FileName), fileNameWithIndex);
 								i++;
 							}
 							while(File.Exists(fileNameLocal));
@@ -407,7 +407,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 						do
 						{
 							var fileNameWithIndex = Path.GetFileNameWithoutExtension(FileName) + j + Path.GetExtension(FileName);
-							fileNameLocal = Path.Combine(fullFolder, fileNameWithIndex);
+							fileNameLocal = Path.Combine(fullFolder, Path.GetDirectoryName(FileName), fileNameWithIndex);
 							j++;
 						}
 						while(File.Exists(fileNameLocal));

@@ -233,8 +233,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 			try
 			{
 				var url = GetHelpUrl();
-				// GetHelpUrl defaults to "", so this is reached even when no URL is set.
-				if(url != null)
+				if(!string.IsNullOrEmpty(url))
 				{
 					HttpLinkLauncher.OpenLink(url);
 				}

@@ -65,9 +65,8 @@ namespace TelvoTor.Utilities.ColorUtilities
 				// This is the minimum channel: with L=0.25 and chroma 0.375, m is 0.125.
 				double m = L + L - chroma;
 				double saturation = (chroma - m) / chroma;
-				H *= 6.0;
-				// H=1.0 gives sextant 6, which matches no case, so the grey initial values are
-				// kept.
+				// H=1.0 wraps to sextant 0, red, as H=0.0 does.
+				H = H * 6.0 % 6.0;
 				int sextant = (int) H;
 				double fract = H - sextant;
 				double vsf = chroma * saturation * fract;
