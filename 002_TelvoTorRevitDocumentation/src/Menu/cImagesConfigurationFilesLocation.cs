@@ -32,14 +32,15 @@ namespace TelvoTor.Revit.Documentation.Menu
                         Directory.CreateDirectory(applicationAllUsersFolder);
                     }
 
-                    // Both Path.Combine calls throw if this value is null; the catch then ends the
-                    // command without showing the dialog.
+                    // Path.Combine throws if this value is null; the catch then shows the error
+                    // instead of the dialog.
                     var initialRepositoryPath = ConfigAppDomain.GetValue("PelreLiaRevitBidExtentionsE28.SpecialFolderForUserSpecificFiles", null);
                     var imagesPath = Path.Combine(initialRepositoryPath, QrBarcodeFileLocationFileNameInUserSettings);
+                    var projectPath = uiApp.ActiveUIDocument?.Document.PathName;
 
                     new ConfigurePathsShower()
                         .SetHelpUrl(Properties.Resources.EHelpUrl)
-                        .SetInitialPersonalPath(Path.GetDirectoryName(uiApp.ActiveUIDocument.Document.PathName))
+                        .SetInitialPersonalPath(string.IsNullOrEmpty(projectPath) ? null : Path.GetDirectoryName(projectPath))
                         .SetInitialCompanyPath(applicationAllUsersFolder)
                         .SetCollapsedPersonalPath()
                         .SetRepositoryFullPath(imagesPath)
@@ -50,8 +51,9 @@ namespace TelvoTor.Revit.Documentation.Menu
                         .SetMainOuterGroupBoxHeader(MUI.Localization.GetString("ImagesSaveLocation"))
                         .ShowDialog();
                 }
-                catch
+                catch (System.Exception e)
                 {
+                    TelvoTor.LoggingUtility.ExceptionHandlingForms.ExceptionHandler.Show(e);
                 }
 
                 return Result.Cancelled;
