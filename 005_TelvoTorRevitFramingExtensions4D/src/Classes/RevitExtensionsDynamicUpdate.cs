@@ -28,8 +28,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes
         #region 独立的静态功能
         public static void TurnOffRevitExtensionsDynamicUpdate(Document doc)
         {
-            // Any failure, including writing outside an open transaction, is swallowed without
-            // notice.
+            // Any failure, including writing outside an open transaction, is shown to the user.
             try
             {
                 Schema frameUpdaterSchema = GetRevitExtensionsDynamicUpdateSchema();
@@ -59,9 +58,9 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes
                     }
                 }
             }
-            catch
+            catch (Exception e)
             {
-
+                TelvoTor.LoggingUtility.ExceptionHandlingForms.ExceptionHandler.Show(e);
             }
         }
 

@@ -100,7 +100,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
             {
             }
             _sas.VisibilityMainElement.PropertyChanged +=_sas.VisibilityMainElement.SettingsChangeed;
-            _sas.VisibilityMainElement.PropertyChanged +=_sas.VisibilityMainElement.SettingsChangeed;
+            _sas.VisibilityMainElement.PropertyChanged += SettingsChangeed;
             _sas.MainElementSplitOnEquality.PropertyChanged += SettingsChangeed;
 
             // Only the priority items present now get a handler. Items added to the list later do

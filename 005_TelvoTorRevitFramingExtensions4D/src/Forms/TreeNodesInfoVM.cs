@@ -46,8 +46,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
         private TreeNodeInfoVM _windowFraming = new TreeNodeInfoVM(
             Classes.Utils.FramingLocalizationUtils.GetString("globalCaptionWindowFraming", ""),
             @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\Window_Framing.png",
-            "WindowFraming",
-            @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\Window_Framing.png");
+            "WindowFraming", "OpeningFrame");
 
         public TreeNodeInfoVM WindowFraming
         {

@@ -31,7 +31,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.WorkShop
                         string otherName = viewName;
                         // Trailing digits are stripped so variants replace the number: "Section 3"
                         // gives "Section 1", "Section 2", and so on.
-                        while (char.IsDigit(otherName[otherName.Length - 1]))
+                        while (otherName.Length > 0 && char.IsDigit(otherName[otherName.Length - 1]))
                             otherName = otherName.Substring(0, otherName.Length - 1);
                         // The first pass tries the name as given, and at most 50 names are tried.
                         for (int i = 1; i <= 50; i++)
@@ -47,16 +47,16 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.WorkShop
                                 {
                                     // This keeps a space before the number, so "Beam" becomes
                                     // "Beam 1".
-                                    if (otherName[otherName.Length - 1] != ' ') otherName += " ";
+                                    if (otherName.Length > 0 && otherName[otherName.Length - 1] != ' ') otherName += " ";
                                     viewName = $"{otherName}{i}";
                                 }
                             }
                             catch { viewName = $"{name}{i}"; }
                         }
                     }
-                    else AcView.SetViewName(view, $"{viewNamePrefix}{name}");
+                    else try { AcView.SetViewName(view, $"{viewNamePrefix}{name}"); } catch { }
                     // The check is against the requested name, so a view that took a numbered
-                    // variant still reports false and is logged.
+                    // variant, or whose name could not be set, reports false and is logged.
                     if (AcView.GetViewName(view) != $"{viewNamePrefix}{name}")
                     {
                         if (addErrorsToLog)
@@ -70,8 +70,8 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.WorkShop
                 }
             }
             catch { }
-            // Also reached when the view is null, the combined name is blank, or any exception was
-            // swallowed, so true does not prove the name was set.
+            // Also reached when the view is null, the combined name is blank, or reading the name
+            // back or logging throws.
             return true;
         }
     }
