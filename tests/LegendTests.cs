@@ -87,6 +87,22 @@ namespace TelvoTor.Tests
         }
 
         [Fact]
+        public void CreateLegend_WithTwoDetailItemsInTheBlock_PutsTheFurtherRowsOnPageViews()
+        {
+            var model = new LegendDocument();
+            var widest = model.AddDoor("950 x 2100", 950);
+            var second = model.Document.Create.NewFamilyInstance(new XYZ(0.5, -0.5, 0), model.DetailItem.Symbol, model.View);
+            model.Ui.ActiveUIDocument.Selection.SetElementIds(new[] { model.Component.Id, model.Tag.Id, model.DetailItem.Id, second.Id });
+
+            Run(model, "buttonOK", "2");
+
+            // The page view keeps one of the two detail items for its rows.
+            var page = model.Document.Elements.OfType<View>().Single(v => v.Name == "Door legend-2");
+            Assert.Equal(new[] { widest.Id }, model.ComponentTypes(page));
+            Assert.Single(model.Document.Elements.OfType<FamilyInstance>(), e => e.OwnerViewId == page.Id && e.Symbol.FamilyName == model.DetailItem.Symbol.FamilyName);
+        }
+
+        [Fact]
         public void CreateLegend_PreselectsTheComponentsType_AndAnotherTypeChosenGoesToTheComponentAndDetailItem()
         {
             var model = new LegendDocument();
@@ -107,6 +123,26 @@ namespace TelvoTor.Tests
             Assert.Equal(new[] { model.Narrow.Id }, model.ComponentTypes(model.View));
             Assert.Equal(800 / 304.8, model.DetailItem.LookupParameter("Width").AsDouble(), 9);
             Assert.Equal(900 / 304.8, model.Wide.LookupParameter("Width").AsDouble(), 9);
+        }
+
+        [Fact]
+        public void CreateLegend_WithNoElementTypeChosen_StillStoresTheLegendOnOK()
+        {
+            var model = new LegendDocument();
+            using (var dialogs = DialogCloser.Start(form =>
+                   {
+                       // Mono's bound combo takes its first item at the first -1, and none at the second.
+                       var types = DialogCloser.Find<ComboBox>(form, "comboBoxElementTypes");
+                       types.SelectedIndex = -1;
+                       types.SelectedIndex = -1;
+                       DialogCloser.Click(form, "buttonOK");
+                   }))
+            {
+                new CommandLegendNew { CheckForLicence = false }.Start(model.Ui);
+                Assert.Empty(dialogs.Closed);
+            }
+
+            Assert.Contains("<DynamicLegend", model.View.LookupParameter("DL_Legend")?.AsString());
         }
 
         private static string[] TypesShown(Form form) =>
@@ -165,7 +201,7 @@ namespace TelvoTor.Tests
         }
 
         /// <summary>Create / Edit: Pick Columns, Pick Rows, then the closing button; gives the dialog's grid.</summary>
-        private static DataGridView Run(LegendDocument model, string closeButton, string rowsPerPage = "0", string sort = null)
+        internal static DataGridView Run(LegendDocument model, string closeButton, string rowsPerPage = "0", string sort = null)
         {
             DataGridView grid = null;
             using (var dialogs = DialogCloser.Start(

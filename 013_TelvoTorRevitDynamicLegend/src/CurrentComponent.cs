@@ -66,7 +66,11 @@ namespace TelvoTor.Revit.DynamicLegend
                 {
                     Image img = mainButton.LargeImage;
                     TelvoTor.Utilities.ImageUtils.AddUpdateImage(ref img, Properties.Resources.RecommendedUpdate32);
+                    // The image replaced (from a file, which it keeps locked, or the resource) and
+                    // the badged copy are released.
+                    mainButton.LargeImage.Dispose();
                     mainButton.LargeImage = new Bitmap(img);
+                    img.Dispose();
                     update = true;
                 }
                 catch { }

@@ -717,6 +717,8 @@ namespace TelvoTor.Revit.DynamicLegend
 
 		private void RunGeneric(ref bool needRefreshData)
 		{
+			// A cancelled dialog keeps the parameters chosen before.
+			var selectedParametersBefore = _selectedParametersInfoList;
 			_selectedParametersInfoList = null;
 			HashSet<ElementInfoCS> selectedElementsFromCurrentGridView = GetCurrentGridViewRows();
 
@@ -791,6 +793,12 @@ namespace TelvoTor.Revit.DynamicLegend
 					}
 				}
 			}
+			else
+			{
+				_selectedParametersInfoList = selectedParametersBefore;
+			}
+
+			form.Dispose();
 		}
 
 		protected override void DataGridView_DataSourceChanged(object sender, EventArgs e)

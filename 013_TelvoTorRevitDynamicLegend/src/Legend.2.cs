@@ -401,7 +401,8 @@ namespace TelvoTor.Revit.DynamicLegend
         }
         foreach (DataGridViewColumn dataGridViewColumn in columns)
         {
-          if (symbolIndex < annotationSymbols.Count)
+          // Only the columns that have a symbol in the rows above take one here too.
+          if (symbolIndex < annotationSymbols.Count && (this.DynamicLegend.ContainsParameterByColumnName(dataGridViewColumn.Name) || this.DynamicLegend.ContainsParameterByColumnName(dataGridViewColumn.HeaderText)))
           {
             if (totalsPage.ContainsKey(dataGridViewColumn.Name))
             {
@@ -717,7 +718,7 @@ namespace TelvoTor.Revit.DynamicLegend
         center = new XYZ(center.X, boundingBox.Min.Y, center.Z);
         BoundingBoxXYZ componentBoundingBox = elements[0].get_BoundingBox(view);
         parameterValue = ParameterUtilsAc.GetParameterValue(elements[0], "Sill Height");
-        boundingBox.Min = new XYZ(componentBoundingBox.Min.X, componentBoundingBox.Min.Y + (parameterValue == null ? 0.0 : (double) parameterValue), componentBoundingBox.Min.Z);
+        componentBoundingBox.Min = new XYZ(componentBoundingBox.Min.X, componentBoundingBox.Min.Y + (parameterValue == null ? 0.0 : (double) parameterValue), componentBoundingBox.Min.Z);
         XYZ componentCenter = (componentBoundingBox.Min + componentBoundingBox.Max) / 2.0;
         XYZ componentBottomCenter = new XYZ(componentCenter.X, componentBoundingBox.Min.Y, componentCenter.Z);
         if (PointUtils.IsTwoPointsEqual(center, componentBottomCenter))

@@ -90,14 +90,14 @@ if (psRefSymbol != null)
 {
 if (psRefSymbol.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
 {
-// A symbol is added once for every string parameter it has, so the list can hold the same symbol
-// more than once.
+// A symbol with a string parameter is added once.
 foreach (var parameter in ElementUtils.ParameterUtilsAc.ParametersSet(element))
 {
 var psTemp = parameter as Parameter;
 if (psTemp != null && psTemp.StorageType == StorageType.String)
 {
 asl.Add(element as AnnotationSymbol);
+break;
 }
 }
 }
@@ -304,10 +304,9 @@ ElementUtils.TransformationUtils.Move(DbDocument, legendComponent, d1);
 }
 if (detailItems != null)
 {
-for (int i = 0; i < detailItemsStartBlock.Count; i++)
+// The page view keeps at most one detail item, however many the template holds.
+for (int i = 0; i < detailItemsStartBlock.Count && i < detailItems.Count; i++)
 {
-// Indexing detailItems by the count of the template items assumes the view holds at least that
-// many.
 var instanceNoteValue = detailItems[i];
 var bb = instanceNoteValue.get_BoundingBox(view);
 var legendComponentsLocationsXYZ = DynamicLegend.DetailItemsLocations[i].GetXYZ();
@@ -354,7 +353,8 @@ if (legendComponentsRowsBlock.Count > 0)
 SetLegendComponetsComponent(view, columns, legendComponentsStartBlock.Count, row, legendComponentsRowsBlock, ref counterComponents);
 if (dic > 0)
 {
-SetLegendDetailItem(view, detailItemsTemplateRowsBlock.Count, row, detailItemsRowsBlock, ref counterDetIt, pi);
+// A row of the page holds the one detail item its view kept, however many the template holds.
+SetLegendDetailItem(view, Math.Min(detailItemsTemplateRowsBlock.Count, detailItems.Count), row, detailItemsRowsBlock, ref counterDetIt, pi);
 }
 }
 else if (DynamicLegend.RasterData != null)

@@ -630,18 +630,20 @@ namespace TelvoTor.Revit.DynamicLegend
                         if (et is FamilySymbol fs1)
                         {
                             var f = new FamilySymbolFilter(fs1.Family.Id);
-                            var f2 = t.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
+                        }
+                        // System family types (wall or floor types, say) are no FamilySymbol, and
+                        // their instances are collected the same way.
+                        var f2 = t.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
 
-                            // Only instances whose full id, including style and symbol, equals the
-                            // type's full id are added. The filter f is built but never applied.
-                            var dd = f2.Select(o => new { o, typeId = ElementInfoUtils.GetFullIdWithStyleAndSymbol(o) })
-                                       .Where(a => elementTypeId == a.typeId)
-                                       .Select(a => a.o);
+                        // Only instances whose full id, including style and symbol, equals the
+                        // type's full id are added. The filter f is built but never applied.
+                        var dd = f2.Select(o => new { o, typeId = ElementInfoUtils.GetFullIdWithStyleAndSymbol(o) })
+                                   .Where(a => elementTypeId == a.typeId)
+                                   .Select(a => a.o);
 
-                            foreach (var item1 in dd)
-                            {
-                                this.AddElementInfoCS2Collections(item1);
-                            }
+                        foreach (var item1 in dd)
+                        {
+                            this.AddElementInfoCS2Collections(item1);
                         }
                     }
                 }

@@ -895,12 +895,13 @@ namespace TelvoTor.Revit.DynamicLegend
 
                     // i starts at 1 and is incremented before use, so the first stored page gets 2
                     // and matches the keys produced by EmptyViews.
-                    foreach(Serialization.Page page in DynamicLegend.Pages)
+                    // One page gives no views and may have no stored pages.
+                    foreach(Serialization.Page page in DynamicLegend.Pages ?? new List<Serialization.Page>())
                     { 
                         bool x = false;
                         i++;
 
-                        foreach (KeyValuePair<int, View> t in myMatchingViews)
+                        foreach (KeyValuePair<int, View> t in myMatchingViews ?? new SortedDictionary<int, View>())
                         {
                             if(page.ViewUid == t.Value.UniqueId)
                             {

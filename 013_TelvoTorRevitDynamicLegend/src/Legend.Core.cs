@@ -225,12 +225,14 @@ namespace TelvoTor.Revit.DynamicLegend
                                                     // views, the view must be switched before
                                                     // rebuilding. Revit refuses to change the active
                                                     // view while a transaction is open, so the outer
-                                                    // transaction is committed first and a new one
-                                                    // started afterwards.
+                                                    // transaction is committed first (this legend's
+                                                    // sub-transaction before it) and both are started
+                                                    // again afterwards.
                                                     if (CollectorUtils.GetElement(DbDocument, page.ViewUid) is  View legendPageView && legendPageView.GetViewName() == DbDocument.ActiveView.GetViewName())
                                                     {
                                                         if (_transaction != null && _transaction.GetStatus() == TransactionStatus.Started)
                                                         {
+                                                            subTransaction.Commit();
                                                             _transaction.Commit();
                                                         }
 
@@ -244,6 +246,8 @@ namespace TelvoTor.Revit.DynamicLegend
                                                         
                                                         _transaction = new Transaction(uiApp.ActiveUIDocument.Document); 
                                                         _transaction.Start(Localization.GetString("commandLegendUpdate"));
+                                                        subTransaction = new SubTransaction(DbDocument);
+                                                        subTransaction.Start();
 
                                                         // Important code to solve the table update bug
                                                         DocumentRefreshUtils.RegenerateWithRefreshActiveView(uiApp.ActiveUIDocument.Document);
@@ -403,7 +407,7 @@ namespace TelvoTor.Revit.DynamicLegend
                 foreach (string uid in section.UIDs)
                 {
                     Element element = CollectorUtils.GetElement(DbDocument, uid);
-                    if (element.Category != null && element.Category.Id.IntOrLong() == detailItemCategoryId && element is FamilyInstance)
+                    if (element != null && element.Category != null && element.Category.Id.IntOrLong() == detailItemCategoryId && element is FamilyInstance)
                     {
                         Autodesk.Revit.DB.Parameter parameter = element.GetParameter(BuiltInParameter.ELEM_TYPE_PARAM);
                         if (parameter != null)

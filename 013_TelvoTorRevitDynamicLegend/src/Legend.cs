@@ -535,13 +535,15 @@ namespace TelvoTor.Revit.DynamicLegend
                         if (et is FamilySymbol fs)
                         {
                            FamilySymbolFilter fsf = new FamilySymbolFilter(fs.Family.Id);
-                           colTP.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
-                           // Instances are matched by the full id of their type. Same-named types
-                           // from other documents are therefore not added.
-                           foreach (Element element in colTP.Select(x => (x, x.GetObjectTypeAsElementType().GetFullId())).Where(xy => xy.Item2 == fullETid).Select(y => y.x))
-                           {
-                              AddElementInfoCS2Collections(element);
-                           }
+                        }
+                        // System family types (wall or floor types, say) are no FamilySymbol, and
+                        // their instances are collected the same way.
+                        colTP.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
+                        // Instances are matched by the full id of their type. Same-named types
+                        // from other documents are therefore not added.
+                        foreach (Element element in colTP.Select(x => (x, x.GetObjectTypeAsElementType().GetFullId())).Where(xy => xy.Item2 == fullETid).Select(y => y.x))
+                        {
+                           AddElementInfoCS2Collections(element);
                         }
                      }
                   }

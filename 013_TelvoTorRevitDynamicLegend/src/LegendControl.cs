@@ -257,15 +257,16 @@ namespace TelvoTor.Revit.DynamicLegend
         /// </summary>
         private void SetSelectedLegendElements()
         {
+            SubTransaction transaction = null;
             try
             {
                 // A SubTransaction can only be started inside an open Transaction on the same
                 // document, so this must run while the form holds one.
-                SubTransaction transaction = new SubTransaction(_legend.DbDocument);
+                transaction = new SubTransaction(_legend.DbDocument);
                 transaction.Start();
 
                 // Null when the selected item is not an ElementType; the first use below then
-                // throws and the catch abandons the whole update.
+                // throws and the catch rolls the whole update back.
                 ElementType selectedSymbol = comboBoxElementTypes.SelectedValue as ElementType;
 
                 List<Element> legendComponents = _legend.DynamicLegend.GetLegendComponents(_legend.DynamicLegend.StartBlock);
@@ -308,7 +309,9 @@ namespace TelvoTor.Revit.DynamicLegend
             }
             catch
             {
-                // continue
+                // The sub-transaction is closed so the form's transaction can still commit.
+                if (transaction != null && transaction.GetStatus() == TransactionStatus.Started)
+                    transaction.RollBack();
             }
         }
 
@@ -339,6 +342,7 @@ namespace TelvoTor.Revit.DynamicLegend
                 List<ElementInfoCS> elements = selectCategoryForm.GetSelectedCategoriesElements();
                 _form.elementBrowser.InitData(elements, null);
             }
+            selectCategoryForm.Dispose();
             _form.IsLoaded = true;
         }
 

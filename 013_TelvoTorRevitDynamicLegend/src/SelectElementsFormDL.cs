@@ -256,6 +256,7 @@ namespace TelvoTor.Revit.DynamicLegend
                             KeyValue.AddItem(ref kv, "Total", row.Cells[e.ColumnIndex].Value.ToString());
                             break;
                     }
+                    parInfo.KeyValueList = kv;
                 }
             }
             catch

@@ -59,11 +59,12 @@ namespace TelvoTor.Revit.DynamicLegend
         /// </summary>
         public static List<Element> GetElements(View view, List<Element> elements, XYZ minPoint, XYZ maxPoint)
         {
+            SubTransaction st = null;
             try
             {
                 // Everything made here is rolled back below, so the helper lines never stay in the
                 // model.
-                var st = new SubTransaction(view.Document);
+                st = new SubTransaction(view.Document);
                 if (st.Start() != TransactionStatus.Started)
                 {
                     return null;
@@ -122,6 +123,10 @@ namespace TelvoTor.Revit.DynamicLegend
             }
             catch
             {
+                if (st != null && st.GetStatus() == TransactionStatus.Started)
+                {
+                    st.RollBack();
+                }
             }
 
             return null;

@@ -45,6 +45,9 @@ namespace TelvoTor.Revit.DynamicLegend.Core
         {
             try
             {
+                // Starts as Failed so that an exception caught below, or an unknown action, leaves
+                // the command reported as failed.
+                Result = Result.Failed;
                 // The culture is reset before the language is chosen and the number format is
                 // applied, so each run starts from the same culture state.
                 Ac.Mui.Utils.Culture.ResetCurrentCultureToOriginal();
@@ -61,9 +64,6 @@ namespace TelvoTor.Revit.DynamicLegend.Core
                     CurrentComponent.Component.DisplayName
                     );
 
-                // Starts as Failed so that an exception caught below, or an unknown action, leaves
-                // the command reported as failed.
-                Result = Result.Failed;
                 FormProgressTitle = CurrentComponent.Component.DisplayName;
                 Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
                 // Defaults must be set first; the component parameters below replace them only

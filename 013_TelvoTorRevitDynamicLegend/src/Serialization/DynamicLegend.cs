@@ -291,7 +291,7 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
         /// <param name="section">The section to iterate in.</param>
         public List<Element> GetDetailItems(DynamicLegendSection section, string _legendDetailItemName)
         {
-            // Any exception, including a UID that resolves to no element, makes this return null
+            // A UID that resolves to no element is skipped; any exception makes this return null
             // rather than a partial list.
             try
             {
@@ -304,7 +304,7 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
                     Element element = CollectorUtils.GetElement(_dbDocument, uid);
                     // The category check comes first so elements without a category are skipped
                     // before the id is read.
-                    if (element.Category != null && element.Category.Id.IntOrLong() == detailItemsCategoryId && element is FamilyInstance)
+                    if (element != null && element.Category != null && element.Category.Id.IntOrLong() == detailItemsCategoryId && element is FamilyInstance)
                     {
                         // Check if it is a legend component.
                         Parameter param = ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_FAMILY_PARAM);
