@@ -627,23 +627,23 @@ namespace TelvoTor.Revit.DynamicLegend
                         var elementTypeId = ElementInfoUtils.GetFullId(et);
 
                         var t = new FilteredElementCollector(et.Document);
-                        if (et is FamilySymbol fs1)
+                        // Types of system families (wall or floor types, say) are no FamilySymbol;
+                        // their instances are collected too.
+                        if (et is ElementType)
                         {
-                            var f = new FamilySymbolFilter(fs1.Family.Id);
-                        }
-                        // System family types (wall or floor types, say) are no FamilySymbol, and
-                        // their instances are collected the same way.
-                        var f2 = t.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
+                            var f = et is FamilySymbol fs1 ? new FamilySymbolFilter(fs1.Family.Id) : null;
+                            var f2 = t.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
 
-                        // Only instances whose full id, including style and symbol, equals the
-                        // type's full id are added. The filter f is built but never applied.
-                        var dd = f2.Select(o => new { o, typeId = ElementInfoUtils.GetFullIdWithStyleAndSymbol(o) })
-                                   .Where(a => elementTypeId == a.typeId)
-                                   .Select(a => a.o);
+                            // Only instances whose full id, including style and symbol, equals the
+                            // type's full id are added. The filter f is built but never applied.
+                            var dd = f2.Select(o => new { o, typeId = ElementInfoUtils.GetFullIdWithStyleAndSymbol(o) })
+                                       .Where(a => elementTypeId == a.typeId)
+                                       .Select(a => a.o);
 
-                        foreach (var item1 in dd)
-                        {
-                            this.AddElementInfoCS2Collections(item1);
+                            foreach (var item1 in dd)
+                            {
+                                this.AddElementInfoCS2Collections(item1);
+                            }
                         }
                     }
                 }

@@ -532,18 +532,18 @@ namespace TelvoTor.Revit.DynamicLegend
                         TelvoTor.ElementExtentions.StorageClasses.KeyValue.AddItemIfBothUnique(ref DynamicLegend.PreselectedFamilies, et.UniqueId, et.Document.PathName);
                         string fullETid = et.GetFullId();
                         FilteredElementCollector colTP = new FilteredElementCollector(et.Document);
-                        if (et is FamilySymbol fs)
+                        // Types of system families (wall or floor types, say) are no FamilySymbol;
+                        // their instances are collected too.
+                        if (et is ElementType)
                         {
-                           FamilySymbolFilter fsf = new FamilySymbolFilter(fs.Family.Id);
-                        }
-                        // System family types (wall or floor types, say) are no FamilySymbol, and
-                        // their instances are collected the same way.
-                        colTP.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
-                        // Instances are matched by the full id of their type. Same-named types
-                        // from other documents are therefore not added.
-                        foreach (Element element in colTP.Select(x => (x, x.GetObjectTypeAsElementType().GetFullId())).Where(xy => xy.Item2 == fullETid).Select(y => y.x))
-                        {
-                           AddElementInfoCS2Collections(element);
+                           FamilySymbolFilter fsf = et is FamilySymbol fs ? new FamilySymbolFilter(fs.Family.Id) : null;
+                           colTP.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
+                           // Instances are matched by the full id of their type. Same-named types
+                           // from other documents are therefore not added.
+                           foreach (Element element in colTP.Select(x => (x, x.GetObjectTypeAsElementType().GetFullId())).Where(xy => xy.Item2 == fullETid).Select(y => y.x))
+                           {
+                              AddElementInfoCS2Collections(element);
+                           }
                         }
                      }
                   }
