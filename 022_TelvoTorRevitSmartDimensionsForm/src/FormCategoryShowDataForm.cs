@@ -10,7 +10,7 @@ namespace TelvoTor.Revit.SmartDimensions.Forms
         /// Thin wrapper that hands one wall's data to the helper; the helper collects wall ends or
         /// connecting walls' outer faces as dimension references.
         /// </summary>
-        private void TryDoSomething(Wall theOneWall, List<Wall> joinedWalls, DimensionedElement dimTheOneWall, XYZ oneStart,
+        private void CollectWallEndsOrConnectingWallsOuterFaces(Wall theOneWall, List<Wall> joinedWalls, DimensionedElement dimTheOneWall, XYZ oneStart,
                 List<DimensionedElement> dimensionElements,
                 Line myLine, XYZ oneEnd, List<Wall> masterWalls)
         {
