@@ -82,9 +82,9 @@ namespace TelvoTor.ElementUtils
         /// <summary>The document's line styles: the graphics styles of the Lines category's subcategories.</summary>
         public static List<GraphicsStyle> GetLineStyles(Document doc)
         {
-            var lines = new ElementId(BuiltInCategory.OST_Lines);
+            var linesCategoryId = new ElementId(BuiltInCategory.OST_Lines);
             return doc.Elements.OfType<GraphicsStyle>()
-                      .Where(s => s.GraphicsStyleCategory?.Parent?.Id == lines)
+                      .Where(s => s.GraphicsStyleCategory?.Parent?.Id == linesCategoryId)
                       .ToList();
         }
     }
