@@ -74,7 +74,7 @@ namespace TelvoTor.ElementExtentions
                     }
 
                     counts[name] = counts.TryGetValue(name, out var n) ? n + 1 : 1;
-                    row[name] = Value(parameter, table.Columns[name].DataType) ?? (object)DBNull.Value;
+                    row[name] = Value(parameter, table.Columns[name].DataType) ?? DBNull.Value;
                 }
 
                 table.Rows.Add(row);
