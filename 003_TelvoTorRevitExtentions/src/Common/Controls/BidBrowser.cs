@@ -236,7 +236,7 @@ namespace TelvoTor.Revit.Extentions.Common.Controls
         private object Parse(string column, string value)
         {
             var type = _dataTable.Columns[column].DataType;
-            return value == null || type == typeof(string) ? (object)value : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
+            return value == null || type == typeof(string) ? value : Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private void TreeView_AfterSelect(object sender, TreeViewEventArgs e)
