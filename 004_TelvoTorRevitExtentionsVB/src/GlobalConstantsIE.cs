@@ -1,4 +1,3 @@
-using static TelvoTor.Revit.Extentions.VB.GlobalConstantsIE;
 namespace TelvoTor.Revit.Extentions.VB
 {
 	public class GlobalConstantsIE
