@@ -64,110 +64,110 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             yield return new TaskAction(CreateAssemblies, Localization.GetString("CreateAssemblies"), "0",
                 new CustomTooltip(Localization.GetString("CreateAssemblies"),
                 Localization.GetString("CreateAssembliesTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/1._Create_Assemblies32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/1._Create_Assemblies32.png",
                 "32");
 
             yield return new TaskAction(AssembliesConfiguration, Localization.GetString("AssembliesConfiguration"), "0",
                 new CustomTooltip(Localization.GetString("AssembliesConfiguration"),
                 Localization.GetString("AssembliesConfigurationTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/2._Assemblies_Configuration32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/2._Assemblies_Configuration32.png",
                 "32");
 
             yield return new TaskAction(UpdateAssemblies, Localization.GetString("UpdateAssemblies"), "0",
                 new CustomTooltip(Localization.GetString("UpdateAssemblies"),
                 Localization.GetString("UpdateAssembliesTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/3.Update_Assemblies16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/3.Update_Assemblies16.png",
                 "16");
 
             // This entry uses the same icon as UpdateAssemblies.
             yield return new TaskAction(UpdateAssembliesPartially, Localization.GetString("UpdateAssembliesPartially"), "0",
                 new CustomTooltip(Localization.GetString("UpdateAssembliesPartially"),
                 Localization.GetString("UpdateAssembliesPartiallyTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/3.Update_Assemblies16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/3.Update_Assemblies16.png",
                 "16");
 
             yield return new TaskAction(UpdateBySDC, Localization.GetString("UpdateBySDC"), "0",
                 new CustomTooltip(Localization.GetString("UpdateBySDC"),
                 Localization.GetString("UpdateBySDCTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/4._Update_by_Configuration16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/4._Update_by_Configuration16.png",
                 "16");
 
             yield return new TaskAction(RecalculateAssemblies, Localization.GetString("RecalculateAssemblies"), "0",
                 new CustomTooltip(Localization.GetString("RecalculateAssemblies"),
                 Localization.GetString("RecalculateAssembliesTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/5._Recalcualte_Assemblies16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/5._Recalcualte_Assemblies16.png",
                 "16");
 
             yield return new TaskAction(AutoCreateAssemblies, Localization.GetString("AutoCreateAssemblies"), "0",
                 new CustomTooltip(Localization.GetString("AutoCreateAssemblies"),
                 Localization.GetString("AutoCreateAssembliesTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/6._Auto_Create_Assemblies16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/6._Auto_Create_Assemblies16.png",
                 "16");
 
             yield return new TaskAction(ManageAssemblies, Localization.GetString("ManageAssemblies"), "0",
                 new CustomTooltip(Localization.GetString("ManageAssemblies"),
                 Localization.GetString("ManageAssembliesTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/7._Manage_Assemblies32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/7._Manage_Assemblies32.png",
                 "32");
 
             yield return new TaskAction(ModifySDCByInstance, Localization.GetString("ModifySDCByInstance"), "0",
                 new CustomTooltip(Localization.GetString("ModifySDCByInstance"),
                 Localization.GetString("ModifySDCByInstanceTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/8._Modify_Configuration_By_Instance16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/8._Modify_Configuration_By_Instance16.png",
                 "16");
 
             yield return new TaskAction(SaveSDCFromAssembly, Localization.GetString("SaveSDCFromAssembly"), "0",
                 new CustomTooltip(Localization.GetString("SaveSDCFromAssembly"),
                 Localization.GetString("SaveSDCFromAssemblyTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/9._Save_Configuration_From_Assembly16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/9._Save_Configuration_From_Assembly16.png",
                 "16");
 
             yield return new TaskAction(EditConfiguration, Localization.GetString("EditConfiguration"), "0",
                 new CustomTooltip(Localization.GetString("EditConfiguration"),
                 Localization.GetString("EditConfigurationTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/10._Edit_Configuration16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/10._Edit_Configuration16.png",
                 "16");
 
             yield return new TaskAction(ChangeConfiguration, Localization.GetString("ChangeConfiguration"), "0",
                 new CustomTooltip(Localization.GetString("ChangeConfiguration"),
                 Localization.GetString("ChangeConfigurationTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/11._Change_Configuration16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/11._Change_Configuration16.png",
                 "16");
 
             yield return new TaskAction(Disassemble, Localization.GetString("Disassemble"), "0",
                 new CustomTooltip(Localization.GetString("Disassemble"),
                 Localization.GetString("DisassembleTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/12._Disasseble16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/12._Disasseble16.png",
                 "16");
 
             yield return new TaskAction(OpenSheetForSelectedAssembly, Localization.GetString("OpenSheetForSelectedAssembly"), "0",
                 new CustomTooltip(Localization.GetString("OpenSheetForSelectedAssembly"),
                 Localization.GetString("OpenSheetForSelectedAssemblyTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/13._Open_Sheet_For_Selected_Assembly16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/13._Open_Sheet_For_Selected_Assembly16.png",
                 "16");
 
             yield return new TaskAction(cTemplateProjectLocation, Localization.GetString("cTemplateProjectLocation"), "1",
                 new CustomTooltip(Localization.GetString("cTemplateProjectLocation"),
                 Localization.GetString("cTemplateProjectLocationTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/14._Template_Project_Location16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/14._Template_Project_Location16.png",
                 "16");
 
             yield return new TaskAction(cTransferStandards, Localization.GetString("cTransferStandards"), "1",
                 new CustomTooltip(Localization.GetString("cTransferStandards"),
                 Localization.GetString("cTransferStandardsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/15._Transfer_Project_Standards_From_Template_Project16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/15._Transfer_Project_Standards_From_Template_Project16.png",
                 "16");
 
             yield return new TaskAction(cTransferAnnotations, Localization.GetString("cTransferAnnotations"), "1",
                 new CustomTooltip(Localization.GetString("cTransferAnnotations"),
                 Localization.GetString("cTransferAnnotationsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/16._Transfer_Annotations16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/16._Transfer_Annotations16.png",
                 "16");
 
             yield return new TaskAction(cDynamicAssembliesUpdate, Localization.GetString("cDynamicAssembliesUpdate"), "1",
                 new CustomTooltip(Localization.GetString("cDynamicAssembliesUpdate"),
                 Localization.GetString("cDynamicAssembliesUpdateTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/2AssemblyViews/17._Dynamic_Assemblies_Update16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/AssemblyViews/17._Dynamic_Assemblies_Update16.png",
                 "16");
         }
 

@@ -49,37 +49,37 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             yield return new TaskAction(CreateRebarImages, Localization.GetString("CreateRebarImages"), "0",
                 new CustomTooltip(Localization.GetString("CreateRebarImages"),
                 Localization.GetString("CreateRebarImagesTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/6Images/1._Create_Rebar_Images32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Images/1._Create_Rebar_Images32.png",
                 "32");
 
             yield return new TaskAction(RebarImageConfiguration, Localization.GetString("RebarImageConfiguration"), "0",
                 new CustomTooltip(Localization.GetString("RebarImageConfiguration"),
                 Localization.GetString("RebarImageConfigurationTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/6Images/2._Rebar_Image_Configuration32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Images/2._Rebar_Image_Configuration32.png",
                 "32");
 
             yield return new TaskAction(RebarImagesForSelected, Localization.GetString("RebarImagesForSelected"), "0",
                 new CustomTooltip(Localization.GetString("RebarImagesForSelected"),
                 Localization.GetString("RebarImagesForSelectedTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/6Images/3._Rebar_Images_For_Selected32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Images/3._Rebar_Images_For_Selected32.png",
                 "32");
 
             yield return new TaskAction(RebarImagesByHost, Localization.GetString("RebarImagesByHost"), "0",
                 new CustomTooltip(Localization.GetString("RebarImagesByHost"),
                 Localization.GetString("RebarImagesByHostTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/6Images/4._Rebar_Images_By_Host32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Images/4._Rebar_Images_By_Host32.png",
                 "32");
 
             yield return new TaskAction(QRBarcodeGenerator, Localization.GetString("QRBarcodeGenerator"), "1",
                 new CustomTooltip(Localization.GetString("QRBarcodeGenerator"),
                 Localization.GetString("QRBarcodeGeneratorTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/6Images/5._QD-Barcode_Generator32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Images/5._QD-Barcode_Generator32.png",
                 "32");
 
             yield return new TaskAction(ImagesSaveLocation, Localization.GetString("ImagesSaveLocation"), "2",
                 new CustomTooltip(Localization.GetString("ImagesSaveLocation"),
                 Localization.GetString("ImagesSaveLocationTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/6Images/6._Images_Save_Location16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Images/6._Images_Save_Location16.png",
                 "16");
         }
 

@@ -41,49 +41,49 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             yield return new TaskAction(ImportDataFromExcel, Localization.GetString("ImportDataFromExcel"), "0",
                 new CustomTooltip(Localization.GetString("ImportDataFromExcel"),
                 Localization.GetString("ImportDataFromExcelTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/7LegendsAndData/1._Import_Data_From_Excel32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/LegendsAndData/1._Import_Data_From_Excel32.png",
                 "32");
 
             yield return new TaskAction(ManageTables, Localization.GetString("ManageTables"), "0",
                 new CustomTooltip(Localization.GetString("ManageTables"),
                 Localization.GetString("ManageTablesTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/7LegendsAndData/2._Manage_Tables32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/LegendsAndData/2._Manage_Tables32.png",
                 "32");
 
             yield return new TaskAction(TooltipOn, Localization.GetString("TooltipOn"), "1",
                 new CustomTooltip(Localization.GetString("TooltipOn"),
                 Localization.GetString("TooltipOnTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/7LegendsAndData/3._Tooltip_On16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/LegendsAndData/3._Tooltip_On16.png",
                 "16");
 
             yield return new TaskAction(TooltipOff, Localization.GetString("TooltipOff"), "1",
                 new CustomTooltip(Localization.GetString("TooltipOff"),
                 Localization.GetString("TooltipOffTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/7LegendsAndData/4._Tooltip_Off16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/LegendsAndData/4._Tooltip_Off16.png",
                 "16");
 
             yield return new TaskAction(LoadSampleAnnotations, Localization.GetString("LoadSampleAnnotations"), "2",
                 new CustomTooltip(Localization.GetString("LoadSampleAnnotations"),
                 Localization.GetString("LoadSampleAnnotationsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/7LegendsAndData/5._Load_Sample_Annotations16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/LegendsAndData/5._Load_Sample_Annotations16.png",
                 "16");
 
             yield return new TaskAction(CreateEditLegend, Localization.GetString("CreateEditLegend"), "2",
                 new CustomTooltip(Localization.GetString("CreateEditLegend"),
                 Localization.GetString("CreateEditLegendTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/7LegendsAndData/6._Create_Edit_Legend32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/LegendsAndData/6._Create_Edit_Legend32.png",
                 "32");
 
             yield return new TaskAction(CreateEditLegendWithPreselectedTypes, Localization.GetString("CreateEditLegendWithPreselectedTypes"), "2",
                 new CustomTooltip(Localization.GetString("CreateEditLegendWithPreselectedTypes"),
                 Localization.GetString("CreateEditLegendWithPreselectedTypesTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/7LegendsAndData/7._Create_Edit_Legend_With_Preselected_Types32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/LegendsAndData/7._Create_Edit_Legend_With_Preselected_Types32.png",
                 "32");
 
             yield return new TaskAction(UpdateAllLegends, Localization.GetString("UpdateAllLegends"), "2",
                 new CustomTooltip(Localization.GetString("UpdateAllLegends"),
                 Localization.GetString("UpdateAllLegendsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/7LegendsAndData/8._Update_All_Legends32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/LegendsAndData/8._Update_All_Legends32.png",
                 "32");
         }
 

@@ -42,31 +42,31 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             yield return new TaskAction(CreateSharedParameters, Localization.GetString("CreateSharedParameters"), "0",
                 new CustomTooltip(Localization.GetString("CreateSharedParameters"),
                 Localization.GetString("CreateSharedParametersTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/8Sheets/1._Create_Shared_Parameters16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Sheets/1._Create_Shared_Parameters16.png",
                 "16");
 
             yield return new TaskAction(ManageSheets, Localization.GetString("ManageSheets"), "0",
                 new CustomTooltip(Localization.GetString("ManageSheets"),
                 Localization.GetString("ManageSheetsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/8Sheets/2._Manage_Sheets32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Sheets/2._Manage_Sheets32.png",
                 "32");
 
             yield return new TaskAction(ManageViewports, Localization.GetString("ManageViewports"), "0",
                 new CustomTooltip(Localization.GetString("ManageViewports"),
                 Localization.GetString("ManageViewportsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/8Sheets/3._Manage_Viewports32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Sheets/3._Manage_Viewports32.png",
                 "32");
 
             yield return new TaskAction(DistributeViewsOnSheet, Localization.GetString("DistributeViewsOnSheet"), "1",
                 new CustomTooltip(Localization.GetString("DistributeViewsOnSheet"),
                 Localization.GetString("DistributeViewsOnSheetTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/8Sheets/4._Distribute_Views_On_Sheet32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Sheets/4._Distribute_Views_On_Sheet32.png",
                 "32");
 
             yield return new TaskAction(DistributeViewsOnSheetConfiguration, Localization.GetString("DistributeViewsOnSheetConfiguration"), "1",
                 new CustomTooltip(Localization.GetString("DistributeViewsOnSheetConfiguration"),
                 Localization.GetString("DistributeViewsOnSheetConfigurationTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/8Sheets/5._Distribute_Views_On_Sheet_Configuration16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Sheets/5._Distribute_Views_On_Sheet_Configuration16.png",
                 "16");
         }
 

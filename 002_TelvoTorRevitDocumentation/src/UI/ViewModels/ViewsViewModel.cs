@@ -42,37 +42,37 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             yield return new TaskAction(CreateSingleElementViews, Localization.GetString("CreateSingleElementViews"), "0",
                 new CustomTooltip(Localization.GetString("CreateSingleElementViews"),
                 Localization.GetString("CreateSingleElementViewsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/1Views/1._Create_Single_Element_Views32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Views/1._Create_Single_Element_Views32.png",
                 "32");
 
             yield return new TaskAction(CreateMultiElementViews, Localization.GetString("CreateMultiElementViews"), "0",
                 new CustomTooltip(Localization.GetString("CreateMultiElementViews"),
                 Localization.GetString("CreateMultiElementViewsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/1Views/2._Create_Multi_Element_Views32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Views/2._Create_Multi_Element_Views32.png",
                 "32");
 
             yield return new TaskAction(ViewsConfiguration, Localization.GetString("ViewsConfiguration"), "0",
                 new CustomTooltip(Localization.GetString("ViewsConfiguration"),
                 Localization.GetString("ViewsConfigurationTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/1Views/3._Views_Configuration32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Views/3._Views_Configuration32.png",
                 "32");
 
             yield return new TaskAction(UpdateSingleElementViews, Localization.GetString("UpdateSingleElementViews"), "1",
                 new CustomTooltip(Localization.GetString("UpdateSingleElementViews"),
                 Localization.GetString("UpdateSingleElementViewsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/1Views/4._Update_Single_Element_Views32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Views/4._Update_Single_Element_Views32.png",
                 "32");
 
             yield return new TaskAction(UpdateMultiElementViews, Localization.GetString("UpdateMultiElementViews"), "1",
                 new CustomTooltip(Localization.GetString("UpdateMultiElementViews"),
                 Localization.GetString("UpdateMultiElementViewsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/1Views/5._Update_Multi_Element_Views32.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Views/5._Update_Multi_Element_Views32.png",
                 "32");
 
             yield return new TaskAction(DeleteSingleElementViews, Localization.GetString("DeleteSingleElementViews"), "2",
                 new CustomTooltip(Localization.GetString("DeleteSingleElementViews"),
                 Localization.GetString("DeleteSingleElementViewsTooltip")),
-                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/1Views/6._Delete_Single_Element_Views16.png",
+                "pack://application:,,,/TelvoTor.Revit.Documentation;component/Resources/Icons/Views/6._Delete_Single_Element_Views16.png",
                 "16");
         }
 
