@@ -41,9 +41,7 @@ namespace TelvoTor.Revit.Documentation.Commands
         public Result Start(UIApplication uiApp)
         {
             var assembliesCommand = new TelvoTor.Revit.SmartAssemblies.Commands.cWorkShopDrawing();
-            var result = assembliesCommand.Start(uiApp, CalledFromCLT, false);
-
-            return result;
+            return assembliesCommand.Start(uiApp, CalledFromCLT, false);
         }
     }
 }

@@ -65,8 +65,7 @@ namespace TelvoTor.Revit.Documentation.Commands
                 var open = new OpenAsyncCollapsableSubView(uiApp, vm);
                 // Store close action
                 _viewClose = new System.Action(open.Close);
-                var result = open.Start(uiApp, vm);
-                return result;
+                return open.Start(uiApp, vm);
             }
 
             // Reached when the panel is already open: it is closed once and the action cleared, so

@@ -45,8 +45,7 @@ namespace TelvoTor.Revit.Documentation.Commands
                 var open = new OpenAsyncCollapsableSubView(uiApp, vm);
                 // Store close action
                 _viewClose = new System.Action(open.Close);
-                var result = open.Start(uiApp, vm);
-                return result;
+                return open.Start(uiApp, vm);
             }
 
             // The close action is run once and then cleared, so the next click opens the panel

@@ -39,9 +39,7 @@ namespace TelvoTor.Revit.Documentation.Commands
         {
             var rebarImageOptions = new cRebarImagesOptions();
             // The result of the options command is returned unchanged.
-            var result = rebarImageOptions.Start(uiApp, CalledFromCLT, false);
-
-            return result;
+            return rebarImageOptions.Start(uiApp, CalledFromCLT, false);
         }
     }
 }

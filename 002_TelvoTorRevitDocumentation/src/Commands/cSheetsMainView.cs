@@ -43,8 +43,7 @@ namespace TelvoTor.Revit.Documentation.Commands
                 _viewClose = new System.Action(open.Close);
                 // The view model keeps its opener so that it can reach the open view.
                 vm.MyOpenAsyncView = open;
-                var result = open.Start(uiApp, vm);
-                return result;
+                return open.Start(uiApp, vm);
             }
 
             // The stored close action is run once and cleared, which resets the toggle.

@@ -266,8 +266,8 @@ namespace TelvoTor.Revit.Documentation.Commands
             TelvoTor.Utilities.WebUtils.HttpLinkLauncher.OpenLink(GetHelpUrl());
             // Analytics must be initialised before an event can be sent.
             TelvoTor.Revit.Documentation.Core.Core.InitializeGA(commandData.Application);
-            var mName = Localization.GetString($"{nameof(cEHelp)}");
-            TelvoTor.DataAnalytics.GoogleAnalytics.Ga4Helper.SendCommandEventToGa(mName, Autodesk.Revit.UI.Result.Succeeded.ToString(), "None");
+            var commandName = Localization.GetString($"{nameof(cEHelp)}");
+            TelvoTor.DataAnalytics.GoogleAnalytics.Ga4Helper.SendCommandEventToGa(commandName, Autodesk.Revit.UI.Result.Succeeded.ToString(), "None");
             // Flushes the queued events; without this call the command event may not be sent.
             TelvoTor.DataAnalytics.GoogleAnalytics.Ga4Helper.SendEvents();
             return Result.Succeeded;

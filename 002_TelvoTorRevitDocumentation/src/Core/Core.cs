@@ -46,7 +46,7 @@ namespace TelvoTor.Revit.Documentation.Core {
             // The only point of creating an object of a strut naming of the DataFormat defines the format
             // type and bridges the gap in expected strut to avoid GongSolution not being found.
 
-            System.Windows.DataFormat temp = GongSolutions.Wpf.DragDrop.DragDrop.DataFormat;
+            System.Windows.DataFormat dragDropDataFormat = GongSolutions.Wpf.DragDrop.DragDrop.DataFormat;
 
             // Must run before SetupInstallTemplates and before any Set*ToolSettingsPath method,
             // because it fills the static _userSettingsPath those methods read.
@@ -91,7 +91,7 @@ namespace TelvoTor.Revit.Documentation.Core {
             // full library path under this key.
             AppDomainUtils.ConfigAppDomain.SetValue("PelreLiaRevitBidExtentionsE28.LibraryPathFull", componentLocation);
 
-            Revit.FramingExtensions4D.Classes.Utils.ConfigurationRepositoryPathUtils.CreateDefaultConfigurationFilesLocationUserSettingsPathXml((string)null);
+            Revit.FramingExtensions4D.Classes.Utils.ConfigurationRepositoryPathUtils.CreateDefaultConfigurationFilesLocationUserSettingsPathXml(null);
 
             // Google Analytics
             InitializeGA(UIApp);
@@ -131,7 +131,7 @@ namespace TelvoTor.Revit.Documentation.Core {
         public void SetSmartSheetsToolSettingsPath() {
             // Unlike the other Set* methods, this one neither re-resolves the location nor copies
             // templates. It only clears the root override and selects "DOCUMENTATION".
-            AppDomainUtils.ConfigAppDomain.SetValue("ApplicationData_SubProductE28_HACK", (string)null);
+            AppDomainUtils.ConfigAppDomain.SetValue("ApplicationData_SubProductE28_HACK", null);
             AppDomainUtils.ConfigAppDomain.SetValue("ApplicationData_SubProductE28CLT", "DOCUMENTATION");
         }
         public void SetSortMarkToolSettingsPath() {
@@ -149,7 +149,7 @@ namespace TelvoTor.Revit.Documentation.Core {
             var folder = Revit.FramingExtensions4D.Classes.Utils.ConfigurationRepositoryPathUtils.GetFramingToolsMainToolFolder();
             // The override is reset to null only after the main tool folder has been looked up
             // with the numbering values in place.
-            AppDomainUtils.ConfigAppDomain.SetValue("ApplicationData_SubProductE28_HACK", (string)null);
+            AppDomainUtils.ConfigAppDomain.SetValue("ApplicationData_SubProductE28_HACK", null);
         }
         /// <summary>
         /// DIM_CONFS_FOLDER_NAME becomes "Assemblies\DimensioningConfigurations" on Windows.

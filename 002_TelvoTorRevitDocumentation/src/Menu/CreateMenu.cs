@@ -84,16 +84,15 @@ namespace TelvoTor.Revit.Documentation.Menu
 		/// Returns null when the key is missing or the resource is not a Bitmap.
 		/// </summary>
 		private static Bitmap GetImageFromResource(string name){
-			var x = Properties.Resources.ResourceManager.GetObject(name);
-			if (x != null){
-				return x as System.Drawing.Bitmap;
+			var resource = Properties.Resources.ResourceManager.GetObject(name);
+			if (resource != null){
+				return resource as System.Drawing.Bitmap;
 			}
 			return null;
 		}
 
 		public static string GetTabName(){
-			string tabName = "T4R Document";
-			return tabName;
+			return "T4R Document";
 		}
 		
 		public static string GetPanelName(){

@@ -51,7 +51,7 @@ namespace TelvoTor.Revit.Documentation.UI.ViewModels
             if (!ignoreDispose) _disposed = false;
 
             // The instance is created only for the side effect of its constructor and is not kept.
-            TelvoTor.Wpf.Controls.Preload p = new TelvoTor.Wpf.Controls.Preload();
+            TelvoTor.Wpf.Controls.Preload preload = new TelvoTor.Wpf.Controls.Preload();
         }
 
         /// <summary>
