@@ -154,8 +154,7 @@ namespace TelvoTor.Revit.DynamicLegend
         this.DynamicLegend.StartBlockViews = new List<int>();
         foreach (Element legendComponent in this.DynamicLegend.GetLegendComponents(this.DynamicLegend.StartBlock))
         {
-          int parameterValueAsInteger = ParameterUtilsAc.GetParameterValueAsInteger(legendComponent, BuiltInParameter.LEGEND_COMPONENT_VIEW, 0);
-          this.DynamicLegend.StartBlockViews.Add(parameterValueAsInteger);
+          this.DynamicLegend.StartBlockViews.Add(ParameterUtilsAc.GetParameterValueAsInteger(legendComponent, BuiltInParameter.LEGEND_COMPONENT_VIEW, 0));
         }
         this.ArrayRows4View(this.DynamicLegend.StartBlock, this.DynamicLegend.RowsBlock, this.DynamicLegend.ColumnsBlock, elementSet, length, arrayDirection, dataGridView, columns, this._legendPagesData.Pages[0].Rows, totals, totalsPage1, ref rowNumber, maxRowCount);
         processedRowCount += this._legendPagesData.Pages[0].Rows.Count;
@@ -436,14 +435,14 @@ namespace TelvoTor.Revit.DynamicLegend
       DataGridView dataGridView)
     {
       string key = dcName;
-      string str = totalsPage[key].ToString();
+      string text = totalsPage[key].ToString();
       if (this.DbDocument.DisplayUnitSystem == DisplayUnit.IMPERIAL && key.Length > this._formatedFieldPrefixLength && key.Substring(0, this._formatedFieldPrefixLength) == GlobalConstantsDL.FormatedFieldPrefix)
       {
         string columnName = key.Substring(this._formatedFieldPrefixLength);
         if (dataGridView.Columns.Contains(columnName))
-          str = MyUnit.ConvertLengthFromApiToVisibleStringValue(totalsPage[key], this.DbDocument, false);
+          text = MyUnit.ConvertLengthFromApiToVisibleStringValue(totalsPage[key], this.DbDocument, false);
       }
-      ParameterUtilsAc.SetParameterValue(annotationSymbol, GlobalConstantsDL.DynamicLegend_ParameterName, str);
+      ParameterUtilsAc.SetParameterValue(annotationSymbol, GlobalConstantsDL.DynamicLegend_ParameterName, text);
     }
 
     private void AddTotal(
@@ -457,9 +456,9 @@ namespace TelvoTor.Revit.DynamicLegend
       // the total stays numeric. The total is still stored under the formatted name.
       if (this.DbDocument.DisplayUnitSystem == DisplayUnit.IMPERIAL && columnName.Length > this._formatedFieldPrefixLength && columnName.Substring(0, this._formatedFieldPrefixLength) == GlobalConstantsDL.FormatedFieldPrefix)
       {
-        string str = columnName.Substring(this._formatedFieldPrefixLength);
-        if (dataGridView.Columns.Contains(str))
-          columnName = str;
+        string baseColumnName = columnName.Substring(this._formatedFieldPrefixLength);
+        if (dataGridView.Columns.Contains(baseColumnName))
+          columnName = baseColumnName;
       }
       if (!StringUtils.IsNumeric(dr.Cells[columnName].Value.ToString()) || dr.Cells[columnName].Value is DBNull)
         return;
@@ -479,7 +478,7 @@ namespace TelvoTor.Revit.DynamicLegend
 
     /// <summary>
     /// Points each of the row's copied components at the row element's type. A component is hidden
-    /// when the row has no element or no type can be found. nmrLC advances once per start-block
+    /// when the row has no element or no type can be found. legendComponentIndex advances once per start-block
     /// component either way, to keep components in step with rows.
     /// </summary>
     private void SetLegendComponetsComponent(
@@ -488,7 +487,7 @@ namespace TelvoTor.Revit.DynamicLegend
       int countStartBlockLegendComponents,
       DataGridViewRow row,
       List<Element> legendComponents,
-      ref int nmrLC)
+      ref int legendComponentIndex)
     {
       // For read-only elements, the type is found by family, type name and category. For other
       // elements, it is found through a per-class cache of types matched on family-and-type name.
@@ -497,8 +496,8 @@ namespace TelvoTor.Revit.DynamicLegend
       {
         if (valueOfEHCell == null)
         {
-          ViewUtils.HideElement(view, legendComponents[nmrLC]);
-          ++nmrLC;
+          ViewUtils.HideElement(view, legendComponents[legendComponentIndex]);
+          ++legendComponentIndex;
           continue;
         }
         ElementType elementType = null;
@@ -506,9 +505,9 @@ namespace TelvoTor.Revit.DynamicLegend
           elementType = valueOfEHCell.Element as ElementType;
         else if (valueOfEHCell.Element is FamilyInstance)
         {
-          FamilySymbol symbolNameFamilyNameAndCategory = CollectorUtils.GetFamilySymbolBySymbolNameFamilyNameAndCategory(this.DbDocument, valueOfEHCell.Type, valueOfEHCell.Family, valueOfEHCell.Element.Category);
-          if (symbolNameFamilyNameAndCategory != null)
-            elementType = symbolNameFamilyNameAndCategory;
+          FamilySymbol familySymbol = CollectorUtils.GetFamilySymbolBySymbolNameFamilyNameAndCategory(this.DbDocument, valueOfEHCell.Type, valueOfEHCell.Family, valueOfEHCell.Element.Category);
+          if (familySymbol != null)
+            elementType = familySymbol;
         }
         else
         {
@@ -517,8 +516,7 @@ namespace TelvoTor.Revit.DynamicLegend
             System.Type type = valueOfEHCell.Element.GetType();
             if (!this._elementTypesDictionary.ContainsKey(type))
             {
-              List<Element> elementsOfClass = CollectorUtils.GetElementTypesOfClass(this.DbDocument, valueOfEHCell.Element.GetType());
-              this._elementTypesDictionary[type] = elementsOfClass;
+              this._elementTypesDictionary[type] = CollectorUtils.GetElementTypesOfClass(this.DbDocument, valueOfEHCell.Element.GetType());
             }
             if (this._elementTypesDictionary.ContainsKey(type) && this._elementTypesDictionary[type] != null && this._elementTypesDictionary[type].Count > 0)
             {
@@ -533,11 +531,11 @@ namespace TelvoTor.Revit.DynamicLegend
         }
         if (elementType == null)
         {
-          ViewUtils.HideElement(view, legendComponents[nmrLC]);
+          ViewUtils.HideElement(view, legendComponents[legendComponentIndex]);
         }
         else
         {
-          Element element = legendComponents[nmrLC];
+          Element element = legendComponents[legendComponentIndex];
           int startBlockView = this.DynamicLegend.StartBlockViews[index];
           ParameterUtilsAc.SetParameterValue(element, BuiltInParameter.LEGEND_COMPONENT, elementType.Id);
           // A stored view of 0 keeps the component's current view.
@@ -546,7 +544,7 @@ namespace TelvoTor.Revit.DynamicLegend
             // For these two categories, views -7 and -6 are switched according to the swing
             // parameter. A value equal to the first value gives -7, any other value gives -6. A
             // "varies" value keeps the template's view.
-            if (elementType.Category.Id.IntOrLong() == -2000023L || elementType.Category.Id.IntOrLong() == -2000014L)
+            if (elementType.Category.Id.IntOrLong() == (long)BuiltInCategory.OST_Doors || elementType.Category.Id.IntOrLong() == (long)BuiltInCategory.OST_Windows)
             {
               if (startBlockView == -7 || startBlockView == -6)
               {
@@ -565,7 +563,7 @@ namespace TelvoTor.Revit.DynamicLegend
             ParameterUtilsAc.SetParameterValue(element, BuiltInParameter.LEGEND_COMPONENT_VIEW, startBlockView);
           }
         }
-        ++nmrLC;
+        ++legendComponentIndex;
       }
     }
 
@@ -602,9 +600,9 @@ namespace TelvoTor.Revit.DynamicLegend
           }
           else
           {
-            FamilySymbol symbolNameFamilyNameAndCategory = CollectorUtils.GetFamilySymbolBySymbolNameFamilyNameAndCategory(this.DbDocument, valueOfEHCell.Type, valueOfEHCell.Family, valueOfEHCell.Element.Category);
-            if (symbolNameFamilyNameAndCategory != null)
-              elementType = symbolNameFamilyNameAndCategory;
+            FamilySymbol familySymbol = CollectorUtils.GetFamilySymbolBySymbolNameFamilyNameAndCategory(this.DbDocument, valueOfEHCell.Type, valueOfEHCell.Family, valueOfEHCell.Element.Category);
+            if (familySymbol != null)
+              elementType = familySymbol;
           }
           if (elementType == null)
           {
@@ -713,7 +711,7 @@ namespace TelvoTor.Revit.DynamicLegend
         boundingBox.Min = new XYZ(boundingBox.Min.X, boundingBox.Min.Y + (parameterValue == null ? 0.0 : (double) parameterValue), boundingBox.Min.Z);
         XYZ center = (boundingBox.Min + boundingBox.Max) / 2.0;
         IList<Element> elements = new FilteredElementCollector(this.DbDocument).OwnedByView(view.Id).WherePasses(new BoundingBoxContainsPointFilter(center)).ToElements();
-        if (elements == null || elements.Count != 1 || elements[0].Category == null || !(elements[0].Category.Id != null) || elements[0].Category.Id.IntOrLong() != -2000575L)
+        if (elements == null || elements.Count != 1 || elements[0].Category == null || !(elements[0].Category.Id != null) || elements[0].Category.Id.IntOrLong() != (long)BuiltInCategory.OST_LegendComponents)
           return;
         center = new XYZ(center.X, boundingBox.Min.Y, center.Z);
         BoundingBoxXYZ componentBoundingBox = elements[0].get_BoundingBox(view);

@@ -220,11 +220,11 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
                     Parameter param = ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_FAMILY_PARAM);
                     if (param != null)
                     {
-                        Parameter p2 = ParameterUtilsAc.GetParameter(CollectorUtils.GetElement(_dbDocument, param.AsElementId()), BuiltInParameter.SYMBOL_NAME_PARAM);
+                        Parameter typeNameParameter = ParameterUtilsAc.GetParameter(CollectorUtils.GetElement(_dbDocument, param.AsElementId()), BuiltInParameter.SYMBOL_NAME_PARAM);
                         // PadRight to length + 1 keeps Substring in range when the type name is
                         // shorter than the prefix. For the prefix "DL" and the name "D", the
                         // padded "D  " gives "D " and does not match.
-                        if (p2 != null && p2.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
+                        if (typeNameParameter != null && typeNameParameter.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
                         {
                             Parameter p = ParameterUtilsAc.GetParameter(element, GlobalConstantsDL.DynamicLegend_ParameterName);
                             if (p != null && p.StorageType == StorageType.String)
@@ -254,9 +254,9 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
                     Parameter param = ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_FAMILY_PARAM);
                     if (param != null)
                     {
-                        Parameter p2 = ParameterUtilsAc.GetParameter(CollectorUtils.GetElement(_dbDocument, param.AsElementId()), BuiltInParameter.SYMBOL_NAME_PARAM);
+                        Parameter typeNameParameter = ParameterUtilsAc.GetParameter(CollectorUtils.GetElement(_dbDocument, param.AsElementId()), BuiltInParameter.SYMBOL_NAME_PARAM);
                         // The padding prevents an out-of-range Substring on short type names.
-                        if (p2 != null && p2.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
+                        if (typeNameParameter != null && typeNameParameter.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
                         {
                             Parameter p = ParameterUtilsAc.GetParameter(element, GlobalConstantsDL.DynamicLegend_ParameterName);
                             if (p != null && p.StorageType == StorageType.String)
@@ -310,10 +310,10 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
                         Parameter param = ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_FAMILY_PARAM);
                         if (param != null)
                         {
-                            Parameter p2 = ParameterUtilsAc.GetParameter(CollectorUtils.GetElement(_dbDocument, param.AsElementId()), BuiltInParameter.SYMBOL_NAME_PARAM);
+                            Parameter typeNameParameter = ParameterUtilsAc.GetParameter(CollectorUtils.GetElement(_dbDocument, param.AsElementId()), BuiltInParameter.SYMBOL_NAME_PARAM);
                             // CompareByLeft matches the type name against the given detail item
                             // name.
-                            if (p2 != null && p2.StorageType == StorageType.String && p2.AsString().CompareByLeft(_legendDetailItemName))
+                            if (typeNameParameter != null && typeNameParameter.StorageType == StorageType.String && typeNameParameter.AsString().CompareByLeft(_legendDetailItemName))
                             {
                                 returnList.Add(element);
                             }
@@ -349,8 +349,8 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
                         Parameter param = ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_FAMILY_PARAM);
                         if (param != null)
                         {
-                            Parameter p2 = ParameterUtilsAc.GetParameter(CollectorUtils.GetElement(_dbDocument, param.AsElementId()), BuiltInParameter.SYMBOL_NAME_PARAM);
-                            if (p2 != null && p2.StorageType == StorageType.String && p2.AsString().CompareByLeft(_legendDetailItemName))
+                            Parameter typeNameParameter = ParameterUtilsAc.GetParameter(CollectorUtils.GetElement(_dbDocument, param.AsElementId()), BuiltInParameter.SYMBOL_NAME_PARAM);
+                            if (typeNameParameter != null && typeNameParameter.StorageType == StorageType.String && typeNameParameter.AsString().CompareByLeft(_legendDetailItemName))
                             {
                                 list.Add(element);
                             }
@@ -432,7 +432,7 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
 
                 // The category id is compared as a fixed number rather than being read from the
                 // document settings.
-                long legendComponentCategoryId = -2000575L;
+                long legendComponentCategoryId = (long)BuiltInCategory.OST_LegendComponents;
                 foreach (String uid in section.UIDs)
                 {
                     Element element = CollectorUtils.GetElement(_dbDocument, uid);
@@ -478,7 +478,7 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
                 List<Element> returnList = new List<Element>();
 
                 // The same fixed category id as the section overload.
-                long legendComponentCategoryId = -2000575L;
+                long legendComponentCategoryId = (long)BuiltInCategory.OST_LegendComponents;
                 foreach (Element element in elementSet)
                 {
                     if (ParameterUtilsAc.GetParameter(element, BuiltInParameter.LEGEND_COMPONENT) != null)
@@ -510,8 +510,8 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
             try
             {
                 // This call also prunes stale UIDs from the section.
-                List<Element> lgcl = GetLegendComponents(section);
-                foreach (Element element in lgcl)
+                List<Element> legendComponents = GetLegendComponents(section);
+                foreach (Element element in legendComponents)
                 {
                     Element e = ParameterUtilsAc.GetParameterValueAsElement(element, BuiltInParameter.LEGEND_COMPONENT);
                     if (e != null) returnList.Add(e);
@@ -535,7 +535,7 @@ namespace TelvoTor.Revit.DynamicLegend.Serialization
                 List<Element> returnList = new List<Element>();
 
                 // The raster image category is compared as a fixed number.
-                long rasterImageCategoryId = -2000560L;
+                long rasterImageCategoryId = (long)BuiltInCategory.OST_RasterImages;
                 foreach (String uid in section.UIDs)
                 {
                     // A failure on one UID is swallowed so the remaining images are still
