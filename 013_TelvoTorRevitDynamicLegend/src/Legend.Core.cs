@@ -409,13 +409,13 @@ namespace TelvoTor.Revit.DynamicLegend
                     Element element = CollectorUtils.GetElement(DbDocument, uid);
                     if (element != null && element.Category != null && element.Category.Id.IntOrLong() == detailItemCategoryId && element is FamilyInstance)
                     {
-                        Autodesk.Revit.DB.Parameter parameter = element.GetParameter(BuiltInParameter.ELEM_TYPE_PARAM);
-                        if (parameter != null)
+                        Autodesk.Revit.DB.Parameter typeParameter = element.GetParameter(BuiltInParameter.ELEM_TYPE_PARAM);
+                        if (typeParameter != null)
                         {
                             // The type element is fetched from the instance's type parameter,
                             // since the type name lives on the type, not the instance.
-                            Autodesk.Revit.DB.Parameter parameter2 = CollectorUtils.GetElement(DbDocument, parameter.AsElementId()).GetParameter(BuiltInParameter.SYMBOL_NAME_PARAM);
-                            if (parameter2 != null && parameter2.StorageType == StorageType.String && parameter2.AsString().CompareByLeft(_legendDetailItemName))
+                            Autodesk.Revit.DB.Parameter typeNameParameter = CollectorUtils.GetElement(DbDocument, typeParameter.AsElementId()).GetParameter(BuiltInParameter.SYMBOL_NAME_PARAM);
+                            if (typeNameParameter != null && typeNameParameter.StorageType == StorageType.String && typeNameParameter.AsString().CompareByLeft(_legendDetailItemName))
                             {
                                 elements.Add(element);
                             }
@@ -801,9 +801,9 @@ namespace TelvoTor.Revit.DynamicLegend
             {
                 foreach (Element item in new FilteredElementCollector(allDocument).WherePasses(categoryFilter))
                 {
-                    if(IsTypeSupported(item as Element))
+                    if(IsTypeSupported(item))
                     {
-                        return item as Element;
+                        return item;
                     }
                 }
             }

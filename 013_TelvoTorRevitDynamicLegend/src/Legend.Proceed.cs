@@ -86,24 +86,24 @@ namespace TelvoTor.Revit.DynamicLegend
                 {
                     length = parameter.AsDouble();
 
-                    string str = null;
+                    string buttonText = null;
 
                     // A diagonal line matches neither branch, so arrayDirection keeps its incoming
                     // value and the button text is set to null.
                     if (Math.Abs(boundingBox.Min.X - boundingBox.Max.X) < 0.001)
                     {
-                        str = Localization.GetString("globalCaptionVerticalDown") + "; " + System.Convert.ToString(Math.Round(length.Document_Length_DUT_FromApi(DbDocument, -1), 2));
+                        buttonText = Localization.GetString("globalCaptionVerticalDown") + "; " + System.Convert.ToString(Math.Round(length.Document_Length_DUT_FromApi(DbDocument, -1), 2));
                         arrayDirection = ArrayDirection.Down;
                     }
                     else if (Math.Abs(boundingBox.Min.Y - boundingBox.Max.Y) < 0.001)
                     {
-                        str = Localization.GetString("globalCaptionHorizontalRight") + "; " + System.Convert.ToString(Math.Round(length.Document_Length_DUT_FromApi(DbDocument, -1), 2));
+                        buttonText = Localization.GetString("globalCaptionHorizontalRight") + "; " + System.Convert.ToString(Math.Round(length.Document_Length_DUT_FromApi(DbDocument, -1), 2));
                         arrayDirection = ArrayDirection.Right;
                     }
 
                     if (detailLine != null && button != null)
                     {
-                        button.Text = str;
+                        button.Text = buttonText;
                     }
                 }
             }
@@ -161,8 +161,8 @@ namespace TelvoTor.Revit.DynamicLegend
             {
                 foreach (Element legendComponent in legendComponents)
                 {
-                    Element annotSymbol = legendComponent.GetParameterValueAsElement(BuiltInParameter.LEGEND_COMPONENT);
-                    DynamicLegend.AddCategory(annotSymbol.Category);
+                    Element componentType = legendComponent.GetParameterValueAsElement(BuiltInParameter.LEGEND_COMPONENT);
+                    DynamicLegend.AddCategory(componentType.Category);
                 }
             }
 
@@ -176,13 +176,13 @@ namespace TelvoTor.Revit.DynamicLegend
                 HashSet<long> categoryIds = GetAllLegendCategories(DbDocument);
                 List<Category> selectedCategories = new List<Category>();
 
-                var cte = new TelvoTor.Revit.Extentions.BID.ModifyElementsCategories(new DocumentContainer(_uiApp, false, true))
+                var categorySelection = new TelvoTor.Revit.Extentions.BID.ModifyElementsCategories(new DocumentContainer(_uiApp, false, true))
                 { CategoryIds = categoryIds, MultiSelect = true};
 
-                bool OK = cte.PromptSelectCategory();
-                selectedCategories = cte.SelectedCategories;
+                bool categoriesSelected = categorySelection.PromptSelectCategory();
+                selectedCategories = categorySelection.SelectedCategories;
 
-                if(OK == false)
+                if(categoriesSelected == false)
                 {
                     return false;
                 }
@@ -226,12 +226,12 @@ namespace TelvoTor.Revit.DynamicLegend
                         if (annotSymbolParam != null)
                         {
                             Element annotSymbol = oDocument.GetElement(annotSymbolParam.AsElementId());
-                            Parameter categoryIdsParam = annotSymbol.GetParameter(BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
+                            Parameter familyNameParam = annotSymbol.GetParameter(BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
 
                             // PadRight makes the name at least prefix length plus one, so
                             // Substring cannot throw on short names. For a prefix of 4 and a name
                             // "AB", the padded "AB   " gives "AB  ", which does not match.
-                            if (categoryIdsParam != null && categoryIdsParam.AsString().PadRight(LegendFamilyNameShort.Length + 1).Substring(0, LegendFamilyNameShort.Length)
+                            if (familyNameParam != null && familyNameParam.AsString().PadRight(LegendFamilyNameShort.Length + 1).Substring(0, LegendFamilyNameShort.Length)
                                 == LegendFamilyNameShort)
                             {
                                 iCount++;
@@ -436,10 +436,10 @@ namespace TelvoTor.Revit.DynamicLegend
                     _form.WindowState = FormWindowState.Minimized;
                 }
 
-                int hh1 = 495;
+                int formHeight = 495;
 
-                _form.Height = hh1;
-                _form.MinimumSize = new Size(885, hh1);
+                _form.Height = formHeight;
+                _form.MinimumSize = new Size(885, formHeight);
 
                 _form.elementBrowser.bidBrowser.splitContainer1.Panel1MinSize = 125;
                 _form.elementBrowser.bidBrowser.splitContainer1.Panel2MinSize = 650;
@@ -693,7 +693,7 @@ namespace TelvoTor.Revit.DynamicLegend
 
                 View viewNew = view.DuplicateWithDetailing(null);
 
-                bool flag = false;
+                bool deleteTried = false;
 
                 while (true)
                 {
@@ -707,9 +707,9 @@ namespace TelvoTor.Revit.DynamicLegend
                         // On the first rename failure, an existing legend with the same name is
                         // deleted and the rename is retried. A second failure, or no such legend,
                         // aborts with false.
-                        if (!flag)
+                        if (!deleteTried)
                         {
-                            flag = true;
+                            deleteTried = true;
                             DbDocument.RegenerateDocument();
 
                             View viewTmp = DbDocument.GetView(currentName, ViewType.Legend);
@@ -741,7 +741,7 @@ namespace TelvoTor.Revit.DynamicLegend
 
                 for (int i = 3; i <= count + 1; i++)
                 {
-                    flag = false;
+                    deleteTried = false;
                     currentName = name + "-" + i;
 
                     // Duplicates viewNew rather than the source view, so each extra page inherits
@@ -757,9 +757,9 @@ namespace TelvoTor.Revit.DynamicLegend
                         }
                         catch
                         {
-                            if (!flag)
+                            if (!deleteTried)
                             {
-                                flag = true;
+                                deleteTried = true;
                                 DbDocument.RegenerateDocument();
 
                                 View viewTmp = DbDocument.GetView(currentName, ViewType.Legend);
@@ -843,8 +843,7 @@ namespace TelvoTor.Revit.DynamicLegend
                 {
                     try
                     { 
-                        var sectionData = DynamicLegend.StartBlockViews[i];
-                        sectionElements[i].SetParameterValue(BuiltInParameter.LEGEND_COMPONENT_VIEW, sectionData);
+                        sectionElements[i].SetParameterValue(BuiltInParameter.LEGEND_COMPONENT_VIEW, DynamicLegend.StartBlockViews[i]);
                     }
                     catch(Exception)
                     { }
@@ -862,13 +861,13 @@ namespace TelvoTor.Revit.DynamicLegend
         private void TransferLegendComponentParams(Element from, Element to)
         {
             int lcView = GetLegendComponentView(from);
-            double lcViewHeading = from.GetParameterValueAsDouble(BuiltInParameter.LEGEND_COMPONENT_LENGTH, -1);
+            double lcLength = from.GetParameterValueAsDouble(BuiltInParameter.LEGEND_COMPONENT_LENGTH, -1);
 
             SetLegendComponentView(to, lcView);
 
-            if (lcViewHeading != -1)
+            if (lcLength != -1)
             {
-                to.SetParameterValue(BuiltInParameter.LEGEND_COMPONENT_LENGTH, lcViewHeading);
+                to.SetParameterValue(BuiltInParameter.LEGEND_COMPONENT_LENGTH, lcLength);
             }
         }
 
@@ -877,7 +876,7 @@ namespace TelvoTor.Revit.DynamicLegend
         /// whose views are among the freshly created ones, then closes the form with OK, or with
         /// Cancel if the page views could not be made.
         /// </summary>
-        private void vzStarted(object sender, EventArgs e)
+        private void UpdateLegend_FormStarted(object sender, EventArgs e)
         {
             CreateLegendForm createLegendForm = sender as CreateLegendForm;
 
@@ -889,7 +888,7 @@ namespace TelvoTor.Revit.DynamicLegend
 
                 if(CheckElements4RowArray(ref myMatchingViews, ref pagesNeededInt))
                 {
-                    List<string> viewId = new List<string>();
+                    List<string> pageViewUidsToRemove = new List<string>();
                     List<int> countIntsToRemove = new List<int>();
                     int i = 1;
 
@@ -898,34 +897,34 @@ namespace TelvoTor.Revit.DynamicLegend
                     // One page gives no views and may have no stored pages.
                     foreach(Serialization.Page page in DynamicLegend.Pages ?? new List<Serialization.Page>())
                     { 
-                        bool x = false;
+                        bool pageViewFound = false;
                         i++;
 
-                        foreach (KeyValuePair<int, View> t in myMatchingViews ?? new SortedDictionary<int, View>())
+                        foreach (KeyValuePair<int, View> matchingView in myMatchingViews ?? new SortedDictionary<int, View>())
                         {
-                            if(page.ViewUid == t.Value.UniqueId)
+                            if(page.ViewUid == matchingView.Value.UniqueId)
                             {
-                                x = true;
+                                pageViewFound = true;
                                 break;
                             }
                             
                         }
 
-                        if(x == false)
+                        if(pageViewFound == false)
                         { 
                             countIntsToRemove.Add(i);
-                            viewId.Add(page.ViewUid);
+                            pageViewUidsToRemove.Add(page.ViewUid);
                         }
                     }
 
                     // Removal runs after enumeration ends, because removing inside the loop over
                     // Pages would invalidate it. The break removes only the first page with a
                     // matching UID.
-                    foreach(string str in viewId)
+                    foreach(string pageViewUid in pageViewUidsToRemove)
                     {
                         foreach (Serialization.Page page in DynamicLegend.Pages)
                         {
-                            if (str == page.ViewUid)
+                            if (pageViewUid == page.ViewUid)
                             {
                                 DynamicLegend.Pages.Remove(page);
                                 break;
