@@ -516,35 +516,35 @@ namespace TelvoTor.Revit.DynamicLegend
                     columnNames.Add(parameterInfo.Name);
             }
 
-            List<KeyValue> temp = new List<KeyValue>();
+            List<KeyValue> previousRowValues = new List<KeyValue>();
             foreach (string columnName in columnNames)
             {
-                temp.Add(new KeyValue(columnName, null));
+                previousRowValues.Add(new KeyValue(columnName, null));
             }
 
             LegendPageData lpd = null;
             foreach (DataGridViewRow dataGridViewRow in dgv.Rows)
             {
-                List<KeyValue> cols = new List<KeyValue>();
+                List<KeyValue> rowValues = new List<KeyValue>();
 
                 foreach (string columnName in columnNames)
                 {
                     // The cell value must be non-null, or ToString throws.
-                    cols.Add(new KeyValue(columnName, dataGridViewRow.Cells[columnName].Value.ToString()));
+                    rowValues.Add(new KeyValue(columnName, dataGridViewRow.Cells[columnName].Value.ToString()));
                 }
 
                 // A row stays on the current page while its page-break column values match the
                 // previous row; a change starts a new page. The starting values are null, so the
                 // first row always opens a page and lpd is set before it is used. Only consecutive
                 // equal rows are grouped, so a value that returns later starts a fresh page.
-                if (KeyValue.AreValuesEquals(cols, temp))
+                if (KeyValue.AreValuesEquals(rowValues, previousRowValues))
                 {
                     lpd.Rows.Add(dataGridViewRow);
 
-                    temp = new List<KeyValue>();
+                    previousRowValues = new List<KeyValue>();
                     foreach (string columnName in columnNames)
                     {
-                        temp.Add(new KeyValue(columnName, dataGridViewRow.Cells[columnName].Value.ToString()));
+                        previousRowValues.Add(new KeyValue(columnName, dataGridViewRow.Cells[columnName].Value.ToString()));
                     }
 
                     continue;
@@ -555,10 +555,10 @@ namespace TelvoTor.Revit.DynamicLegend
                 _legendPagesData.Pages.Add(lpd);
                 lpd.Rows.Add(dataGridViewRow);
 
-                temp = new List<KeyValue>();
+                previousRowValues = new List<KeyValue>();
                 foreach (string columnName in columnNames)
                 {
-                    temp.Add(new KeyValue(columnName, dataGridViewRow.Cells[columnName].Value.ToString()));
+                    previousRowValues.Add(new KeyValue(columnName, dataGridViewRow.Cells[columnName].Value.ToString()));
                 }
             }
         }
@@ -570,19 +570,19 @@ namespace TelvoTor.Revit.DynamicLegend
         {
             List<DataGridViewColumn> list = DgvUtils.GetVisibleColumns(dataGridView);
 
-            List<ParameterInfo> cols2Remove = DynamicLegend.SelectedParameters.Select(sp => new { sp, isPageBreak = KeyValue.GetItemValueAsBoolean(sp.KeyValueList, "Hide") }).Where(a => a.isPageBreak).Select(a => a.sp).ToList();
+            List<ParameterInfo> cols2Remove = DynamicLegend.SelectedParameters.Select(sp => new { sp, isHidden = KeyValue.GetItemValueAsBoolean(sp.KeyValueList, "Hide") }).Where(a => a.isHidden).Select(a => a.sp).ToList();
 
-            Dictionary<string, int> dd = new Dictionary<string, int>();
+            Dictionary<string, int> hiddenColumnIndexes = new Dictionary<string, int>();
 
             foreach (ParameterInfo item in cols2Remove)
             {
                 int i = -1;
-                foreach (DataGridViewColumn item1 in list)
+                foreach (DataGridViewColumn column in list)
                 {
                     i += 1;
-                    if (item.Name == item1.Name)
+                    if (item.Name == column.Name)
                     {
-                        dd.Add(item1.Name, i);
+                        hiddenColumnIndexes.Add(column.Name, i);
                     }
                 }
             }
@@ -590,7 +590,7 @@ namespace TelvoTor.Revit.DynamicLegend
             // Columns are removed from the highest index down so earlier removals do not shift the
             // indexes still to be removed. A column name listed twice among the hidden parameters
             // would make Add throw on the duplicate key.
-            foreach (var item in dd.OrderByDescending(item => item.Value).Select(item => new { item, idx = item.Value }).Select(a => a.idx))
+            foreach (var item in hiddenColumnIndexes.OrderByDescending(item => item.Value).Select(item => new { item, idx = item.Value }).Select(a => a.idx))
             {
                 list.RemoveAt(item);
             }
@@ -618,31 +618,31 @@ namespace TelvoTor.Revit.DynamicLegend
         {
             foreach (var item in DynamicLegend.PreselectedFamilies)
             {
-                Document documentEL = DocumentUtils.GetDocument(this.DbDocument, item.Value);
-                if (documentEL != null)
+                Document document = DocumentUtils.GetDocument(this.DbDocument, item.Value);
+                if (document != null)
                 {
-                    ElementType et = CollectorUtils.GetElement(documentEL, item.Key) as ElementType;
+                    ElementType et = CollectorUtils.GetElement(document, item.Key) as ElementType;
                     if (et != null)
                     {
                         var elementTypeId = ElementInfoUtils.GetFullId(et);
 
-                        var t = new FilteredElementCollector(et.Document);
+                        var collector = new FilteredElementCollector(et.Document);
                         // Types of system families (wall or floor types, say) are no FamilySymbol;
                         // their instances are collected too.
                         if (et is ElementType)
                         {
-                            var f = et is FamilySymbol fs1 ? new FamilySymbolFilter(fs1.Family.Id) : null;
-                            var f2 = t.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
+                            var familySymbolFilter = et is FamilySymbol familySymbol ? new FamilySymbolFilter(familySymbol.Family.Id) : null;
+                            var instances = collector.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
 
                             // Only instances whose full id, including style and symbol, equals the
-                            // type's full id are added. The filter f is built but never applied.
-                            var dd = f2.Select(o => new { o, typeId = ElementInfoUtils.GetFullIdWithStyleAndSymbol(o) })
+                            // type's full id are added. The filter familySymbolFilter is built but never applied.
+                            var matchingInstances = instances.Select(o => new { o, typeId = ElementInfoUtils.GetFullIdWithStyleAndSymbol(o) })
                                        .Where(a => elementTypeId == a.typeId)
                                        .Select(a => a.o);
 
-                            foreach (var item1 in dd)
+                            foreach (var instance in matchingInstances)
                             {
-                                this.AddElementInfoCS2Collections(item1);
+                                this.AddElementInfoCS2Collections(instance);
                             }
                         }
                     }

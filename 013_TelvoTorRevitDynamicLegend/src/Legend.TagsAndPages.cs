@@ -11,13 +11,13 @@ namespace TelvoTor.Revit.DynamicLegend
 {
 public partial class Legend
 {
-private List<Element> ArrayElements(List<Element> elementSet, int i, double length, Global.ArrayDirection arrayDirection, View view)
+private List<Element> ArrayElements(List<Element> elementSet, int count, double length, Global.ArrayDirection arrayDirection, View view)
 {
 try
 {
 // Empty input or a count of one needs no copies, so the original list comes back unchanged instead
 // of the copy list.
-if (elementSet.Count == 0 || i == 1)
+if (elementSet.Count == 0 || count == 1)
 {
 return elementSet;
 }
@@ -25,10 +25,10 @@ switch (arrayDirection)
 {
 case Global.ArrayDirection.Right:
 // Right steps along +X by length and Down along −Y, as the picked line runs.
-_arrayedElements = ElementUtils.TransformationUtils.ArrayWithoutAssociate(DbDocument, elementSet, i, false, new XYZ(length, 0.0, 0.0), view);
+_arrayedElements = ElementUtils.TransformationUtils.ArrayWithoutAssociate(DbDocument, elementSet, count, false, new XYZ(length, 0.0, 0.0), view);
 break;
 case Global.ArrayDirection.Down:
-_arrayedElements = ElementUtils.TransformationUtils.ArrayWithoutAssociate(DbDocument, elementSet, i, false, new XYZ(0.0, length * -1.0, 0.0), view);
+_arrayedElements = ElementUtils.TransformationUtils.ArrayWithoutAssociate(DbDocument, elementSet, count, false, new XYZ(0.0, length * -1.0, 0.0), view);
 break;
 }
 // If arrayDirection matches neither case, this returns whatever _arrayedElements held from an
@@ -45,25 +45,25 @@ private bool SetAnnotationSymbol(Element element, string value)
 {
 if (element is AnnotationSymbol)
 {
-var ps = ElementUtils.ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_TYPE_PARAM);
-if (ps != null)
+var typeParameter = ElementUtils.ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_TYPE_PARAM);
+if (typeParameter != null)
 {
-var psRefSymbol = ElementUtils.ParameterUtilsAc.GetParameter(ElementUtils.CollectorUtils.GetElement(DbDocument, ps.AsElementId()), BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
-if (psRefSymbol != null)
+var familyNameParameter = ElementUtils.ParameterUtilsAc.GetParameter(ElementUtils.CollectorUtils.GetElement(DbDocument, typeParameter.AsElementId()), BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
+if (familyNameParameter != null)
 {
 // PadRight to one more than the prefix length keeps Substring in range when the family name is
 // shorter than the prefix. For example, with prefix "Tag" (3), "Ta" pads to "Ta  " and "Ta " is
 // compared, which does not match.
-if (psRefSymbol.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
+if (familyNameParameter.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
 {
 // Only the first string parameter found receives the value, and the result of Set is returned; the
 // loop stops there.
 foreach (var item in ElementUtils.ParameterUtilsAc.ParametersSet(element))
 {
-var psTemp = item as Parameter;
-if (psTemp != null && psTemp.StorageType == StorageType.String)
+var elementParameter = item as Parameter;
+if (elementParameter != null && elementParameter.StorageType == StorageType.String)
 {
-return psTemp.Set(value);
+return elementParameter.Set(value);
 }
 }
 }
@@ -74,29 +74,29 @@ return psTemp.Set(value);
 // false.
 return false;
 }
-private List<AnnotationSymbol> GetAnnotationSymbols1()
+private List<AnnotationSymbol> GetRowsBlockAnnotationSymbols()
 {
-List<AnnotationSymbol> asl = new List<AnnotationSymbol>();
+List<AnnotationSymbol> annotationSymbols = new List<AnnotationSymbol>();
 foreach (var item in DynamicLegend.RowsBlock.UIDs)
 {
 Element element = ElementUtils.CollectorUtils.GetElement(DbDocument, item);
 if (element is AnnotationSymbol)
 {
-var ps = ElementUtils.ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_TYPE_PARAM);
-if (ps != null)
+var typeParameter = ElementUtils.ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_TYPE_PARAM);
+if (typeParameter != null)
 {
-var psRefSymbol = ElementUtils.ParameterUtilsAc.GetParameter(ElementUtils.CollectorUtils.GetElement(DbDocument, ps.AsElementId()), BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
-if (psRefSymbol != null)
+var familyNameParameter = ElementUtils.ParameterUtilsAc.GetParameter(ElementUtils.CollectorUtils.GetElement(DbDocument, typeParameter.AsElementId()), BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
+if (familyNameParameter != null)
 {
-if (psRefSymbol.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
+if (familyNameParameter.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
 {
 // A symbol with a string parameter is added once.
 foreach (var parameter in ElementUtils.ParameterUtilsAc.ParametersSet(element))
 {
-var psTemp = parameter as Parameter;
-if (psTemp != null && psTemp.StorageType == StorageType.String)
+var elementParameter = parameter as Parameter;
+if (elementParameter != null && elementParameter.StorageType == StorageType.String)
 {
-asl.Add(element as AnnotationSymbol);
+annotationSymbols.Add(element as AnnotationSymbol);
 break;
 }
 }
@@ -105,7 +105,7 @@ break;
 }
 }
 }
-return asl;
+return annotationSymbols;
 }
 /// <summary>
 /// Every string parameter of each matching tag is set to the localized empty caption, not just the
@@ -120,20 +120,20 @@ try
 {
 if (element is AnnotationSymbol)
 {
-var ps = ElementUtils.ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_TYPE_PARAM);
-if (ps != null)
+var typeParameter = ElementUtils.ParameterUtilsAc.GetParameter(element, BuiltInParameter.ELEM_TYPE_PARAM);
+if (typeParameter != null)
 {
-var psRefSymbol = ElementUtils.ParameterUtilsAc.GetParameter(ElementUtils.CollectorUtils.GetElement(DbDocument, ps.AsElementId()), BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
-if (psRefSymbol != null)
+var familyNameParameter = ElementUtils.ParameterUtilsAc.GetParameter(ElementUtils.CollectorUtils.GetElement(DbDocument, typeParameter.AsElementId()), BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
+if (familyNameParameter != null)
 {
-if (psRefSymbol.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
+if (familyNameParameter.AsString().PadRight(_legendFamilyNameShort.Length + 1).Substring(0, _legendFamilyNameShort.Length) == _legendFamilyNameShort)
 {
 foreach (var item in ElementUtils.ParameterUtilsAc.ParametersSet(element))
 {
-var psTemp = item as Parameter;
-if (psTemp != null && psTemp.StorageType == StorageType.String)
+var elementParameter = item as Parameter;
+if (elementParameter != null && elementParameter.StorageType == StorageType.String)
 {
-psTemp.Set(textEmpty);
+elementParameter.Set(textEmpty);
 }
 }
 }
@@ -298,8 +298,8 @@ var bbMid = Geometry.BoundingBoxUtils.GetBoundingBoxMidPoint(bb);
 // avoids zero-length moves.
 if (legendComponentsLocationsXYZ.DistanceTo(bbMid) > 0.001)
 {
-var d1 = legendComponentsLocationsXYZ - bbMid;
-ElementUtils.TransformationUtils.Move(DbDocument, legendComponent, d1);
+var offset = legendComponentsLocationsXYZ - bbMid;
+ElementUtils.TransformationUtils.Move(DbDocument, legendComponent, offset);
 }
 }
 if (detailItems != null)
@@ -307,14 +307,14 @@ if (detailItems != null)
 // The page view keeps at most one detail item, however many the template holds.
 for (int i = 0; i < detailItemsStartBlock.Count && i < detailItems.Count; i++)
 {
-var instanceNoteValue = detailItems[i];
-var bb = instanceNoteValue.get_BoundingBox(view);
-var legendComponentsLocationsXYZ = DynamicLegend.DetailItemsLocations[i].GetXYZ();
+var detailItem = detailItems[i];
+var bb = detailItem.get_BoundingBox(view);
+var detailItemLocation = DynamicLegend.DetailItemsLocations[i].GetXYZ();
 var bbMid = Geometry.BoundingBoxUtils.GetBoundingBoxMidPoint(bb);
-if (legendComponentsLocationsXYZ.DistanceTo(bbMid) > 0.001)
+if (detailItemLocation.DistanceTo(bbMid) > 0.001)
 {
-var d1 = legendComponentsLocationsXYZ - bbMid;
-ElementUtils.TransformationUtils.Move(DbDocument, instanceNoteValue, d1);
+var offset = detailItemLocation - bbMid;
+ElementUtils.TransformationUtils.Move(DbDocument, detailItem, offset);
 }
 }
 }
@@ -334,13 +334,13 @@ SetSectionElementsInNewLegend(view, DynamicLegend.RowsBlock, ref page.DynamicLeg
 var legendComponentsRowsBlock = DynamicLegend.GetLegendComponents(page.DynamicLegend.RowsBlock);
 var detailItemsRowsBlock = GetDetailItems(page.DynamicLegend.RowsBlock);
 var detailItemsTemplateRowsBlock = GetDetailItems(DynamicLegend.StartBlock);
-List<TelvoTor.ElementExtentions.ParameterInfo> pi = null;
-int dic = 0;
+List<TelvoTor.ElementExtentions.ParameterInfo> detailItemsParameters = null;
+int templateDetailItemsCount = 0;
 if (detailItemsTemplateRowsBlock != null)
 {
-dic = detailItemsTemplateRowsBlock.Count;
+templateDetailItemsCount = detailItemsTemplateRowsBlock.Count;
 // Destination parameters are resolved once from the template and reused for every row.
-pi = GetDetailItemsDestinationParameters(detailItemsTemplateRowsBlock, rows[0].DataGridView);
+detailItemsParameters = GetDetailItemsDestinationParameters(detailItemsTemplateRowsBlock, rows[0].DataGridView);
 }
 int counterComponents = 0;
 int counterDetIt = 0;
@@ -351,10 +351,10 @@ foreach (DataGridViewRow row in rows)
 if (legendComponentsRowsBlock.Count > 0)
 {
 SetLegendComponetsComponent(view, columns, legendComponentsStartBlock.Count, row, legendComponentsRowsBlock, ref counterComponents);
-if (dic > 0)
+if (templateDetailItemsCount > 0)
 {
 // A row of the page holds the one detail item its view kept, however many the template holds.
-SetLegendDetailItem(view, Math.Min(detailItemsTemplateRowsBlock.Count, detailItems.Count), row, detailItemsRowsBlock, ref counterDetIt, pi);
+SetLegendDetailItem(view, Math.Min(detailItemsTemplateRowsBlock.Count, detailItems.Count), row, detailItemsRowsBlock, ref counterDetIt, detailItemsParameters);
 }
 }
 else if (DynamicLegend.RasterData != null)
@@ -381,13 +381,13 @@ return true;
 }
 private void DeleteRedundantElements(View view, Global.ArrayDirection arrayDirection, List<Element> elements, double maxLength, double maxLengthLine)
 {
-var v = GetArrayDirectionVector(arrayDirection);
-if (v != null)
+var directionVector = GetArrayDirectionVector(arrayDirection);
+if (directionVector != null)
 {
 List<ElementData> ed = new List<ElementData>();
 // An unbounded line through the origin along the array direction provides a one-dimensional
 // position for each element.
-var line = LineUtils.NewLineUnbound(new XYZ(0.0, 0.0, 0.0), v);
+var line = LineUtils.NewLineUnbound(new XYZ(0.0, 0.0, 0.0), directionVector);
 foreach (var element in elements)
 {
 var bb = element.get_BoundingBox(view);
@@ -408,11 +408,11 @@ DeleteRedundantDetailCurve(ed, maxLengthLine, line);
 }
 private void DeleteRedundantElements(View view, Global.ArrayDirection arrayDirection, List<Element> elements, ref AnnotationSymbol redundantAS)
 {
-var v = GetArrayDirectionVector(arrayDirection);
-if (v != null)
+var directionVector = GetArrayDirectionVector(arrayDirection);
+if (directionVector != null)
 {
 List<ElementData> ed = new List<ElementData>();
-var line = LineUtils.NewLineUnbound(new XYZ(0.0, 0.0, 0.0), v);
+var line = LineUtils.NewLineUnbound(new XYZ(0.0, 0.0, 0.0), directionVector);
 foreach (var element in elements)
 {
 try
@@ -459,11 +459,11 @@ return;
 }
 var arrayDirection = GetArrayDirection(view, dDetailLine);
 List<Element> elements = sectionRowsBlock.GetElements(DbDocument);
-var v = GetArrayDirectionVector(arrayDirection);
-if (v != null)
+var directionVector = GetArrayDirectionVector(arrayDirection);
+if (directionVector != null)
 {
 List<ElementData> ed = new List<ElementData>();
-var line = LineUtils.NewLineUnbound(new XYZ(0.0, 0.0, 0.0), v);
+var line = LineUtils.NewLineUnbound(new XYZ(0.0, 0.0, 0.0), directionVector);
 foreach (var element in elements)
 {
 var bb = element.get_BoundingBox(view);
@@ -480,7 +480,7 @@ ed.Add(new ElementData(pj1, element));
 }
 // detect
 var source = ed.Where(o => o.Element.GetType() == typeof(AnnotationSymbol)).Select(o => o.Point).First();
-var ls = from item in
+var emptySymbols = from item in
              (from data in ed
               select new
               {
@@ -497,10 +497,10 @@ var ls = from item in
          };
 // The cut-off is taken from the first symbol still showing the empty caption, so trimming starts
 // at the first unused row.
-if (ed != null && ls != null && ls.Count() > 0)
+if (ed != null && emptySymbols != null && emptySymbols.Count() > 0)
 {
 var curveDetailLine = Geometry.LocationUtils.GetLocationCurveCurve(dDetailLine);
-var length = ls.First().lp.DistanceTo(source) - curveDetailLine.Length / 2;
+var length = emptySymbols.First().lp.DistanceTo(source) - curveDetailLine.Length / 2;
 DeleteRedundantElementsByFirstElement(typeof(TextNote), ed, length);
 DeleteRedundantElementsByFirstElement(typeof(AnnotationSymbol), ed, length);
 DeleteRedundantDetailCurve(ed, length + curveDetailLine.Length, line);
@@ -510,13 +510,13 @@ DeleteRedundantDetailCurve(ed, length + curveDetailLine.Length, line);
 private void DeleteRedundantDetailCurve(List<ElementData> ed, double maxLength, Line line)
 {
 // This can be null when the rows guide line is missing or its direction is neither Down nor Up.
-var v = GetRowsDetailLineStartPoint();
-v = ProjectionUtils.GetPointProjected(line, v);
+var startPoint = GetRowsDetailLineStartPoint();
+startPoint = ProjectionUtils.GetPointProjected(line, startPoint);
 // Any curve point farther than maxLength from the guide line start is removed, and the whole
 // element goes with it.
-var ssrem = ed.Where(o => o.Element is DetailCurve && o.Point.DistanceTo(v) > maxLength).Select(o => o.Element);
+var curvesToRemove = ed.Where(o => o.Element is DetailCurve && o.Point.DistanceTo(startPoint) > maxLength).Select(o => o.Element);
 ElementSet eset = new ElementSet();
-foreach (var item in ssrem)
+foreach (var item in curvesToRemove)
 {
 eset.Insert(item);
 }
@@ -524,8 +524,8 @@ ElementUtils.DocumentUtils.DeleteElement(DbDocument, eset);
 }
 private XYZ GetRowsDetailLineStartPoint()
 {
-var typeObj = ElementUtils.CollectorUtils.GetElement(DbDocument, DynamicLegend.Rows.SelectedUID);
-var dLine = typeObj as DetailLine;
+var rowsLineElement = ElementUtils.CollectorUtils.GetElement(DbDocument, DynamicLegend.Rows.SelectedUID);
+var dLine = rowsLineElement as DetailLine;
 if (dLine == null)
 {
 return null;
