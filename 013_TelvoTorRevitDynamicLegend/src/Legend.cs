@@ -54,10 +54,10 @@ namespace TelvoTor.Revit.DynamicLegend
          {
             // Only one category id goes into the set, so the table lists types of that single
             // category.
-            HashSet<long> hs = new HashSet<long>();
-            hs.Add(categoryIdValue);
+            HashSet<long> categoryIds = new HashSet<long>();
+            categoryIds.Add(categoryIdValue);
             List<Element> elements = null;
-            CollectorUtils.GetAllCategories(hs, DbDocument, true, true, ref elements);
+            CollectorUtils.GetAllCategories(categoryIds, DbDocument, true, true, ref elements);
             DataTable result = new DataTable("Symbols");
             result.Columns.Add("AGAElementHid", typeof(Element));
             result.Columns.Add("Name");
@@ -161,7 +161,7 @@ namespace TelvoTor.Revit.DynamicLegend
          try
          {
             Serialization.RasterData rasterData = DynamicLegend.RasterData;
-            ElementInfoCS ei = null;
+            ElementInfoCS elementInfo = null;
             string rasterDataFileName = null;
             XYZ offset = null;
             // With a grid row, the image for that element is offset along the array direction. For
@@ -169,8 +169,8 @@ namespace TelvoTor.Revit.DynamicLegend
             // location. Without a row, the single stored image is placed without offset.
             if (dr != null)
             {
-               ei = dr.Cells["AGAElementHid"].Value as ElementInfoCS;
-               rasterDataFileName = rasterData.GetFileName(ei.Element);
+               elementInfo = dr.Cells["AGAElementHid"].Value as ElementInfoCS;
+               rasterDataFileName = rasterData.GetFileName(elementInfo.Element);
                offset = GetArrayDirectionVector(arrayDirection) * length;
             }
             else
@@ -179,12 +179,12 @@ namespace TelvoTor.Revit.DynamicLegend
             }
             if (!string.IsNullOrEmpty(rasterDataFileName))
             {
-               XYZ xyz = rasterData.LocationPoint.GetXYZ();
+               XYZ location = rasterData.LocationPoint.GetXYZ();
                if (offset != null)
                {
-                  xyz = (rasterData.LocationPoint.GetXYZ() + offset * rasterObjectNum);
+                  location = (rasterData.LocationPoint.GetXYZ() + offset * rasterObjectNum);
                }
-               Element rasterImage = CreateRasterImage(view, rasterDataFileName, xyz);
+               Element rasterImage = CreateRasterImage(view, rasterDataFileName, location);
                // Aspect linking is turned off first so width and height can be set independently.
                // It is then restored from the stored MaintainAspectRatio setting.
                ParameterUtilsAc.SetParameterValue(rasterImage, BuiltInParameter.IMAGE_PARAM_COLOR_MODE, 0);
@@ -194,10 +194,10 @@ namespace TelvoTor.Revit.DynamicLegend
                double nativeHeigth = (Double)ParameterUtilsAc.GetParameterValue(imageType, BuiltInParameter.RASTER_SHEETHEIGHT);
                // Desired size is the native sheet size times the stored scale. For example, a
                // native width of 0.5 and a horizontal scale of 2 give a width of 1.
-               double fw = nativeWidth * rasterData.ScaleHorizontal;
-               double fh = nativeHeigth * rasterData.ScaleVertical;
-               ParameterUtilsAc.SetParameterValue(rasterImage, BuiltInParameter.RASTER_BOTTOM_DESIRED_WIDTH, fw);
-               ParameterUtilsAc.SetParameterValue(rasterImage, BuiltInParameter.RASTER_BOTTOM_DESIRED_HEIGHT, fh);
+               double desiredWidth = nativeWidth * rasterData.ScaleHorizontal;
+               double desiredHeight = nativeHeigth * rasterData.ScaleVertical;
+               ParameterUtilsAc.SetParameterValue(rasterImage, BuiltInParameter.RASTER_BOTTOM_DESIRED_WIDTH, desiredWidth);
+               ParameterUtilsAc.SetParameterValue(rasterImage, BuiltInParameter.RASTER_BOTTOM_DESIRED_HEIGHT, desiredHeight);
                ParameterUtilsAc.SetParameterValue(rasterImage, BuiltInParameter.IMAGE_LINKED, rasterData.MaintainAspectRatio);
                // Images placed for a section are tracked in that section. The standalone image's
                // UID is kept in the raster data instead.
@@ -217,11 +217,11 @@ namespace TelvoTor.Revit.DynamicLegend
          rasterObjectNum++;
       }
 
-      Element CreateRasterImage(View v, string fullFileName, XYZ lp)
+      Element CreateRasterImage(View view, string fullFileName, XYZ location)
       {
          // A new image type is created on every call, even for a repeated file.
          ImageType imageType = ImageType.Create(DbDocument, new ImageTypeOptions(fullFileName, false, ImageTypeSource.Import));
-         return ImageInstance.Create(DbDocument, v, (imageType as Element).Id, new ImagePlacementOptions() { Location = lp });
+         return ImageInstance.Create(DbDocument, view, imageType.Id, new ImagePlacementOptions() { Location = location });
       }
 
       public static void bidBrowserTreeAfterSelect4Browser(TelvoTor.Revit.Extentions.Common.Controls.BidBrowser bidBrowser)
@@ -232,12 +232,12 @@ namespace TelvoTor.Revit.DynamicLegend
             {
                // When a formatted twin column exists, it is shown in place of the raw column under
                // the raw column's header.
-               string dsContainerColumn = GlobalConstantsDL.FormatedFieldPrefix + column.Name;
-               if (bidBrowser.dataGridView.Columns.Contains(dsContainerColumn))
+               string formattedColumnName = GlobalConstantsDL.FormatedFieldPrefix + column.Name;
+               if (bidBrowser.dataGridView.Columns.Contains(formattedColumnName))
                {
                   column.Visible = false;
-                  bidBrowser.dataGridView.Columns[dsContainerColumn].Visible = true;
-                  bidBrowser.dataGridView.Columns[dsContainerColumn].HeaderText = column.HeaderText;
+                  bidBrowser.dataGridView.Columns[formattedColumnName].Visible = true;
+                  bidBrowser.dataGridView.Columns[formattedColumnName].HeaderText = column.HeaderText;
                }
             }
          }
@@ -328,7 +328,6 @@ namespace TelvoTor.Revit.DynamicLegend
          // caller gets them in alphabetical order.
          foreach ((string nameFull, View view) in colView.Cast<View>().Select(v => (v, nameFull: v.Name)).Where(a => a.v.ViewType == ViewType.Legend).Select(a => (a.nameFull, view: a.v)))
          {
-            View view2check = (view as View);
             int cLC = 0;
             int cDI = 0;
             int cDim = 0;
@@ -463,14 +462,14 @@ namespace TelvoTor.Revit.DynamicLegend
 
          // The category is taken from the first legend component in the start block. It replaces
          // any stored categories with that single one.
-         List<Element> lsdc = DynamicLegend.GetLegendComponentsComponents(DynamicLegend.StartBlock);
-         if (lsdc.Count > 0)
+         List<Element> componentTypes = DynamicLegend.GetLegendComponentsComponents(DynamicLegend.StartBlock);
+         if (componentTypes.Count > 0)
          {
-            Element dce = lsdc[0];
-            if (dce.Category != null)
+            Element componentType = componentTypes[0];
+            if (componentType.Category != null)
             {
                DynamicLegend.Categories = new List<Serialization.CategoryDL>();
-               DynamicLegend.AddCategory(dce.Category);
+               DynamicLegend.AddCategory(componentType.Category);
             }
          }
          // Partial extraction works on one category only. A count of zero or more than one aborts
@@ -480,22 +479,22 @@ namespace TelvoTor.Revit.DynamicLegend
             return false;
          }
          ElementId catId = CollectorUtils.GetCategory(DbDocument, DynamicLegend.Categories[0].Id).Id;
-         SortedDictionary<string, ElementType> sdETtp = new SortedDictionary<string, ElementType>();
+         SortedDictionary<string, ElementType> typesByName = new SortedDictionary<string, ElementType>();
          foreach (Document doc in _allDocuments)
          {
             System.GC.Collect();
-            FilteredElementCollector colET = new FilteredElementCollector(doc);
-            colET.OfCategoryId(catId).WhereElementIsNotElementType();
-            foreach (Element element in colET)
+            FilteredElementCollector collector = new FilteredElementCollector(doc);
+            collector.OfCategoryId(catId).WhereElementIsNotElementType();
+            foreach (Element element in collector)
             {
                ElementType et = element.GetObjectTypeAsElementType();
-               string ets = ParameterUtilsAc.GetParameterValueString(et, BuiltInParameter.ALL_MODEL_TYPE_NAME);
+               string typeName = ParameterUtilsAc.GetParameterValueString(et, BuiltInParameter.ALL_MODEL_TYPE_NAME);
                // Types are keyed by type name across the project and linked documents. The first
                // document in _allDocuments wins on a duplicate name, and unnamed types are
                // dropped.
-               if (!string.IsNullOrEmpty(ets) && !sdETtp.ContainsKey(ets))
+               if (!string.IsNullOrEmpty(typeName) && !typesByName.ContainsKey(typeName))
                {
-                  sdETtp.Add(ets, et);
+                  typesByName.Add(typeName, et);
                }
             }
          }
@@ -504,43 +503,43 @@ namespace TelvoTor.Revit.DynamicLegend
          dt.Columns.Add("Element", typeof(ElementType));
          dt.Columns.Add("FamilyType");
          dt.Columns.Add("Document", typeof(Document));
-         foreach (var kp in sdETtp)
+         foreach (var kp in typesByName)
          {
             dt.Rows.Add(new object[] { kp.Value, kp.Key, kp.Value.Document });
          }
          System.GC.Collect();
          string msg4ListWindow = Localization.GetString("globalCaptionSelectFamilyType");
-         string FamilyType = Localization.GetString("globalCaptionFamilyType");
-         TelvoTor.Revit.Extentions.Common.Forms.FormShowData sfRow = new TelvoTor.Revit.Extentions.Common.Forms.FormShowData(dt.DefaultView, msg4ListWindow, DataGridViewSelectionMode.FullRowSelect, new bool[] { false, true, false }, new int[] { 10, 500, 10 }, new string[] { "Element", FamilyType, "Document" });
+         string familyTypeCaption = Localization.GetString("globalCaptionFamilyType");
+         TelvoTor.Revit.Extentions.Common.Forms.FormShowData typeForm = new TelvoTor.Revit.Extentions.Common.Forms.FormShowData(dt.DefaultView, msg4ListWindow, DataGridViewSelectionMode.FullRowSelect, new bool[] { false, true, false }, new int[] { 10, 500, 10 }, new string[] { "Element", familyTypeCaption, "Document" });
 
-         sfRow.ShowDataAfterShown += new System.EventHandler(FormShowData_FormAfterShown);
-         sfRow.ShowDialog();
-         if (sfRow.DialogResult == DialogResult.OK)
+         typeForm.ShowDataAfterShown += new System.EventHandler(FormShowData_FormAfterShown);
+         typeForm.ShowDialog();
+         if (typeForm.DialogResult == DialogResult.OK)
          {
-            DataGridViewSelectedRowCollection sRws = sfRow.dataGrid.SelectedRows;
-            if (sRws != null)
+            DataGridViewSelectedRowCollection selectedRows = typeForm.dataGrid.SelectedRows;
+            if (selectedRows != null)
             {
                // The previous preselection is replaced by the rows chosen now. Each type is stored
                // as its UID plus document path, so types in linked files are distinguished.
                DynamicLegend.PreselectedFamilies = new List<TelvoTor.ElementExtentions.StorageClasses.KeyValue>();
-               foreach (DataGridViewRow dr in sRws)
+               foreach (DataGridViewRow dr in selectedRows)
                {
                   try
                   {
-                     if ((dr.Cells["Element"].Value as ElementType) is ElementType et)
+                     if (dr.Cells["Element"].Value is ElementType et)
                      {
                         TelvoTor.ElementExtentions.StorageClasses.KeyValue.AddItemIfBothUnique(ref DynamicLegend.PreselectedFamilies, et.UniqueId, et.Document.PathName);
                         string fullETid = et.GetFullId();
-                        FilteredElementCollector colTP = new FilteredElementCollector(et.Document);
+                        FilteredElementCollector instanceCollector = new FilteredElementCollector(et.Document);
                         // Types of system families (wall or floor types, say) are no FamilySymbol;
                         // their instances are collected too.
                         if (et is ElementType)
                         {
                            FamilySymbolFilter fsf = et is FamilySymbol fs ? new FamilySymbolFilter(fs.Family.Id) : null;
-                           colTP.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
+                           instanceCollector.OfCategoryId(et.Category.Id).WhereElementIsNotElementType();
                            // Instances are matched by the full id of their type. Same-named types
                            // from other documents are therefore not added.
-                           foreach (Element element in colTP.Select(x => (x, x.GetObjectTypeAsElementType().GetFullId())).Where(xy => xy.Item2 == fullETid).Select(y => y.x))
+                           foreach (Element element in instanceCollector.Select(x => (x, x.GetObjectTypeAsElementType().GetFullId())).Where(xy => xy.Item2 == fullETid).Select(y => y.x))
                            {
                               AddElementInfoCS2Collections(element);
                            }
@@ -564,13 +563,13 @@ namespace TelvoTor.Revit.DynamicLegend
       {
          // Rows are reselected after the form is shown, using the stored UID and document path
          // pairs.
-         if ((sender as TelvoTor.Revit.Extentions.Common.Forms.FormShowData) is TelvoTor.Revit.Extentions.Common.Forms.FormShowData fsd)
+         if (sender is TelvoTor.Revit.Extentions.Common.Forms.FormShowData fsd)
          {
             if (DynamicLegend.PreselectedFamilies != null && DynamicLegend.PreselectedFamilies.Count > 0)
             {
                foreach (DataGridViewRow row in fsd.dataGrid.Rows)
                {
-                  if ((row.Cells["Element"].Value as ElementType) is ElementType et)
+                  if (row.Cells["Element"].Value is ElementType et)
                   {
                      if (TelvoTor.ElementExtentions.StorageClasses.KeyValue.GetItem(DynamicLegend.PreselectedFamilies, et.UniqueId, et.Document.PathName) != null)
                      {
@@ -666,9 +665,9 @@ namespace TelvoTor.Revit.DynamicLegend
             ElementId catId = CollectorUtils.GetCategory(DbDocument, cdl.Id).Id;
             foreach (Document doc in _allDocuments)
             {
-               FilteredElementCollector colcprss = new FilteredElementCollector(doc);
-               colcprss.OfCategoryId(catId).WhereElementIsNotElementType();
-               foreach (Element element in colcprss)
+               FilteredElementCollector collector = new FilteredElementCollector(doc);
+               collector.OfCategoryId(catId).WhereElementIsNotElementType();
+               foreach (Element element in collector)
                {
                   AddElementInfoCS2Collections(element);
                }
@@ -700,14 +699,14 @@ namespace TelvoTor.Revit.DynamicLegend
             legendComponent = null;
             foreach (Element lc in elements)
             {
-               Parameter lcp = ParameterUtilsAc.GetParameter(lc, BuiltInParameter.LEGEND_COMPONENT);
-               if (lcp != null)
+               Parameter componentParameter = ParameterUtilsAc.GetParameter(lc, BuiltInParameter.LEGEND_COMPONENT);
+               if (componentParameter != null)
                {
-                  Element gac = CollectorUtils.GetElement(document, lcp.AsElementId());
-                  if (gac != null)
+                  Element componentType = CollectorUtils.GetElement(document, componentParameter.AsElementId());
+                  if (componentType != null)
                   {
                      legendComponent = lc;
-                     return gac;
+                     return componentType;
                   }
                }
             }
