@@ -150,10 +150,10 @@ namespace TelvoTor.Revit.DynamicLegend
 			var formatOptions       = _allDocuments[0].GetUnits().GetFormatOptions(SpecTypeId.Length);
 			_displayUnitType4Length = formatOptions.GetUnitTypeId();
 
-			var eToT = new ElementsToDataTable(false);
+			var elementsToDataTable = new ElementsToDataTable(false);
 
 			GC.Collect();
-            _allElementsTable = eToT.BuildTableBySelectedParametersWithAllParametersExtraction(
+            _allElementsTable = elementsToDataTable.BuildTableBySelectedParametersWithAllParametersExtraction(
 				elements,
 				_selectedParametersInfoList,
 				hiddenColumns,
@@ -233,17 +233,15 @@ namespace TelvoTor.Revit.DynamicLegend
 						// per unique combination, and each of these rows becomes a legend group.
 						dataTable                      = dtAllElements.DefaultView.ToTable(true, fields);
 					}
-					catch (Exception ex)
+					catch (Exception)
 					{
 						if (!deleteRepeated)
 						{
-							var m = ex.Message;
+							var elementInfoControler = controler as ElementInfoControlerDl;
 
-							var was = controler as ElementInfoControlerDl;
-
-							if (was != null)
+							if (elementInfoControler != null)
 							{
-								was.DeleteFile();
+								elementInfoControler.DeleteFile();
 								deleteRepeated = true;
 								continue;
 							}
@@ -259,12 +257,12 @@ namespace TelvoTor.Revit.DynamicLegend
 				if (deleteRepeated)
 					break;
 				
-				var cwsa = controler as ElementInfoControlerDl;
+				var controlerDl = controler as ElementInfoControlerDl;
 
-				if (cwsa != null)
+				if (controlerDl != null)
 				{
-					cwsa.DeleteFile();
-					cwsa.DeleteGroupingFile();
+					controlerDl.DeleteFile();
+					controlerDl.DeleteGroupingFile();
 					deleteRepeated = true;
 				}
 				else
@@ -299,7 +297,7 @@ namespace TelvoTor.Revit.DynamicLegend
 
 			DataView    dv    = null;
 			DataTable   dtVal = null;
-			var         vari  = Ac.Mui.Localization.GetString("globalCaptionVaries");
+			var         variesCaption  = Ac.Mui.Localization.GetString("globalCaptionVaries");
 
 			foreach (DataRow dr in dataTable.Rows)
 			{
@@ -332,7 +330,7 @@ namespace TelvoTor.Revit.DynamicLegend
 						if (ElementExtentions.StorageClasses.KeyValue.GetItemValueAsBoolean(pi.KeyValueList, "Total"))
 						{
 							//< If parameter value must be a sum
-							var tValue = 0.0;
+							var total = 0.0;
 
 							foreach (DataRowView drv in dv)
 							{
@@ -341,7 +339,7 @@ namespace TelvoTor.Revit.DynamicLegend
 									var eli = drv.Row["AGAElementHid"] as ElementInfoCS;
 									// Rows whose value cannot be converted to a number are skipped
 									// silently, so they add nothing to the total.
-									tValue    = tValue + Convert.ToDouble(GetValue(eli.Element, pi.Name, drv[pi.Name]));
+									total    = total + Convert.ToDouble(GetValue(eli.Element, pi.Name, drv[pi.Name]));
 								}
 								catch
 								{ }
@@ -350,7 +348,7 @@ namespace TelvoTor.Revit.DynamicLegend
 							// A null element tells GetValue that this is a computed group value.
 							// For imperial fractional lengths it fills the formatted companion
 							// column from the summed number.
-							dr[pi.Name] = GetValue(null, pi.Name, tValue, dr);
+							dr[pi.Name] = GetValue(null, pi.Name, total, dr);
 						}
 						else
 						{
@@ -363,7 +361,7 @@ namespace TelvoTor.Revit.DynamicLegend
 							}
 							else
 							{
-								dr[pi.Name] = GetValue(null, pi.Name, vari, dr);
+								dr[pi.Name] = GetValue(null, pi.Name, variesCaption, dr);
 							}
 						}
 					}
@@ -387,11 +385,11 @@ namespace TelvoTor.Revit.DynamicLegend
 						{
 							try
 							{
-								var caseX = new ElementInfoCS(eT, true);
-								if (caseX != null)
+								var readOnlyTypeInfo = new ElementInfoCS(eT, true);
+								if (readOnlyTypeInfo != null)
 								{
-									caseX.ReadOnly = true;
-									dr["AGAElementHid"] = caseX;
+									readOnlyTypeInfo.ReadOnly = true;
+									dr["AGAElementHid"] = readOnlyTypeInfo;
 								}
 							}
 							catch {}
@@ -414,11 +412,11 @@ namespace TelvoTor.Revit.DynamicLegend
 			bidBrowser.buttonConfigureGrouping.Enabled = ButtonConfigureGroupingEnabled;
 			bidBrowser.dataGridView.ReadOnly = true;
 
-			var beM = new BidBrowserElementManagerDL(bidBrowser, "AGAElementHid", uiApp, pnDynamicSection);
+			var elementManager = new BidBrowserElementManagerDL(bidBrowser, "AGAElementHid", uiApp, pnDynamicSection);
 
 			if(!_isMenuGenerated)
 			{
-				beM.GenerateMenuDl();
+				elementManager.GenerateMenuDl();
 				_isMenuGenerated = true;
 			}
 
@@ -489,9 +487,9 @@ namespace TelvoTor.Revit.DynamicLegend
 					if (_displayUnitType4Length == UnitTypeId.FeetFractionalInches ||
 					    _displayUnitType4Length == UnitTypeId.FractionalInches)
 					{
-						var ut = allParameters[parameterName].ParameterType;
+						var parameterType = allParameters[parameterName].ParameterType;
 
-						if (ut == SpecTypeId.Length)
+						if (parameterType == SpecTypeId.Length)
 						{
 							if (element == null)
 							{
@@ -501,13 +499,13 @@ namespace TelvoTor.Revit.DynamicLegend
 								{
 									if (value is double)
 									{
-										double doub = (double)value;
+										double lengthValue = (double)value;
 
 										if (dr != null)
 										{
 											if (dr.Table.Columns.Contains(parNameExtra))
 											{
-												var longDimensionAsString = MyUnit.ConvertLengthFromApiToVisibleStringValue(doub, _allDocuments[0]);
+												var longDimensionAsString = MyUnit.ConvertLengthFromApiToVisibleStringValue(lengthValue, _allDocuments[0]);
 
 												if (!string.IsNullOrEmpty(longDimensionAsString))
 												{
@@ -516,7 +514,7 @@ namespace TelvoTor.Revit.DynamicLegend
 											}
 										}
 
-										return doub;
+										return lengthValue;
 									}
 									else
 									{
@@ -532,7 +530,7 @@ namespace TelvoTor.Revit.DynamicLegend
 								// For a real element the length is re-read from the element, so
 								// the stored cell value is replaced by the element's raw internal
 								// length.
-								var oldLenDouble = (double)ParameterUtilsAc.GetParameterValueInstaceOrType(element, parameterName);
+								var elementLength = (double)ParameterUtilsAc.GetParameterValueInstaceOrType(element, parameterName);
 
 								if (dr != null)
 								{
@@ -540,7 +538,7 @@ namespace TelvoTor.Revit.DynamicLegend
 
 									if (dr.Table.Columns.Contains(parNameExtra))
 									{
-										var longDimensionAsString = MyUnit.ConvertLengthFromApiToVisibleStringValue(oldLenDouble, _allDocuments[0]);
+										var longDimensionAsString = MyUnit.ConvertLengthFromApiToVisibleStringValue(elementLength, _allDocuments[0]);
 
 										if (!string.IsNullOrEmpty(longDimensionAsString))
 										{
@@ -549,7 +547,7 @@ namespace TelvoTor.Revit.DynamicLegend
 									}
 								}
 
-								return oldLenDouble;
+								return elementLength;
 							}
 						}
 					}
@@ -584,11 +582,11 @@ namespace TelvoTor.Revit.DynamicLegend
 
 					// Sort entries naming columns that no longer exist in the table are removed
 					// first, so restoring the sort does not fail on them.
-					var lst = DataSetUtilities.GetMissingColumns(bidBrowser._dataTable, cF.Legend.DynamicLegend.Sort);
+					var missingColumns = DataSetUtilities.GetMissingColumns(bidBrowser._dataTable, cF.Legend.DynamicLegend.Sort);
 
-					if (lst.Count > 0)
+					if (missingColumns.Count > 0)
 					{
-						foreach (var s in lst)
+						foreach (var s in missingColumns)
 						{
 							cF.Legend.DynamicLegend.Sort.Remove(s);
 						}
@@ -630,7 +628,7 @@ namespace TelvoTor.Revit.DynamicLegend
 
 		public override void Init(string specifiedParametersFileName)
 		{
-			var delIt = false;
+			var fileDeleted = false;
 			// If the specified parameters file cannot be loaded it is deleted once and loading is
 			// retried. A second failure leaves Init early, before the context menu changes and the
 			// controller assignment.
@@ -643,10 +641,10 @@ namespace TelvoTor.Revit.DynamicLegend
 				}
 				catch
 				{
-					if (!delIt)
+					if (!fileDeleted)
 					{
                         TelvoTor.Utilities.AppDomainUtils.ApplicationData.DeleteFile(specifiedParametersFileName);
-						delIt = true;
+						fileDeleted = true;
 					}
 					else
 						return;
@@ -766,19 +764,19 @@ namespace TelvoTor.Revit.DynamicLegend
 					catch { }
 				}
 
-				var f = controler as ElementInfoControlerDl;
+				var controlerDl = controler as ElementInfoControlerDl;
 
-				if (f != null)
+				if (controlerDl != null)
 				{
 					// Grouping fields whose parameters were removed from the selection are dropped
 					// from the saved grouping list, so the next aggregation does not look for
 					// missing columns.
-					var removed = f.CheckFilterSelected4Delete(form.SelectedParameters);
+					var removed = controlerDl.CheckFilterSelected4Delete(form.SelectedParameters);
 
 					if (removed.Count > 0)
 					{
-						string intString;
-						var fields = (controler as BidBrowserControler).GetFilterSelectedFields(out intString);
+						string sortString;
+						var fields = (controler as BidBrowserControler).GetFilterSelectedFields(out sortString);
 						var remain = new List<string>();
 
 						foreach (var field in fields)
@@ -908,14 +906,14 @@ namespace TelvoTor.Revit.DynamicLegend
 
 			GC.Collect();
 
-			var mIC = new ModifyElementsCategories(new DocumentContainer(uiApp, false, true));
+			var categorySelection = new ModifyElementsCategories(new DocumentContainer(uiApp, false, true));
 
-			mIC.CategoryIds           = catIds;
-			mIC.PreselectedCategories = _selectedCategories;
-			mIC.MultiSelect           = true;
+			categorySelection.CategoryIds           = catIds;
+			categorySelection.PreselectedCategories = _selectedCategories;
+			categorySelection.MultiSelect           = true;
 
-			var result     = mIC.PromptSelectCategory();
-			var categories = mIC.SelectedCategories;
+			var result     = categorySelection.PromptSelectCategory();
+			var categories = categorySelection.SelectedCategories;
 
 			if (result)
 			{

@@ -52,18 +52,18 @@ namespace TelvoTor.Revit.DynamicLegend
             foreach (var d in docs)
             {
                 var col = new FilteredElementCollector(d);
-                IList<Element> first = null;
+                IList<Element> elements = null;
                 // The Model check box switches between placed instances and element types;
                 // view-specific elements are excluded in both cases.
                 if (checkBoxModel.Checked)
                 {
-                    first = col.WhereElementIsNotElementType().WhereElementIsViewIndependent().ToElements();
+                    elements = col.WhereElementIsNotElementType().WhereElementIsViewIndependent().ToElements();
                 }
                 else
                 {
-                    first = col.WhereElementIsElementType().WhereElementIsViewIndependent().ToElements();
+                    elements = col.WhereElementIsElementType().WhereElementIsViewIndependent().ToElements();
                 }
-                foreach (var el in first)
+                foreach (var el in elements)
                 {
                     if (el != null && el.Category != null && legendCategories.Contains(el.Category.Id.IntOrLong()))
                     {

@@ -70,12 +70,12 @@ namespace TelvoTor.Revit.DynamicLegend.Core
                 // when they are non-null.
                 SetDefaultNames();
 
-                string a = CurrentComponent.Component.Parameters.GetValue("LegendFamilyNameShort");
-                if (a != null)
-                    LegendFamilyNameShort = a;
-                string b = CurrentComponent.Component.Parameters.GetValue("LegendDetailItemName");
-                if (b != null)
-                    LegendDetailItemName = b;
+                string legendFamilyNameShort = CurrentComponent.Component.Parameters.GetValue("LegendFamilyNameShort");
+                if (legendFamilyNameShort != null)
+                    LegendFamilyNameShort = legendFamilyNameShort;
+                string legendDetailItemName = CurrentComponent.Component.Parameters.GetValue("LegendDetailItemName");
+                if (legendDetailItemName != null)
+                    LegendDetailItemName = legendDetailItemName;
 
                 // The project's unit system decides which library folder the example families are
                 // loaded from.
@@ -198,10 +198,10 @@ namespace TelvoTor.Revit.DynamicLegend.Core
             FamilyLoader.LoadFamilyResult resultOfLoadingFamily = FamilyLoader.LoadFamilyResult.Unknown;
 
             //check existence of legend text family
-            var filter2 = new ElementClassFilter(typeof(Family));
+            var familyFilter = new ElementClassFilter(typeof(Family));
 
             //familiy names are different in metric and imperial, so we must check instalation for families with same name
-            var fIter = new FilteredElementCollector(uiApp.ActiveUIDocument.Document).WherePasses(filter2).GetEnumerator();
+            var fIter = new FilteredElementCollector(uiApp.ActiveUIDocument.Document).WherePasses(familyFilter).GetEnumerator();
             // These flags use a left-side comparison, so a family whose name starts with the
             // default name also counts as already placed.
             bool detailItemFamilyPlaced = false;
