@@ -56,13 +56,13 @@ namespace TelvoTor.Revit.DynamicLegend.Menu
             
 
 
-            Tallenex.Revit.Menu.Panel P1 = new Tallenex.Revit.Menu.Panel(panelId, panelName);
+            Tallenex.Revit.Menu.Panel panel = new Tallenex.Revit.Menu.Panel(panelId, panelName);
 
 
 
             // The drop-down shares the panel's id and name; every command below becomes an item of
             // it.
-            DropDownButton sUpload = new DropDownButton(panelId, panelName);
+            DropDownButton mainButton = new DropDownButton(panelId, panelName);
 
             bool UpdateAvalable = false;
 
@@ -90,33 +90,33 @@ namespace TelvoTor.Revit.DynamicLegend.Menu
 
 
             // The main button's image depends on whether an update was found.
-            CurrentComponent.SetBitmapForMainButton(sUpload, UpdateAvalable);
+            CurrentComponent.SetBitmapForMainButton(mainButton, UpdateAvalable);
             
-            P1.Items.Add(sUpload);
+            panel.Items.Add(mainButton);
 
 
-            sUpload.Items.Add(new Command(typeof(Commands.CommandLoadExampleTags).FullName, Ac.Mui.Localization.GetString("commandLoadExampleTags"), PathAssembly, typeof(Commands.CommandLoadExampleTags).FullName, null));
+            mainButton.Items.Add(new Command(typeof(Commands.CommandLoadExampleTags).FullName, Ac.Mui.Localization.GetString("commandLoadExampleTags"), PathAssembly, typeof(Commands.CommandLoadExampleTags).FullName, null));
             
-            sUpload.Items.Add(new Separator());
+            mainButton.Items.Add(new Separator());
 
 
-            sUpload.Items.Add(new Command(typeof(Commands.CommandLegendNew).FullName, Ac.Mui.Localization.GetString("commandCreateEditDynamicLegend"), PathAssembly, typeof(Commands.CommandLegendNew).FullName, null));
+            mainButton.Items.Add(new Command(typeof(Commands.CommandLegendNew).FullName, Ac.Mui.Localization.GetString("commandCreateEditDynamicLegend"), PathAssembly, typeof(Commands.CommandLegendNew).FullName, null));
 
-            sUpload.Items.Add(new Command(typeof(Commands.CommandLegendNewPreselect).FullName, Ac.Mui.Localization.GetString("commandCreateDynamicLegendPreselectedTypes"), PathAssembly, typeof(Commands.CommandLegendNewPreselect).FullName, null));
+            mainButton.Items.Add(new Command(typeof(Commands.CommandLegendNewPreselect).FullName, Ac.Mui.Localization.GetString("commandCreateDynamicLegendPreselectedTypes"), PathAssembly, typeof(Commands.CommandLegendNewPreselect).FullName, null));
 
-            sUpload.Items.Add(new Command(typeof(Commands.CommandLegendUpdate).FullName, Ac.Mui.Localization.GetString("commandLegendUpdate"), PathAssembly, typeof(Commands.CommandLegendUpdate).FullName, null));
+            mainButton.Items.Add(new Command(typeof(Commands.CommandLegendUpdate).FullName, Ac.Mui.Localization.GetString("commandLegendUpdate"), PathAssembly, typeof(Commands.CommandLegendUpdate).FullName, null));
 
 
-            sUpload.Items.Add(new Separator());
+            mainButton.Items.Add(new Separator());
 
-            sUpload.Items.Add(new Command(typeof(Commands.CommandHelp).FullName, Ac.Mui.Localization.GetString("commandHelp"), PathAssembly, typeof(Commands.CommandHelp).FullName, Properties.Resources.icon_16x16_Help));
-            sUpload.Items.Add(new Command(typeof(Commands.CommandAbout).FullName, Ac.Mui.Localization.GetString("commandAbout"), PathAssembly, typeof(Commands.CommandAbout).FullName, Properties.Resources.icon_16x16_about1));
+            mainButton.Items.Add(new Command(typeof(Commands.CommandHelp).FullName, Ac.Mui.Localization.GetString("commandHelp"), PathAssembly, typeof(Commands.CommandHelp).FullName, Properties.Resources.icon_16x16_Help));
+            mainButton.Items.Add(new Command(typeof(Commands.CommandAbout).FullName, Ac.Mui.Localization.GetString("commandAbout"), PathAssembly, typeof(Commands.CommandAbout).FullName, Properties.Resources.icon_16x16_about1));
 
             // The update entry is added only when the check reported a newer build.
             if (UpdateAvalable)
             {
 
-                sUpload.Items.Add(new Command(typeof(Commands.commandUpdate).FullName, Extentions.AppVerCheckUtils.VersionCheck.GetUpdateFunctionName(CurrentPackage.Package.Components.Count, CurrentPackage.Package.DisplayName), PathAssembly, typeof(Commands.commandUpdate).FullName, Properties.Resources.RecommendedUpdate));
+                mainButton.Items.Add(new Command(typeof(Commands.commandUpdate).FullName, Extentions.AppVerCheckUtils.VersionCheck.GetUpdateFunctionName(CurrentPackage.Package.Components.Count, CurrentPackage.Package.DisplayName), PathAssembly, typeof(Commands.commandUpdate).FullName, Properties.Resources.RecommendedUpdate));
             }
 
 
@@ -124,18 +124,18 @@ namespace TelvoTor.Revit.DynamicLegend.Menu
 
             // Items must be added before this call; CreatedButton below exists only once the menu
             // is built.
-            MenuCreator.Create(application, P1, ribbonTabName);
+            MenuCreator.Create(application, panel, ribbonTabName);
 
             // Any error while attaching help is swallowed, so help problems never stop the ribbon
             // from loading.
             try
             {
-                Autodesk.Revit.UI.ContextualHelp h = new ContextualHelp(Autodesk.Revit.UI.ContextualHelpType.Url, Commands.CommandHelp.GetHelpURL());
-                sUpload.CreatedButton.SetContextualHelp(h);
+                Autodesk.Revit.UI.ContextualHelp contextualHelp = new ContextualHelp(Autodesk.Revit.UI.ContextualHelpType.Url, Commands.CommandHelp.GetHelpURL());
+                mainButton.CreatedButton.SetContextualHelp(contextualHelp);
                 // Each item gets the same help URL as the drop-down button.
-                foreach (Autodesk.Revit.UI.PushButton p in sUpload.CreatedButton.GetItems())
+                foreach (Autodesk.Revit.UI.PushButton p in mainButton.CreatedButton.GetItems())
                 {
-                    p.SetContextualHelp(h);
+                    p.SetContextualHelp(contextualHelp);
                 }
             }
             catch

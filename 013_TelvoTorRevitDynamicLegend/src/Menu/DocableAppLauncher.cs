@@ -26,14 +26,14 @@ namespace TelvoTor.Revit.DynamicLegend.Menu
 
             // Each item uses the command type's full name as both id and class name, matching the
             // ribbon entries.
-            DockableMenuItem menuItemUpload = new DockableMenuItem(typeof(Commands.CommandLoadExampleTags).FullName, Ac.Mui.Localization.GetString("commandLoadExampleTags"), PathAssembly, typeof(Commands.CommandLoadExampleTags).FullName, null);
+            DockableMenuItem menuItemLoadExampleTags = new DockableMenuItem(typeof(Commands.CommandLoadExampleTags).FullName, Ac.Mui.Localization.GetString("commandLoadExampleTags"), PathAssembly, typeof(Commands.CommandLoadExampleTags).FullName, null);
 
-            DocableMenuGroup menuGroup1 = new DocableMenuGroup();
-            menuGroup1.Definition.Text = Ac.Mui.Localization.GetString("labelLibrary");
-            menuGroup1.MenuItems.Add(menuItemUpload);
+            DocableMenuGroup menuGroupLibrary = new DocableMenuGroup();
+            menuGroupLibrary.Definition.Text = Ac.Mui.Localization.GetString("labelLibrary");
+            menuGroupLibrary.MenuItems.Add(menuItemLoadExampleTags);
 
             // Groups show in the order they are added: library first, then create and modify.
-            docableApp.MenuGroups.Add(menuGroup1);
+            docableApp.MenuGroups.Add(menuGroupLibrary);
             
             DockableMenuItem menuItemCreateEditDynamicLegend = new DockableMenuItem(typeof(Commands.CommandLegendNew).FullName, Ac.Mui.Localization.GetString("commandCreateEditDynamicLegend"), PathAssembly, typeof(Commands.CommandLegendNew).FullName, null);
             DockableMenuItem menuItemCreateDynamicLegendPreselectedTypes = new DockableMenuItem(typeof(Commands.CommandLegendNewPreselect).FullName, Ac.Mui.Localization.GetString("commandCreateDynamicLegendPreselectedTypes"), PathAssembly, typeof(Commands.CommandLegendNewPreselect).FullName, null);
@@ -41,13 +41,13 @@ namespace TelvoTor.Revit.DynamicLegend.Menu
             DockableMenuItem menuItemLegendUpdate = new DockableMenuItem(typeof(Commands.CommandLegendUpdate).FullName, Ac.Mui.Localization.GetString("commandLegendUpdate"), PathAssembly, typeof(Commands.CommandLegendUpdate).FullName, null);
 
             // The create, preselect and update commands are listed in this order within the group.
-            DocableMenuGroup menuGroup2 = new DocableMenuGroup();
-            menuGroup2.Definition.Text = Ac.Mui.Localization.GetString("labelCreateModify");
-            menuGroup2.MenuItems.Add(menuItemCreateEditDynamicLegend);
-            menuGroup2.MenuItems.Add(menuItemCreateDynamicLegendPreselectedTypes);
-            menuGroup2.MenuItems.Add(menuItemLegendUpdate);
+            DocableMenuGroup menuGroupCreateModify = new DocableMenuGroup();
+            menuGroupCreateModify.Definition.Text = Ac.Mui.Localization.GetString("labelCreateModify");
+            menuGroupCreateModify.MenuItems.Add(menuItemCreateEditDynamicLegend);
+            menuGroupCreateModify.MenuItems.Add(menuItemCreateDynamicLegendPreselectedTypes);
+            menuGroupCreateModify.MenuItems.Add(menuItemLegendUpdate);
 
-            docableApp.MenuGroups.Add(menuGroup2);
+            docableApp.MenuGroups.Add(menuGroupCreateModify);
 
 
             return docableApp;
