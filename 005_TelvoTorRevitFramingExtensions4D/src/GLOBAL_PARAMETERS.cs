@@ -33,7 +33,7 @@ namespace TelvoTor.Revit.FramingExtensions4D
         public static Classes.DataClasses.FrameHostType FRAME_HOST_TYPE;
 
         /// <summary>The add-in that the smart assemblies' dynamic updates are registered for.</summary>
-        public static Classes.WorkShop.Managers.xx.SmartAssembliesAddinInfo SMART_ASSEMBLIES_DYNAMIC_SETTINGS;
+        public static Classes.WorkShop.Managers.SmartAssembliesAddinInfo SMART_ASSEMBLIES_DYNAMIC_SETTINGS;
     }
 
     /// <summary>The settings of the running command.</summary>

@@ -177,7 +177,7 @@ namespace TelvoTor.Revit.Documentation.Core {
             AppDomainUtils.ConfigAppDomain.SetValue("ApplicationData_SubProductE28_HACK", _userSettingsPath);
             AppDomainUtils.ConfigAppDomain.SetComponentLibaryPathDomain("");
             // Rebuilt from the current add-in id every time this method runs.
-            GLOBAL_STATE.SMART_ASSEMBLIES_DYNAMIC_SETTINGS = new Revit.FramingExtensions4D.Classes.WorkShop.Managers.xx.SmartAssembliesAddinInfo(UIApp.ActiveAddInId);
+            GLOBAL_STATE.SMART_ASSEMBLIES_DYNAMIC_SETTINGS = new Revit.FramingExtensions4D.Classes.WorkShop.Managers.SmartAssembliesAddinInfo(UIApp.ActiveAddInId);
         }
 
         public void SetSmartDimensionsToolSettingsPath() {

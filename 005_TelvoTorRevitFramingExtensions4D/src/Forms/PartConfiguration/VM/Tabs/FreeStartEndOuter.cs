@@ -1,6 +1,6 @@
 using Ac.Mui;
 
-namespace TelvoTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs.F
+namespace TelvoTor.Revit.FramingExtensions4D.Forms.PartConfiguration.VM.Tabs
 {
    public class FreeStartEndOuter : MouseMoveChangeImageTabBase
    {

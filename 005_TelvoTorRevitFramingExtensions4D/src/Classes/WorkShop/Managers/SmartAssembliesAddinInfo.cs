@@ -1,6 +1,6 @@
 using Autodesk.Revit.DB;
 
-namespace TelvoTor.Revit.FramingExtensions4D.Classes.WorkShop.Managers.xx
+namespace TelvoTor.Revit.FramingExtensions4D.Classes.WorkShop.Managers
 {
     /// <summary>The add-in that registers the smart assemblies' dynamic updates.</summary>
     public class SmartAssembliesAddinInfo
