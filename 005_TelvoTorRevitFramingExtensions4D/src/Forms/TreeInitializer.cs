@@ -109,13 +109,13 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
             _sas.DimesnionPrioritys.NotePositioningSettings.PropertyChanged += SettingsChangeed;
 
             
-            TestInit();
+            InitTreeNodes();
         }
 
         /// <summary>
         /// The order of the TreeNodes.Add calls sets the order of the nodes in the tree.
         /// </summary>
-        void TestInit()
+        void InitTreeNodes()
         {
             var CommonDimensioningTab = new CommonDimensioningInViewTabProvider();
             var DimRules = new DimensioningRulesTabProvider();
@@ -126,7 +126,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
             var Smart = new SmartDimensioningTabProvider();
 
 
-            var t1 = new TreeViewNodeProvider("Main Element Geometry",
+            var mainGeometryNode = new TreeViewNodeProvider("Main Element Geometry",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
                     CommonDimensioningTab,
@@ -136,43 +136,43 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
                     Opens,
                     MeSlit
                 }, "MainElementGeometry");
-            t1.ImageResourceName = "pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\MainGeometry.png";
+            mainGeometryNode.ImageResourceName = "pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\MainGeometry.png";
 
-            var t2 = new TreeViewNodeProvider("Smart Dimensions",
+            var smartDimensionsNode = new TreeViewNodeProvider("Smart Dimensions",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
                     Smart,
                 }, "SmartDimensions");
-            t2.ImageResourceName = "pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\SmartDimensions.png";
+            smartDimensionsNode.ImageResourceName = "pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\SmartDimensions.png";
 
 
-            TreeNodes.Add(t1);
-            TreeNodes.Add(t2);
+            TreeNodes.Add(mainGeometryNode);
+            TreeNodes.Add(smartDimensionsNode);
 
             var DimensionPriorityTab = new DimensionPriorityTabProvider();
-            var t3 = new TreeViewNodeProvider("Dimensioning Priority & Notes",
+            var dimensioningPriorityNode = new TreeViewNodeProvider("Dimensioning Priority & Notes",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
                     DimensionPriorityTab
                 }, "DimPriority");
 
 
-            t3.ImageResourceName = "pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\DimensioningPriority.png";
+            dimensioningPriorityNode.ImageResourceName = "pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\DimensioningPriority.png";
 
-            TreeNodes.Add(t3);
+            TreeNodes.Add(dimensioningPriorityNode);
 
 
             var NotePositioningTab = new NotePositioningTabProvider();
-            var t4 = new TreeViewNodeProvider("Note Positioning",
+            var notePositioningNode = new TreeViewNodeProvider("Note Positioning",
                 new ObservableCollectionEx<ITreeViewTabProvider>()
                 {
                     NotePositioningTab
                 }, "DimPriority");
 
 
-            t4.ImageResourceName = "pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\NotePositioning.png";
+            notePositioningNode.ImageResourceName = "pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\\Forms\\Resources\\Images\\SM\\Tree\\NotePositioning.png";
 
-            TreeNodes.Add(t4);
+            TreeNodes.Add(notePositioningNode);
 
             // This runs after all four nodes are added so that every tab starts with images that
             // match the current settings. The handler reads neither argument.
@@ -198,8 +198,8 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
                             // type. A provider without a public method of that name is skipped. An
                             // overloaded or differently shaped method throws on lookup or invoke,
                             // and that exception is swallowed.
-                            var met = treeViewTabProvider.GetType().GetMethod("RefreshTabImages");
-                            met?.Invoke(treeViewTabProvider, new object[] { SAS });
+                            var refreshMethod = treeViewTabProvider.GetType().GetMethod("RefreshTabImages");
+                            refreshMethod?.Invoke(treeViewTabProvider, new object[] { SAS });
                         }
                         catch
                         {
@@ -243,12 +243,12 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
                 {
                     // Find returns the first selected item, so if several items are selected, only
                     // the first one decides the image.
-                    var it = settings.DimesnionPrioritys.Priority.Find(x => x.IsSelected);
-                    if (it != null)
+                    var selectedPriority = settings.DimesnionPrioritys.Priority.Find(x => x.IsSelected);
+                    if (selectedPriority != null)
                     {
                         // Types grouped with default, including any enum member added later, share
                         // the plain image. Hatchmarks and Columns share the "HE" image.
-                        switch (it.Item)
+                        switch (selectedPriority.Item)
                         {
                             case FramingDimensioning.BusinessLogic.Model.Rule.Global.Measure.DimensionableItemType.NULL:
                             case FramingDimensioning.BusinessLogic.Model.Rule.Global.Measure.DimensionableItemType.Profile:

@@ -289,11 +289,11 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
             // "...\Tree\FloorFrame\ContinuousNoging.png".
             if (ft != Classes.DataClasses.FrameHostType.WallFrame)
             {
-                var tp = ft.ToString();
+                var hostFolderName = ft.ToString();
                 _nogging.ResourceImage =
-                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + tp + @"\Noging.png";
+                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostFolderName + @"\Noging.png";
                 _nogging2.ResourceImage =
-                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + tp + @"\ContinuousNoging.png";
+                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostFolderName + @"\ContinuousNoging.png";
             }
         }
 
@@ -399,19 +399,19 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
 
             // Each preview name is prefixed. For example, a node whose preview is "OpeningFrame"
             // ends up as "FloorOpeningFrame". The brace preview is left without the prefix.
-            var pr = "Floor";
-            res.WallFraming.PreviewResourceImage = pr + res.WallFraming.PreviewResourceImage;
-            res.WindowFraming.PreviewResourceImage = pr + res.WindowFraming.PreviewResourceImage;
-            res.DoorFraming.PreviewResourceImage = pr + res.DoorFraming.PreviewResourceImage;
-            res.OpeningFraming.PreviewResourceImage = pr + res.OpeningFraming.PreviewResourceImage;
-            res.LConnection.PreviewResourceImage = pr + res.LConnection.PreviewResourceImage;
-            res.TConnection.PreviewResourceImage = pr + res.TConnection.PreviewResourceImage;
-            res.FConnection.PreviewResourceImage = pr + res.FConnection.PreviewResourceImage;
-            res.VConnection.PreviewResourceImage = pr + res.VConnection.PreviewResourceImage;
-            res.Ridge.PreviewResourceImage = pr + res.Ridge.PreviewResourceImage;
-            res.Nogging.PreviewResourceImage = pr + res.Nogging.PreviewResourceImage;
-            res.Nogging2.PreviewResourceImage = pr + res.Nogging2.PreviewResourceImage;
-            res.VerticalNogging.PreviewResourceImage = pr + res.VerticalNogging.PreviewResourceImage;
+            var previewPrefix = "Floor";
+            res.WallFraming.PreviewResourceImage = previewPrefix + res.WallFraming.PreviewResourceImage;
+            res.WindowFraming.PreviewResourceImage = previewPrefix + res.WindowFraming.PreviewResourceImage;
+            res.DoorFraming.PreviewResourceImage = previewPrefix + res.DoorFraming.PreviewResourceImage;
+            res.OpeningFraming.PreviewResourceImage = previewPrefix + res.OpeningFraming.PreviewResourceImage;
+            res.LConnection.PreviewResourceImage = previewPrefix + res.LConnection.PreviewResourceImage;
+            res.TConnection.PreviewResourceImage = previewPrefix + res.TConnection.PreviewResourceImage;
+            res.FConnection.PreviewResourceImage = previewPrefix + res.FConnection.PreviewResourceImage;
+            res.VConnection.PreviewResourceImage = previewPrefix + res.VConnection.PreviewResourceImage;
+            res.Ridge.PreviewResourceImage = previewPrefix + res.Ridge.PreviewResourceImage;
+            res.Nogging.PreviewResourceImage = previewPrefix + res.Nogging.PreviewResourceImage;
+            res.Nogging2.PreviewResourceImage = previewPrefix + res.Nogging2.PreviewResourceImage;
+            res.VerticalNogging.PreviewResourceImage = previewPrefix + res.VerticalNogging.PreviewResourceImage;
             res.Brace.PreviewResourceImage = res.Brace.PreviewResourceImage;
 
             return res;
@@ -490,19 +490,19 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
 
             // For example, "Nogging" becomes "RoofNogging". The brace preview is left without the
             // prefix.
-            var pr = "Roof";
-            res.WallFraming.PreviewResourceImage = pr + res.WallFraming.PreviewResourceImage;
-            res.WindowFraming.PreviewResourceImage = pr + res.WindowFraming.PreviewResourceImage;
-            res.DoorFraming.PreviewResourceImage = pr + res.DoorFraming.PreviewResourceImage;
-            res.OpeningFraming.PreviewResourceImage = pr + res.OpeningFraming.PreviewResourceImage;
-            res.LConnection.PreviewResourceImage = pr + res.LConnection.PreviewResourceImage;
-            res.TConnection.PreviewResourceImage = pr + res.TConnection.PreviewResourceImage;
-            res.FConnection.PreviewResourceImage = pr + res.FConnection.PreviewResourceImage;
-            res.VConnection.PreviewResourceImage = pr + res.VConnection.PreviewResourceImage;
-            res.Ridge.PreviewResourceImage = pr + res.Ridge.PreviewResourceImage;
-            res.Nogging.PreviewResourceImage = pr + res.Nogging.PreviewResourceImage;
-            res.Nogging2.PreviewResourceImage = pr + res.Nogging2.PreviewResourceImage;
-            res.VerticalNogging.PreviewResourceImage = pr + res.VerticalNogging.PreviewResourceImage;
+            var previewPrefix = "Roof";
+            res.WallFraming.PreviewResourceImage = previewPrefix + res.WallFraming.PreviewResourceImage;
+            res.WindowFraming.PreviewResourceImage = previewPrefix + res.WindowFraming.PreviewResourceImage;
+            res.DoorFraming.PreviewResourceImage = previewPrefix + res.DoorFraming.PreviewResourceImage;
+            res.OpeningFraming.PreviewResourceImage = previewPrefix + res.OpeningFraming.PreviewResourceImage;
+            res.LConnection.PreviewResourceImage = previewPrefix + res.LConnection.PreviewResourceImage;
+            res.TConnection.PreviewResourceImage = previewPrefix + res.TConnection.PreviewResourceImage;
+            res.FConnection.PreviewResourceImage = previewPrefix + res.FConnection.PreviewResourceImage;
+            res.VConnection.PreviewResourceImage = previewPrefix + res.VConnection.PreviewResourceImage;
+            res.Ridge.PreviewResourceImage = previewPrefix + res.Ridge.PreviewResourceImage;
+            res.Nogging.PreviewResourceImage = previewPrefix + res.Nogging.PreviewResourceImage;
+            res.Nogging2.PreviewResourceImage = previewPrefix + res.Nogging2.PreviewResourceImage;
+            res.VerticalNogging.PreviewResourceImage = previewPrefix + res.VerticalNogging.PreviewResourceImage;
             res.Brace.PreviewResourceImage = res.Brace.PreviewResourceImage;
             return res;
         }
@@ -710,53 +710,53 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
                     res.TConnection.IsVisible = true;
                     break;
                 default:
-                    var pt = "Floor";
+                    var hostPrefix = "Floor";
                     if (ft == Classes.DataClasses.FrameHostType.RoofFrame)
                     {
-                        pt = "Roof";
+                        hostPrefix = "Roof";
                     }
                     // For example, RoofFrame gives "...\Tree\Roof_Flooring\Common_Settings.png".
                     res.CommonSettings.ResourceImage =
-                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Common_Settings.png";
+                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Common_Settings.png";
                     res.CommonSettings.PreviewResourceImage = "FlooringWallFrame";
 
                     res.WallFraming.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Wall_Framing.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Wall_Framing.png";
                     res.WindowFraming.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Window_Framing.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Window_Framing.png";
                     res.WindowFraming.PreviewResourceImage = "LogOpeningFrame";
                     res.DoorFraming.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Door_Framing.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Door_Framing.png";
                     res.DoorFraming.PreviewResourceImage = "LogOpeningFrame";
                     res.OpeningFraming.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Opening_Framing.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Opening_Framing.png";
                     res.OpeningFraming.PreviewResourceImage = "LogOpeningFrame";
                     res.LConnection.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\L_Connections.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\L_Connections.png";
                     res.TConnection.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\T_Connections.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\T_Connections.png";
                     res.FConnection.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Free_End_Connection.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Free_End_Connection.png";
                     res.VConnection.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\V_Connections.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\V_Connections.png";
                     res.Ridge.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Ridge.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Ridge.png";
                     res.Nogging.PreviewResourceImage = "LogOpeningFrame";
                     // Both nogging nodes reuse the flooring common-settings icon.
                     res.Nogging.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Common_Settings.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Common_Settings.png";
                     res.Nogging2.PreviewResourceImage = "LogOpeningFrame";
                     res.Nogging2.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Common_Settings.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Common_Settings.png";
                     res.VerticalNogging.PreviewResourceImage = "LogOpeningFrame";
                     res.VerticalNogging.ResourceImage =
-                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\FLFlooring.png";
+                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\FLFlooring.png";
 
                     // This is a literal caption; unlike the other captions here, it is not
                     // localized.
                     res.Nogging2.DisplayName = "Flooring";
                     res.Brace.ResourceImage =
-                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Flooring\Bracing.png";
+                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Flooring\Bracing.png";
                     res.CommonSettings.PreviewResourceImage = "FlooringWallFrame";
                     res.WallFraming.IsVisible = true;
                     res.WindowFraming.IsVisible = true;
@@ -782,11 +782,11 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
                     // These three icons come from the "<Floor|Roof>Frame" folders used by the
                     // plain frame trees, not from the _Flooring folders.
                     res.VerAdditionalElements.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"Frame\AddVer.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"Frame\AddVer.png";
                     res.HorAdditionalElements.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"Frame\AddHor.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"Frame\AddHor.png";
                     res.CutOpenings.ResourceImage =
-                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"Frame\CutOpenings.png";
+                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"Frame\CutOpenings.png";
                     break;
             }
 
@@ -875,40 +875,40 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
                     res.Ridge.IsVisible = IsRidgeVisible(res.Ct);
                     break;
                 default:
-                    var pt = "Floor";
+                    var hostPrefix = "Floor";
                     if (ft == Classes.DataClasses.FrameHostType.RoofFrame)
                     {
-                        pt = "Roof";
+                        hostPrefix = "Roof";
                     }
                     res.CommonSettings.ResourceImage =
-                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Common_Settings.png";
+                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Common_Settings.png";
                     res.WallFraming.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Wall_Framing.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Wall_Framing.png";
                     res.WindowFraming.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Window_Framing.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Window_Framing.png";
                     res.DoorFraming.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Door_Framing.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Door_Framing.png";
                     res.OpeningFraming.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Opening_Framing.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Opening_Framing.png";
                     res.LConnection.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\L_Connections.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\L_Connections.png";
                     res.TConnection.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\T_Connections.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\T_Connections.png";
                     res.FConnection.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Free_End_Connection.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Free_End_Connection.png";
                     res.VConnection.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\V_Connections.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\V_Connections.png";
                     res.Ridge.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Ridge.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Ridge.png";
                     res.Nogging.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Noging.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Noging.png";
                     res.Nogging2.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Noging.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Noging.png";
                     // This icon comes from the "<Floor|Roof>Frame" folder, not from _Batten.
                     res.VerticalNogging.ResourceImage =
-                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"Frame\ContinuousNoging.png";
+                        @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"Frame\ContinuousNoging.png";
                     res.Brace.ResourceImage =
-                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + pt + @"_Batten\Bracing.png";
+                                    @"pack://application:,,,/TelvoTor.Revit.FramingExtensions4D;component\Forms\Resources\Images\Tree\" + hostPrefix + @"_Batten\Bracing.png";
                     res.CommonSettings.PreviewResourceImage = "BattenWallFrame";
                     res.Nogging.DisplayName = "Batten";
 
@@ -1242,10 +1242,9 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
         {
             string prefix = "";
 
-            var ct = Ct;
             // Siding shares the "Log" previews. Wood uses "Floor" for any non-wall host, including
             // roofs. Configuration types not listed here get no prefix.
-            switch (ct)
+            switch (Ct)
             {
                 case Classes.DataClasses.DefaultConfig.Config.ConfigurationType.VerticalSiding:
                     prefix = "VerticalSiding";
@@ -1422,30 +1421,30 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
                                             // IRuleParameterExtendedProvider are walked; other
                                             // values and null entries are skipped.
                                             if (tabInfo is Classes.DataClasses.DefaultConfig.ViewModel.Openings
-                                                .DoubleTabOpeningRuleParameterProviderBase dru)
+                                                .DoubleTabOpeningRuleParameterProviderBase doubleTabProvider)
                                             {
                                                 try
                                                 {
-                                                    foreach (var prm in dru.RuleParameters)
+                                                    foreach (var ruleParameter in doubleTabProvider.RuleParameters)
                                                     {
-                                                        var obsc = prm.ValueObject as Wpf.Extensions.ObservableCollections.ObservableCollectionEx<Classes.DataClasses.DefaultConfig.IRuleParameterExtendedProvider>;
-                                                        if (obsc != null)
+                                                        var nestedProviders = ruleParameter.ValueObject as Wpf.Extensions.ObservableCollections.ObservableCollectionEx<Classes.DataClasses.DefaultConfig.IRuleParameterExtendedProvider>;
+                                                        if (nestedProviders != null)
                                                         {
-                                                            foreach (var p in obsc)
+                                                            foreach (var nestedProvider in nestedProviders)
                                                             {
-                                                                if (p != null)
+                                                                if (nestedProvider != null)
                                                                 {
                                                                     // This skip list is shorter than the outer one.
                                                                     // JoinedOpeningBottomTrimmer and
                                                                     // JoinedTrimmerCustomType are renamed at this level.
-                                                                    if (p.TAG != "CustomHeaderSill" && p.TAG != "CustomDisplayName")
+                                                                    if (nestedProvider.TAG != "CustomHeaderSill" && nestedProvider.TAG != "CustomDisplayName")
                                                                     {
-                                                                        var defName = GetTabName(Ct, p.TAG, p.GroupName,
-                                                                            p.StudsType, mt);
-                                                                        switch (p)
+                                                                        var defName = GetTabName(Ct, nestedProvider.TAG, nestedProvider.GroupName,
+                                                                            nestedProvider.StudsType, mt);
+                                                                        switch (nestedProvider)
                                                                         {
                                                                             case Classes.DataClasses.DefaultConfig.ViewModel.NoggingInfoVM noggingvm:
-                                                                                p.DisplayName = defName +
+                                                                                nestedProvider.DisplayName = defName +
                                                                                                       Classes.DataClasses.DefaultConfig
                                                                                                          .ViewModel
                                                                                                          .NoggingInfoVM
@@ -1453,10 +1452,10 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms
                                                                                 break;
                                                                             case Classes.DataClasses.DefaultConfig.ViewModel.Noggings.NoggingBlockVm
                                                                                 noggingvm:
-                                                                                p.DisplayName = defName + noggingvm.GetIndexString();
+                                                                                nestedProvider.DisplayName = defName + noggingvm.GetIndexString();
                                                                                 break;
                                                                             default:
-                                                                                p.DisplayName = defName;
+                                                                                nestedProvider.DisplayName = defName;
                                                                                 break;
                                                                         }
                                                                     }
