@@ -15,7 +15,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.SortMark.BuisnessLogic.QrBarcode {
         public Bitmap GenerateBarcode(string codedMessage) {
             Bitmap result = null;
             try {
-                BarcodeWriter w = new BarcodeWriter {
+                BarcodeWriter barcodeWriter = new BarcodeWriter {
                     Format = ZXing.BarcodeFormat.CODE_128,
                     Options = new Code128EncodingOptions {
                         Height = _h,
@@ -24,7 +24,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.SortMark.BuisnessLogic.QrBarcode {
                         PureBarcode = true
                     }
                 };
-                return w.Write(codedMessage);
+                return barcodeWriter.Write(codedMessage);
             } catch (Exception) {
 
             }

@@ -111,9 +111,7 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
 
         protected void OnWindowSizeChanged(object sender, SizeChangedEventArgs e)
         {
-            var sizeObject = e.NewSize;
-
-            double newWidth = sizeObject.Width;
+            double newWidth = e.NewSize.Width;
             double prewWidth = e.PreviousSize.Width;
 
             // A resize whose previous width is 0, as on first layout, is skipped. Only the first

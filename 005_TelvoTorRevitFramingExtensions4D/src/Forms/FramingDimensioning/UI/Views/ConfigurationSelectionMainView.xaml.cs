@@ -34,10 +34,9 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms.FramingDimensioning.UI.Views
 
             // The view model must be a ConfigurationSelectionMainViewModel, because both close
             // handlers cast DataContext to that type.
-            ViewModelBaseForDetails viewModelBase = viewModel as ViewModelBaseForDetails;
-            DataContext = viewModelBase;
+            DataContext = viewModel;
             // Lets the view model end the dialog and choose its result.
-            viewModelBase.Close += CloseView;
+            viewModel.Close += CloseView;
             Closing += ViewClosing;
         }
 
