@@ -28,9 +28,9 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig
         /// Returns the translated caption for a marking layer, using the English text as fallback;
         /// unmapped values show "--No Translation--".
         /// </summary>
-        public static string GetCaption(this MarkingLayerType offsetType)
+        public static string GetCaption(this MarkingLayerType layerType)
         {
-            switch (offsetType)
+            switch (layerType)
             {
                 case MarkingLayerType.VerticalNailers_Nr1:
                     return FramingLocalizationUtils.GetString("globalCaptionCncVerticalNailers_Nr1", "Vertical Nailers");
@@ -45,9 +45,9 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig
         /// Position codes here must stay in step with the cases in GetCaption, since both switch on
         /// the same values.
         /// </summary>
-        public static string GetPossition(this MarkingLayerType offsetType)
+        public static string GetPossition(this MarkingLayerType layerType)
         {
-            switch (offsetType)
+            switch (layerType)
             {
                 case MarkingLayerType.VerticalNailers_Nr1:
                     return "1";

@@ -8,9 +8,9 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig
     /// </summary>
     public static class SidingTrimmingTypeUtils
     {
-        public static string GetCaption(this SidingTrimmingType offsetType)
+        public static string GetCaption(this SidingTrimmingType trimmingType)
         {
-            switch (offsetType)
+            switch (trimmingType)
             {
                 case SidingTrimmingType.OpeningTopEdge_Nr1:
                     // The second argument is the English text used for the caption when no
@@ -45,9 +45,9 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.CNC.ExportConfig
             }
         }
 
-        public static string GetPosition(this SidingTrimmingType offsetType)
+        public static string GetPosition(this SidingTrimmingType trimmingType)
         {
-            switch (offsetType)
+            switch (trimmingType)
             {
                 case SidingTrimmingType.OpeningTopEdge_Nr1:
                     return "1";

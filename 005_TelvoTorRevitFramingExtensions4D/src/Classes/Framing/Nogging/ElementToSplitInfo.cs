@@ -18,8 +18,8 @@ namespace TelvoTor.Revit.FramingExtensions4D.Classes.Framing.Nogging
         /// </summary>
         public ElementToSplitInfo(Line segmentLine, string segmentUid, 
             FamilyInstance segmentBeam, double gap,
-            StudType typeOStud = StudType.INVALID, ItemInJoinVm item = null) :
-            base(segmentLine, segmentUid, segmentBeam, typeOStud)
+            StudType studType = StudType.INVALID, ItemInJoinVm item = null) :
+            base(segmentLine, segmentUid, segmentBeam, studType)
         {
             CustomItemRepresentingBeam = item;
             Gap = gap;

@@ -16,12 +16,12 @@ public class TwoBoundingPlanesOfElement
     #region CTORs
 
     /// <summary>
-    /// Order is preserved: pfd1 becomes Side1, pfd2 becomes Side2.
+    /// Order is preserved: side1 becomes Side1, side2 becomes Side2.
     /// </summary>
-    public TwoBoundingPlanesOfElement(PlannarFaceData pfd1, PlannarFaceData pfd2)
+    public TwoBoundingPlanesOfElement(PlannarFaceData side1, PlannarFaceData side2)
     {
-        Side1=pfd1;
-        Side2=pfd2;
+        Side1=side1;
+        Side2=side2;
     }
 
     #endregion

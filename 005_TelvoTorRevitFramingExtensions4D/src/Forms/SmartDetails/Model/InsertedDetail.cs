@@ -16,11 +16,11 @@ namespace TelvoTor.Revit.FramingExtensions4D.Forms.SmartDetails.Model
         public SmartDetailHost DetailHostInfo;
         public SmartDetailHost DetailAsHostForOtherDetailsInfo;
         public InsertedSmartDetailsByConfig DetailsInsertionGroupInHost;
-        public InsertedDetailAndHost(IEInfo detailInfo, SmartDetailHost hostInfoInfo, InsertedSmartDetailsByConfig detailsInsertionGroupInHost, 
+        public InsertedDetailAndHost(IEInfo detailInfo, SmartDetailHost detailHostInfo, InsertedSmartDetailsByConfig detailsInsertionGroupInHost, 
             Element detail, SmartDetailHost detailAsHostForOtherDetailsInfo)
         {
             DetailInfo = detailInfo;
-            DetailHostInfo = hostInfoInfo;
+            DetailHostInfo = detailHostInfo;
             DetailsInsertionGroupInHost = detailsInsertionGroupInHost;
             Detail = detail;
             DetailAsHostForOtherDetailsInfo = detailAsHostForOtherDetailsInfo;
