@@ -330,8 +330,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		/// </summary>
 		public static string GetFolderNameInFolder(string FolderName, string Folder, FileExistsAction fileExistsAction = FileExistsAction.None)
 		{
-			var fileNameLocal = Path.Combine(Folder, FolderName);
-			if(!Directory.Exists(fileNameLocal))
+			var folderPath = Path.Combine(Folder, FolderName);
+			if(!Directory.Exists(folderPath))
 			{
 				var folders = FolderName.Split('\\');
 				var builtPath = Folder;
@@ -345,7 +345,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 				}
 			}
 
-			return fileNameLocal;
+			return folderPath;
 		}
 
 		/// <summary>
@@ -559,13 +559,13 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 			var fullPath = Path.Combine(pathUserApp, pathTool);
 
-			var pathWithDLL = fullPath + "\\" + "test_Permissions.txt";
+			var testFilePath = fullPath + "\\" + "test_Permissions.txt";
 
 			if(Directory.Exists(fullPath))
 			{
 				try
 				{
-					using(var fs = new FileStream(pathWithDLL, FileMode.Create))
+					using(var fs = new FileStream(testFilePath, FileMode.Create))
 					{
 						using(TextWriter tw = new StreamWriter(fs))
 						{
@@ -573,7 +573,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 						}
 					}
 
-					File.Delete(pathWithDLL);
+					File.Delete(testFilePath);
 
 					return true;
 				}
@@ -587,11 +587,11 @@ namespace TelvoTor.Utilities.AppDomainUtils
 				}
 			}
 
-			pathWithDLL = pathUserApp + "\\" + "test_Permissions.txt";
+			testFilePath = pathUserApp + "\\" + "test_Permissions.txt";
 
 			try
 			{
-				using(var fs = new FileStream(pathWithDLL, FileMode.Create))
+				using(var fs = new FileStream(testFilePath, FileMode.Create))
 				{
 					using(TextWriter tw = new StreamWriter(fs))
 					{
@@ -599,7 +599,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 					}
 				}
 
-				File.Delete(pathWithDLL);
+				File.Delete(testFilePath);
 
 				return true;
 			}
@@ -618,13 +618,13 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		/// </summary>
 		public static bool CheckWritePermissionsInApplicationDataFolder(string folder)
 		{
-			var pathWithDLL = folder + "\\" + "test_Permissions.txt";
+			var testFilePath = folder + "\\" + "test_Permissions.txt";
 
 			if(Directory.Exists(folder))
 			{
 				try
 				{
-					using(var fs = new FileStream(pathWithDLL, FileMode.Create))
+					using(var fs = new FileStream(testFilePath, FileMode.Create))
 					{
 						using(TextWriter tw = new StreamWriter(fs))
 						{
@@ -632,7 +632,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 						}
 					}
 
-					File.Delete(pathWithDLL);
+					File.Delete(testFilePath);
 				}
 				catch(UnauthorizedAccessException)
 				{
@@ -790,28 +790,28 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			RemoveFromLibraryPath(application, displayName);
 
-			var libPathsT4Rbim360 = application.ControlledApplication.GetLibraryPaths();
+			var libraryPaths = application.ControlledApplication.GetLibraryPaths();
 
 			displayName = "T4B " + displayName;
 
-			foreach (var key in libPathsT4Rbim360)
+			foreach (var key in libraryPaths)
 			{
 				if(key.Key.Equals(displayName))
 				{
 					if(!key.Value.Equals(libraryPath))
 					{
-						libPathsT4Rbim360.Remove(key);
-						libPathsT4Rbim360.Add(displayName, libraryPath);
-						application.ControlledApplication.SetLibraryPaths(libPathsT4Rbim360);
+						libraryPaths.Remove(key);
+						libraryPaths.Add(displayName, libraryPath);
+						application.ControlledApplication.SetLibraryPaths(libraryPaths);
 					}
 
 					return;
 				}
 			}
 
-			libPathsT4Rbim360.Add(displayName, libraryPath);
+			libraryPaths.Add(displayName, libraryPath);
 
-			application.ControlledApplication.SetLibraryPaths(libPathsT4Rbim360);
+			application.ControlledApplication.SetLibraryPaths(libraryPaths);
 		}
 
 		public static void RemoveLibraryPath(UIControlledApplication application, string displayName,
