@@ -44,13 +44,10 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
-			string ApplicationData_SubProductE28 = Resources.ApplicationData_SubProductE28;
-
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
-			string softwareName = ConfigAppDomain.GetValue("ApplicationData_SubProductE28", ApplicationData_SubProductE28);
+			string softwareName = ConfigAppDomain.GetValue("ApplicationData_SubProductE28", Resources.ApplicationData_SubProductE28);
 			// A value stored under the _HACK key overrides the sub-product folder for every path
 			// built here.
 			softwareName = ConfigAppDomain.GetValue("ApplicationData_SubProductE28_HACK", softwareName);
@@ -81,10 +78,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
-
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
 			string softwareName = toolName;
 
@@ -113,10 +108,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
-
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
 			return(Path.Combine(pathUserApp, softwareManufacturer));
 		}
@@ -131,11 +124,10 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
 			string ApplicationData_SubProductE28 = Resources.ApplicationData_SubProductE28;
 
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
 			string softwareName = ConfigAppDomain.GetValue("ApplicationData_SubProductE28", ApplicationData_SubProductE28);
 			// CLT, OAK and DOCUMENTATION setups read the sub-product folder from their own key,
@@ -318,9 +310,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetToolNameFolderName()
 		{
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 			return(softwareManufacturer);
 		}
 
@@ -355,9 +346,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
 			var fullFolder = Path.Combine(pathUserApp, softwareManufacturer);
 
@@ -680,8 +670,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetFilePath(string sFileName)
 		{
-			var path = GetFileName(sFileName, false);
-			return path;
+			return GetFileName(sFileName, false);
 		}
 
 		public static void RenameFile(string pathOld, string pathNew)

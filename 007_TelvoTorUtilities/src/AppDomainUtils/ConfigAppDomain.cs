@@ -16,7 +16,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetComponentLibaryPathToMetricOrImperial()
 		{
-			return(GetValue("PelreLiaRevitBidExtentionsE28.LibraryPathFull", "").ToString());
+			return(GetValue("PelreLiaRevitBidExtentionsE28.LibraryPathFull", ""));
 		}
 
 		public static void SetComponentLibaryPath(string path)
@@ -32,7 +32,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetComponentLibaryPath()
 		{
-			return(GetValue("PelreLiaRevitBidExtentionsE28.LibraryPath", "").ToString());
+			return(GetValue("PelreLiaRevitBidExtentionsE28.LibraryPath", ""));
 		}
 
 		public static void SetComponentLibaryPathDomain(string path)
@@ -50,7 +50,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			try
 			{
-				return(GetValue("TelvoTor.Domain.LibraryPath", "").ToString());
+				return(GetValue("TelvoTor.Domain.LibraryPath", ""));
 			}
 			catch
 			{
@@ -63,7 +63,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			try
 			{
-				return(GetValue("Ac.Domain.DataFolderPath", "").ToString());
+				return(GetValue("Ac.Domain.DataFolderPath", ""));
 			}
 			catch
 			{
@@ -188,7 +188,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetComponentDisplayName()
 		{
-			return GetValue("PelreLiaRevitBidExtentionsE28.ComponentDisplayName", "").ToString();
+			return GetValue("PelreLiaRevitBidExtentionsE28.ComponentDisplayName", "");
 		}
 
 		public static void SetActiveFunction(string value)
@@ -198,14 +198,12 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetActiveFunction()
 		{
-			return GetValue("PelreLiaRevitBidExtentionsE28.ActiveFunction", "").ToString();
+			return GetValue("PelreLiaRevitBidExtentionsE28.ActiveFunction", "");
 		}
 
 		public static string GetComponentName()
 		{
-			var s = GetValue("PelreLiaRevitBidExtentionsE28.ComponentName", "tools4revit");
-			
-			return s.ToString();
+			return GetValue("PelreLiaRevitBidExtentionsE28.ComponentName", "tools4revit");
 		}
 
 		public static void SetDisplayVersion(string displayVersion)
@@ -215,7 +213,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetDisplayVersion()
 		{
-			return GetValue("PelreLiaRevitBidExtentionsE28.DisplayVersion", "").ToString();
+			return GetValue("PelreLiaRevitBidExtentionsE28.DisplayVersion", "");
 		}
 
 		public static void SetComponentProgramDataForlder(string programDataForlder)
@@ -225,7 +223,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetComponentProgramDataForlder()
 		{
-			return GetValue("PelreLiaRevitBidExtentionsE28.ProgramDataForlder", "").ToString();
+			return GetValue("PelreLiaRevitBidExtentionsE28.ProgramDataForlder", "");
 		}
 
 		public static void ShowHelp()

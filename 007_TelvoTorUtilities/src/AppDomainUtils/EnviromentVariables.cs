@@ -11,12 +11,9 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		/// </summary>
 		public static Dictionary<string, string> GetEnvironmentVariables()
 		{
-			Dictionary<string, string> vars =
-				System.Environment.GetEnvironmentVariables()
+			return System.Environment.GetEnvironmentVariables()
 					  .Cast<System.Collections.DictionaryEntry>()
 					  .ToDictionary(kvp => (string)kvp.Key, kvp => (string)kvp.Value);
-
-			return vars;
 		}
 	}
 }

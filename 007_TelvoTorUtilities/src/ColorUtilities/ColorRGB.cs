@@ -26,8 +26,7 @@ namespace TelvoTor.Utilities.ColorUtilities
 
 		public static implicit operator Color(ColorRGB rgb)
 		{
-			Color c = Color.FromArgb(rgb.A, rgb.R, rgb.G, rgb.B);
-			return c;
+			return Color.FromArgb(rgb.A, rgb.R, rgb.G, rgb.B);
 		}
 
 		public static explicit operator ColorRGB(Color c)
@@ -108,15 +107,13 @@ namespace TelvoTor.Utilities.ColorUtilities
 				}
 			}
 
-			var returnRGB = new ColorRGB
+			return new ColorRGB
 							{
 								R = System.Convert.ToByte(red * 255.0f),
 								G = System.Convert.ToByte(green * 255.0f),
 								B = System.Convert.ToByte(blue * 255.0f),
 								A = System.Convert.ToByte(A * 255),
 							};
-
-			return returnRGB;
 		}
 
 		/// <summary>
@@ -126,8 +123,7 @@ namespace TelvoTor.Utilities.ColorUtilities
 		{
 			get
 			{
-				float result = ((Color) this).GetHue() / 360.0f;
-				return result;
+				return ((Color) this).GetHue() / 360.0f;
 			}
 		}
 
