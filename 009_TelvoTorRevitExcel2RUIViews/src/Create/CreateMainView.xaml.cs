@@ -23,17 +23,17 @@ namespace TelvoTor.Revit.Excel2R.UI.Views.Create
             viewModel.ParentUIControl = this;
             DataContext = viewModel;
             Closing += ViewClosing;
-            Loaded += OptionsMainView_Loaded;
+            Loaded += MainView_Loaded;
             viewModel.Close += CloseView;
 
             InitializeComponent();
         }
 
-        private void OptionsMainView_Loaded(object sender, RoutedEventArgs e)
+        private void MainView_Loaded(object sender, RoutedEventArgs e)
         {
             ((Excel2RevitViewModel)DataContext).ViewLoaded();
             // Detaches so ViewLoaded runs only on the first load.
-            Loaded -= OptionsMainView_Loaded;
+            Loaded -= MainView_Loaded;
         }
 
         private void ViewClosing(object sender, CancelEventArgs e)
@@ -52,10 +52,10 @@ namespace TelvoTor.Revit.Excel2R.UI.Views.Create
             viewModel.CloseView(true);
         }
 
-        private void CloseView(bool b)
+        private void CloseView(bool dialogResult)
         {
             // Setting DialogResult needs a modal window.
-            DialogResult = b;
+            DialogResult = dialogResult;
             ((Excel2RevitViewModel)DataContext).Close -= CloseView;
             Close();
         }

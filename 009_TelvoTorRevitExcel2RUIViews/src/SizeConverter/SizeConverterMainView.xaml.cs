@@ -22,17 +22,17 @@ namespace TelvoTor.Revit.Excel2R.UI.Views.SizeConverter
             Preloader.Load();
             DataContext = viewModel;
             Closing += ViewClosing;
-            Loaded += OptionsMainView_Loaded;
+            Loaded += MainView_Loaded;
             viewModel.Close += CloseView;
 
             InitializeComponent();
         }
 
-        private void OptionsMainView_Loaded(object sender, RoutedEventArgs e)
+        private void MainView_Loaded(object sender, RoutedEventArgs e)
         {
             ((SizeConverterMainViewModel)DataContext).ViewLoaded();
             // Detaches so ViewLoaded runs only on the first Loaded event.
-            Loaded -= OptionsMainView_Loaded;
+            Loaded -= MainView_Loaded;
         }
 
         private void ViewClosing(object sender, CancelEventArgs e)
@@ -51,10 +51,10 @@ namespace TelvoTor.Revit.Excel2R.UI.Views.SizeConverter
             viewModel.CloseView(true);
         }
 
-        private void CloseView(bool b)
+        private void CloseView(bool dialogResult)
         {
             // Setting DialogResult needs the window to be shown modally.
-            DialogResult = b;
+            DialogResult = dialogResult;
             ((SizeConverterMainViewModel)DataContext).Close -= CloseView;
             Close();
         }

@@ -52,10 +52,10 @@ namespace TelvoTor.Revit.Excel2R.UI.Views.StylesMapping
             viewModel.CloseView(true);
         }
 
-        private void CloseView(bool b)
+        private void CloseView(bool dialogResult)
         {
             // DialogResult only works on a window opened with ShowDialog.
-            DialogResult = b;
+            DialogResult = dialogResult;
             ((FontsAndLinesMappingViewModel)DataContext).Close -= CloseView;
             Close();
         }
