@@ -44,13 +44,10 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
-			string ApplicationData_SubProductE28 = Resources.ApplicationData_SubProductE28;
-
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
-			string softwareName = ConfigAppDomain.GetValue("ApplicationData_SubProductE28", ApplicationData_SubProductE28);
+			string softwareName = ConfigAppDomain.GetValue("ApplicationData_SubProductE28", Resources.ApplicationData_SubProductE28);
 			// A value stored under the _HACK key overrides the sub-product folder for every path
 			// built here.
 			softwareName = ConfigAppDomain.GetValue("ApplicationData_SubProductE28_HACK", softwareName);
@@ -81,10 +78,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
-
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
 			string softwareName = toolName;
 
@@ -113,10 +108,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
-
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
 			return(Path.Combine(pathUserApp, softwareManufacturer));
 		}
@@ -131,11 +124,10 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
 			string ApplicationData_SubProductE28 = Resources.ApplicationData_SubProductE28;
 
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
 			string softwareName = ConfigAppDomain.GetValue("ApplicationData_SubProductE28", ApplicationData_SubProductE28);
 			// CLT, OAK and DOCUMENTATION setups read the sub-product folder from their own key,
@@ -318,9 +310,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetToolNameFolderName()
 		{
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 			return(softwareManufacturer);
 		}
 
@@ -330,8 +321,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		/// </summary>
 		public static string GetFolderNameInFolder(string FolderName, string Folder, FileExistsAction fileExistsAction = FileExistsAction.None)
 		{
-			var fileNameLocal = Path.Combine(Folder, FolderName);
-			if(!Directory.Exists(fileNameLocal))
+			var folderPath = Path.Combine(Folder, FolderName);
+			if(!Directory.Exists(folderPath))
 			{
 				var folders = FolderName.Split('\\');
 				var builtPath = Folder;
@@ -345,7 +336,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 				}
 			}
 
-			return fileNameLocal;
+			return folderPath;
 		}
 
 		/// <summary>
@@ -355,9 +346,8 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			string pathUserApp = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-			string ApplicationData_ProductE28 = Resources.ApplicationData_ProductE28;
 			string softwareManufacturer =
-				ConfigAppDomain.GetValue("ApplicationData_ProductE28", ApplicationData_ProductE28);
+				ConfigAppDomain.GetValue("ApplicationData_ProductE28", Resources.ApplicationData_ProductE28);
 
 			var fullFolder = Path.Combine(pathUserApp, softwareManufacturer);
 
@@ -559,13 +549,13 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 			var fullPath = Path.Combine(pathUserApp, pathTool);
 
-			var pathWithDLL = fullPath + "\\" + "test_Permissions.txt";
+			var testFilePath = fullPath + "\\" + "test_Permissions.txt";
 
 			if(Directory.Exists(fullPath))
 			{
 				try
 				{
-					using(var fs = new FileStream(pathWithDLL, FileMode.Create))
+					using(var fs = new FileStream(testFilePath, FileMode.Create))
 					{
 						using(TextWriter tw = new StreamWriter(fs))
 						{
@@ -573,7 +563,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 						}
 					}
 
-					File.Delete(pathWithDLL);
+					File.Delete(testFilePath);
 
 					return true;
 				}
@@ -587,11 +577,11 @@ namespace TelvoTor.Utilities.AppDomainUtils
 				}
 			}
 
-			pathWithDLL = pathUserApp + "\\" + "test_Permissions.txt";
+			testFilePath = pathUserApp + "\\" + "test_Permissions.txt";
 
 			try
 			{
-				using(var fs = new FileStream(pathWithDLL, FileMode.Create))
+				using(var fs = new FileStream(testFilePath, FileMode.Create))
 				{
 					using(TextWriter tw = new StreamWriter(fs))
 					{
@@ -599,7 +589,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 					}
 				}
 
-				File.Delete(pathWithDLL);
+				File.Delete(testFilePath);
 
 				return true;
 			}
@@ -618,13 +608,13 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		/// </summary>
 		public static bool CheckWritePermissionsInApplicationDataFolder(string folder)
 		{
-			var pathWithDLL = folder + "\\" + "test_Permissions.txt";
+			var testFilePath = folder + "\\" + "test_Permissions.txt";
 
 			if(Directory.Exists(folder))
 			{
 				try
 				{
-					using(var fs = new FileStream(pathWithDLL, FileMode.Create))
+					using(var fs = new FileStream(testFilePath, FileMode.Create))
 					{
 						using(TextWriter tw = new StreamWriter(fs))
 						{
@@ -632,7 +622,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 						}
 					}
 
-					File.Delete(pathWithDLL);
+					File.Delete(testFilePath);
 				}
 				catch(UnauthorizedAccessException)
 				{
@@ -680,8 +670,7 @@ namespace TelvoTor.Utilities.AppDomainUtils
 
 		public static string GetFilePath(string sFileName)
 		{
-			var path = GetFileName(sFileName, false);
-			return path;
+			return GetFileName(sFileName, false);
 		}
 
 		public static void RenameFile(string pathOld, string pathNew)
@@ -790,28 +779,28 @@ namespace TelvoTor.Utilities.AppDomainUtils
 		{
 			RemoveFromLibraryPath(application, displayName);
 
-			var libPathsT4Rbim360 = application.ControlledApplication.GetLibraryPaths();
+			var libraryPaths = application.ControlledApplication.GetLibraryPaths();
 
 			displayName = "T4B " + displayName;
 
-			foreach (var key in libPathsT4Rbim360)
+			foreach (var key in libraryPaths)
 			{
 				if(key.Key.Equals(displayName))
 				{
 					if(!key.Value.Equals(libraryPath))
 					{
-						libPathsT4Rbim360.Remove(key);
-						libPathsT4Rbim360.Add(displayName, libraryPath);
-						application.ControlledApplication.SetLibraryPaths(libPathsT4Rbim360);
+						libraryPaths.Remove(key);
+						libraryPaths.Add(displayName, libraryPath);
+						application.ControlledApplication.SetLibraryPaths(libraryPaths);
 					}
 
 					return;
 				}
 			}
 
-			libPathsT4Rbim360.Add(displayName, libraryPath);
+			libraryPaths.Add(displayName, libraryPath);
 
-			application.ControlledApplication.SetLibraryPaths(libPathsT4Rbim360);
+			application.ControlledApplication.SetLibraryPaths(libraryPaths);
 		}
 
 		public static void RemoveLibraryPath(UIControlledApplication application, string displayName,
